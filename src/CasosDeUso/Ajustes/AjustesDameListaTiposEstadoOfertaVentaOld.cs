@@ -1,0 +1,35 @@
+using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Ajustes;
+using Dalrazo.Api.Abstracciones.B2B.Repositorios;
+using Dalrazo.Bd.Servicios;
+using Dalrazo.CasosDeUso.Atributos;
+using Dalrazo.Filtros;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Ajustes {
+
+    /// <summary>
+    /// Scoped use case over the settings repository. It returns quote status types for one company
+    /// within a company group.
+    /// </summary>
+    [CasoDeUso(typeof(IAjustesDameListaTiposEstadoOfertaVentaOld), ServiceLifetime.Scoped)]
+    public class AjustesDameListaTiposEstadoOfertaVentaOld : IAjustesDameListaTiposEstadoOfertaVentaOld {
+
+        private readonly IUnidadDeTrabajo unidadDeTrabajo;
+        private readonly IRepositorioDeAjustes casoUsoDelegado;
+
+        public AjustesDameListaTiposEstadoOfertaVentaOld(IUnidadDeTrabajo p_unidadDeTrabajo,
+            IRepositorioDeAjustes casoUsoDelegado) {
+            this.unidadDeTrabajo = p_unidadDeTrabajo;
+            this.casoUsoDelegado = casoUsoDelegado;
+        }
+
+        public IAjustesDameListaTiposEstadoOfertaVentaOld.TipoEstadoOfertaVenta[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
+            // Both the group code and the company code are passed in that order ahead of the
+            // filter. Swapping the two strings still compiles, because both are string parameters.
+            var ajustes = this.unidadDeTrabajo.Ejecuta(() => this.casoUsoDelegado.DameListaTiposEstadosOfertaVenta(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos));
+            // NOTA: Estoy creando un array con los elementos en lugar de usar IQueryable para evitar que se abra una query by referencia
+            return ajustes.Select(p => new IAjustesDameListaTiposEstadoOfertaVentaOld.TipoEstadoOfertaVenta(p.Cod, p.Descrip)).ToArray();
+        }
+    }
+
+}

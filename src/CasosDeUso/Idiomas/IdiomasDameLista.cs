@@ -1,0 +1,48 @@
+using Macross.Json.Extensions;
+using Microsoft.Extensions.DependencyInjection;
+using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Idiomas;
+using Dalrazo.Api.Abstracciones.B2B.Repositorios;
+using Dalrazo.Bd.Servicios;
+using Dalrazo.CasosDeUso.Atributos;
+using System.Linq;
+
+namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Idiomas
+{
+    /// <summary>
+    /// Registered as the scoped implementation of the interface, so one instance serves each
+    /// dependency-injection scope.
+    /// </summary>
+    [CasoDeUso(typeof(IIdiomasDameLista),ServiceLifetime.Scoped)]
+    public class IdiomasDameLista : IIdiomasDameLista
+    {
+        private readonly IUnidadDeTrabajo unidadDeTrabajo;
+        private readonly IRepositorioDeIdiomas repositorio;
+
+        public IdiomasDameLista(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeIdiomas p_repositorio)
+        {
+            unidadDeTrabajo = p_unidadDeTrabajo;
+            repositorio = p_repositorio;
+        }
+
+
+        /// <summary>
+        /// No company codes or company check here; filters, order and nullable paging values go to
+        /// the repository unchanged.
+        /// </summary>
+        public IIdiomasDameLista.Idioma[] Ejecuta(Dalrazo.Filtros.Condicion p_filtros, Dalrazo.Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos)
+        {
+            return unidadDeTrabajo.Ejecuta(() =>
+            {
+                return repositorio.DameLista(p_filtros, p_orden, p_pagina, p_elementos)
+                .Select(p_valores =>
+                {
+                    // Only Cod and Descrip reach the caller; ToArray returns a fixed array.
+                    return new IIdiomasDameLista.Idioma(
+                        Cod: p_valores.Cod,
+                        Descrip: p_valores.Descrip
+                        );
+                });
+            }).ToArray();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Linq;
+using JetBrains.Annotations;
+using Microsoft.Extensions.DependencyInjection;
+using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionOferta;
+using Dalrazo.Api.Abstracciones.B2B.Repositorios;
+using Dalrazo.Bd.Servicios;
+using Dalrazo.CasosDeUso.Atributos;
+
+namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposObservacionOferta;
+
+/// <summary>
+/// Registered per scope, so the repository and unit of work share the request's lifetime.
+/// </summary>
+[CasoDeUso(typeof(ITiposObservacionOfertaDameListaOld), ServiceLifetime.Scoped)]
+public class TiposObservacionOfertaDameListaOld : ITiposObservacionOfertaDameListaOld
+{
+    private readonly IUnidadDeTrabajo unidadDeTrabajo;
+    private readonly  IRepositorioDeTipoObservacionesOferta casoDeUsoDelegado;
+
+    public TiposObservacionOfertaDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo, 
+        IRepositorioDeTipoObservacionesOferta casoDeUsoDelegado)
+    {
+        unidadDeTrabajo = p_unidadDeTrabajo;
+        this.casoDeUsoDelegado = casoDeUsoDelegado;
+    }
+
+    public TipoObservacionOferta[] Ejecuta(Filtros.Condicion p_filtros, 
+        Filtros.Ordenacion p_orden,
+        int? p_pagina,
+        int? p_elementos)
+    {
+        // The repository query runs inside the unit of work, which owns the database context for
+        // this call.
+        var resultado = unidadDeTrabajo.Ejecuta(()=> casoDeUsoDelegado.DameLista(p_filtros,p_orden, p_pagina,p_elementos));
+        // Rows are mapped to code and description only, and ToArray materializes the list for the
+        // caller.
+        return resultado.Select(p=>new TipoObservacionOferta(p.Cod, p.Descrip)).ToArray();
+    }
+}

@@ -1,0 +1,20 @@
+namespace Dalrazo.Api.Modulo.B2B.Controladores.Articulos
+{
+	/// <summary>
+	/// Formatos de imágenes.
+	/// </summary>
+	public enum ArticulosDocumentosBusquedasFormatoImagen
+	{
+
+		/// <summary>
+		/// Formato de imagen de miniatura.
+		/// </summary>
+		L,
+
+		/// <summary>
+		/// Formato de imagen de foto.
+		/// </summary>
+		F
+
+	}
+}

@@ -1,0 +1,28 @@
+using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
+using Dalrazo.Api.Abstracciones.B2B.Peticiones;
+using Dalrazo.CasosDeUso;
+using Dalrazo.CasosDeUso.Excepciones;
+using Dalrazo.Core.Api.Controladores;
+using Dalrazo.Core.Api.Models.Respuestas;
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros {
+  /// <summary>
+  /// Converts the API field enum first, so an invalid field throws ParametrosIncorrectosException
+  /// before the use case is called. Company codes, filters and a possibly null page are passed
+  /// through unchanged.
+  /// </summary>
+  public static class ValoresFiltroVencimientoFacturaVentaDameListaExtensiones {
+
+    /// <summary>
+    /// ValoresFiltroVencimientoFacturaVentaDameLista
+    /// </summary>
+    /// <param name="p_empgrupo_cod">Empgrupo_cod</param>
+    /// <param name="p_emp_cod">Emp_cod</param>
+    /// <param name="p_campo">Campo</param>
+    /// <param name="p_filtros">Filtros</param>
+    /// <param name="p_pagina">Pagina</param>
+    public static IValoresFiltroVencimientoFacturaVentaDameLista.Valor[] Ejecuta( this IValoresFiltroVencimientoFacturaVentaDameLista p_casoDeUso, string p_empgrupo_cod, string p_emp_cod, ValoresFiltroVencimientoFacturaVentaDameListaCampo p_campo, Condicion p_filtros, int? p_pagina ) => p_casoDeUso.Ejecuta( p_empgrupo_cod, p_emp_cod, ValoresFiltroVencimientoFacturaVentaDameListaCampoExtensiones.AModeloDeCasoDeUso( p_campo ), p_filtros, p_pagina );
+
+  }
+}

@@ -1,0 +1,127 @@
+using System.Runtime.Serialization;
+using System.ComponentModel.DataAnnotations;
+using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta;
+
+namespace Dalrazo.Api.Modulo.B2B.Controladores.PedidosVenta;
+
+/// <summary>
+/// The contract name is fixed here, so renaming the class leaves the serialized contract name
+/// unchanged.
+/// </summary>
+[DataContract(Name = "DireccionesPedidoVentaDameListaOkDireccion")]
+public class DireccionesPedidoVentaDameListaOkDireccion
+{
+    public string Tipo { get; init; }
+    
+    /// <summary>
+    /// Only the list item requires the company code. When the model is validated, null, empty or
+    /// whitespace-only values fail; the constructor does not check it.
+    /// </summary>
+    [Required]
+    public string Rsocdir_cod { get; init; }
+    
+    public string Rsocdir_nom { get; init; }
+    
+    public string Dir { get; init; }
+    
+    public string Cod_postal { get; init; }
+    
+    public string Poblac_cod { get; init; }
+    
+    public string Poblac_nom { get; init; }
+    
+    public string Provi_cod { get; init; }
+    
+    public string Provi_nom { get; init; }
+    
+    public string Paises_cod { get; init; }
+    
+    public string Paises_nom { get; init; }
+    
+    public string Telefono { get; init; }
+    
+    /// <summary>
+    /// Checked only when the model is validated, and a null e-mail passes.
+    /// </summary>
+    [System.ComponentModel.DataAnnotations.EmailAddress]
+    public string Email { get; init; }
+    
+    public string Telefax { get; init; }
+
+    /// <summary>
+    /// Constructor del modelo de respuesta para la respuesta OK del caso de uso <see cref="IDireccionesPedidoVentaDameLista"/>.
+    /// </summary>
+    public DireccionesPedidoVentaDameListaOkDireccion(
+        string p_tipo,
+        string p_rsocdir_cod,
+        string p_rsocdir_nom,
+        string p_dir,
+        string p_cod_postal,
+        string p_poblac_cod,
+        string p_poblac_nom,
+        string p_provi_cod,
+        string p_provi_nom,
+        string p_paises_cod,
+        string p_paises_nom,
+        string p_telefono,
+        string p_email,
+        string p_telefax
+    ) 
+    {
+        // All parameters are strings, so a swapped argument compiles silently. Keep the order used
+        // in AModeloDeRespuesta.
+        Tipo = p_tipo;
+        Rsocdir_cod = p_rsocdir_cod;
+        Rsocdir_nom = p_rsocdir_nom;
+        Dir = p_dir;
+        Cod_postal = p_cod_postal;
+        Poblac_cod = p_poblac_cod;
+        Poblac_nom = p_poblac_nom;
+        Provi_cod = p_provi_cod;
+        Provi_nom = p_provi_nom;
+        Paises_cod = p_paises_cod;
+        Paises_nom = p_paises_nom;
+        Telefono = p_telefono;
+        Email = p_email;
+        Telefax = p_telefax;
+    }
+
+    /// <summary>
+    /// Asignar al modelo de resultado Ok
+    /// </summary>
+    public static DireccionesPedidoVentaDameListaOkDireccion? AModeloDeRespuesta(IDireccionesPedidoVentaDameLista.Direccion? p_valor)
+    {
+        if (p_valor is not null)
+        {
+            // The arguments are positional in constructor order. Email is the only field converted
+            // with ToString().
+            return new
+                DireccionesPedidoVentaDameListaOkDireccion
+                (p_valor.Tipo,
+                    p_valor.Rsocdir_cod,
+                    p_valor.Rsocdir_nom,
+                    p_valor.Dir,
+                    p_valor.Cod_postal,
+                    p_valor.Poblac_cod,
+                    p_valor.Poblac_nom,
+                    p_valor.Provi_cod,
+                    p_valor.Provi_nom,
+                    p_valor.Paises_cod,
+                    p_valor.Paises_nom,
+                    p_valor.Telefono,
+                    p_valor.Email.ToString(),
+                    p_valor.Telefax
+                );
+        }
+
+        // A null item maps to null rather than throwing, so a list built from it can contain
+        // nulls.
+        return null;
+    }
+
+    /// <summary>
+    /// Obtener el modelo de respuesta a partir del modelo de un caso de uso
+    /// </summary>
+    public static DireccionesPedidoVentaDameListaOkDireccion? DeModeloDeCasoDeUso(IDireccionesPedidoVentaDameLista.Direccion? p_valor) => 
+        AModeloDeRespuesta(p_valor);
+}

@@ -1,0 +1,28 @@
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+using Microsoft.AspNetCore.Mvc;
+using Dalrazo.Mvc.Binders;
+
+namespace Dalrazo.Api.Modulo.B2B.Controladores.PedidosVenta;
+
+/// <summary>
+/// Each Value is a line field name in lower case with underscores, and requests carry that code,
+/// not the member name.
+/// </summary>
+[ModelBinder(typeof(EnumBinder<ValidacionesActualizaLineaPedidoVentaCampo>))]
+[JsonConverter(typeof(JsonStringEnumMemberConverter))]
+[DataContract(Name = "ValidacionesActualizaLineaPedidoVentaCampo")]
+public enum ValidacionesActualizaLineaPedidoVentaCampo
+{
+    [EnumMember(Value = "gaart_cod")]
+    Gaart_cod,
+
+    [EnumMember(Value = "f_entrprev")]
+    F_entrprev,
+
+    [EnumMember(Value = "c_uni1")]
+    C_uni1,
+
+    [EnumMember(Value = "pr_precio")]
+    Pr_precio,
+}
