@@ -4,7 +4,6 @@ using Microsoft.Extensions.Options;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Api.Abstracciones.B2B.Servicios;
 using Dalrazo.Api.Modulo.B2B.Configuracion;
-using Dalrazo.Api.Modulo.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.Inyecciones.Atributos;
 
