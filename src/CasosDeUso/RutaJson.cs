@@ -29,7 +29,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso
       {
          segmentos = string.IsNullOrEmpty(p_ruta)
             ? []
-            : p_ruta.TrimStart('/').Split('/')
+            : (p_ruta[0] == '/' ? p_ruta[1..] : p_ruta).Split('/')
                .Select(s => s.Replace("~1", "/").Replace("~0", "~"))
                .Select(s => int.TryParse(s, NumberStyles.None, CultureInfo.InvariantCulture, out var indice) ? (object)indice : s)
                .ToArray();
@@ -144,6 +144,8 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso
          var tipo = Nullable.GetUnderlyingType(p_tipo) ?? p_tipo;
          if (p_valor is null || tipo.IsInstanceOfType(p_valor)) return p_valor;
          if (tipo.IsEnum) return Enum.Parse(tipo, p_valor.ToString()!, true);
+         // A text that looks like a date arrives as DateTime: a text field gets it back in ISO form.
+         if (tipo == typeof(string) && p_valor is DateTime fecha) return fecha.ToString(fecha.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
          if (p_valor is IConvertible && typeof(IConvertible).IsAssignableFrom(tipo)) return Convert.ChangeType(p_valor, tipo, CultureInfo.InvariantCulture);
          return p_valor;
       }

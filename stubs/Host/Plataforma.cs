@@ -1,14 +1,17 @@
 // Stand-in of the host's own pieces: the unit of work over the in-memory database, the exception
 // filter, the enum binder provider, the sign-in handler and the platform services the use cases take.
+using System.Globalization;
 using System.Net;
 using System.Reflection;
 using System.Security.Claims;
 using System.Text.Encodings.Web;
 using Dalrazo.Api.Host.Tablas;
 using Dalrazo.Api.Procesos.B2B.Contextos;
+using Dalrazo.Autenticacion.Servicios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
+using Dalrazo.Idiomas.Modelos;
 using Dalrazo.Modelos;
 using Dalrazo.Mvc.Binders;
 using Microsoft.AspNetCore.Authentication;
@@ -99,7 +102,30 @@ public class AutenticacionUsuario(IOptionsMonitor<AuthenticationSchemeOptions> p
 /// <summary>The platform services the module's use cases take from the host.</summary>
 public static class ServiciosDePlataforma
 {
+    /// <summary>The culture of a request that asks for none, or for none that exists.</summary>
+    public const string CulturaPredeterminada = "es-ES";
+
     public static void Incluye(IServiceCollection p_servicios)
     {
+        p_servicios.AddSingleton<IServicioDeTokens, ServicioDeTokens>();
+        p_servicios.AddScoped(p => new IdiomaDePeticion(Cultura(p.GetRequiredService<IHttpContextAccessor>().HttpContext)));
+    }
+
+    /// <summary>The first culture of the Accept-Language header, by quality, that exists.</summary>
+    private static CultureInfo Cultura(HttpContext? p_contexto)
+    {
+        var pedidas = p_contexto?.Request.GetTypedHeaders().AcceptLanguage
+            .OrderByDescending(l => l.Quality ?? 1).Select(l => l.Value.ToString()) ?? [];
+        foreach (var nombre in pedidas.Where(n => n != "*"))
+        {
+            try
+            {
+                return CultureInfo.GetCultureInfo(nombre);
+            }
+            catch (CultureNotFoundException)
+            {
+            }
+        }
+        return CultureInfo.GetCultureInfo(CulturaPredeterminada);
     }
 }

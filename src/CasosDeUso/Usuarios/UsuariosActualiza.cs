@@ -33,9 +33,9 @@ public class UsuariosActualiza : IUsuariosActualiza
             // same scope as the write.
             repositorio.ActualizaUsuario(v_email.ToString(), "B2B", p_valores);
             var v_fila = repositorio.DameUsuario(v_email.ToString());
-            // Only "AD", "A" and "C" can be returned; any other stored type throws
-            // NotSupportedException after the update has already been sent, even though creation
-            // also accepts "P" and "S".
+            // "AD" takes the administrator shape and the other profiles creation accepts ("A",
+            // "C", "P", "S") the agent or customer shape; any other stored type throws
+            // NotSupportedException, which undoes the update.
             return v_fila.Tip_user switch
             {
                 "AD" => (IUsuariosActualiza.IUsuario)new IUsuariosActualiza.UsuarioAdministrador(p_id,
@@ -51,7 +51,7 @@ public class UsuariosActualiza : IUsuariosActualiza
                                                                     v_fila.Tip_user,
                                                                     v_fila.Usrnom_cod),
                 "A" or
-                "C" => new IUsuariosActualiza.UsuarioAgenteOCliente(p_id,
+                "C" or "P" or "S" => new IUsuariosActualiza.UsuarioAgenteOCliente(p_id,
                                                                    v_email,
                                                                    v_fila.Nombre,
                                                                    v_fila.Empgrupo_cod,

@@ -34,7 +34,7 @@ public class UsuariosDameFicha : IUsuariosDameFicha
                 ? null
                 : v_usuario.Tip_user == "AD"
                     ? (IUsuariosDameFicha.IUsuario)new IUsuariosDameFicha.UsuarioAdministrador(p_id,
-                                                                  v_usuario.Email,
+                                                                  (Email)v_usuario.Email,
                                                                   v_usuario.Nombre,
                                                                   v_usuario.Empgrupo_cod,
                                                                   v_usuario.Empgrupo_nom,
@@ -46,7 +46,7 @@ public class UsuariosDameFicha : IUsuariosDameFicha
                                                                   v_usuario.Tip_user,
                                                                   v_usuario.Usrnom_cod)
                     : new IUsuariosDameFicha.UsuarioAgenteOCliente(p_id,
-                                                                   v_usuario.Email,
+                                                                   (Email)v_usuario.Email,
                                                                    v_usuario.Nombre,
                                                                    v_usuario.Empgrupo_cod,
                                                                    v_usuario.Empgrupo_nom,

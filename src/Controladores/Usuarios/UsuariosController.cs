@@ -203,9 +203,11 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Usuarios
 
             var l_resultado = p_casoDeUso.Ejecuta(p_id);
 
-            // As in the list, an unknown profile throws and is not answered with a status code.
+            // No user: 404. As in the list, an unknown profile throws and is not answered with a
+            // status code.
             return l_resultado switch
             {
+                null => NotFound(),
                 IUsuariosDameFicha.UsuarioAdministrador l_administrador => Ok(UsuarioAdministradorAOkUsuarioFichaAdministrador(l_administrador)),
                 IUsuariosDameFicha.UsuarioAgenteOCliente l_agenteOCliente => Ok(UsuarioAgenteOClienteAOkUsuarioFichaAgenteOCliente(l_agenteOCliente)),
                 _ => throw new NotSupportedException("No es un perfil válido."),
@@ -271,7 +273,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Usuarios
 
             object l_resultadoConvertido = l_resultado switch
             {
-                IUsuariosActualiza.UsuarioAdministrador l_administrador => new UsuariosActualizaOkUsuarioAdministrador(l_administrador.Id.Hash, l_administrador.Email.ToString(), l_administrador.Nombre, l_administrador.Empgrupo_cod, l_administrador.Empgrupo_nom, l_administrador.Emp_cod, l_administrador.Emp_nom, l_administrador.Idiomas_cod, l_administrador.Idiomas_des, l_administrador.Idioma, l_administrador.Tip_user, l_administrador.Xxx_cod),
+                IUsuariosActualiza.UsuarioAdministrador l_administrador => UsuariosActualizaOkUsuarioAdministrador.DeModeloDeCasoDeUso(l_administrador),
                 IUsuariosActualiza.UsuarioAgenteOCliente l_agenteOCliente => new UsuariosActualizaOkUsuarioAgenteOCliente(l_agenteOCliente.Id.Hash, l_agenteOCliente.Email.ToString(), l_agenteOCliente.Nombre, l_agenteOCliente.Empgrupo_cod, l_agenteOCliente.Empgrupo_nom, l_agenteOCliente.Emp_cod, l_agenteOCliente.Emp_nom, l_agenteOCliente.Idiomas_cod, l_agenteOCliente.Idiomas_des, l_agenteOCliente.Idioma, l_agenteOCliente.Tip_user, l_agenteOCliente.Xxx_cod),
                 _ => throw new NotSupportedException(),
             };

@@ -51,8 +51,8 @@ namespace Dalrazo.Emails.Servicios
     public static class PlantillasExtensiones
     {
         /// <summary>Fills the placeholders of the template's path with the values, then reads the
-        /// file and returns its text.</summary>
+        /// file (a relative path from the host's folder) and returns its text.</summary>
         public static string DamePlantilla(this string? p_ruta, IEnumerable<(string, object)> p_valores) =>
-            File.ReadAllText(InterpolacionDeCadenas.Interpola(p_ruta ?? "", p_valores));
+            File.ReadAllText(Path.Combine(AppContext.BaseDirectory, InterpolacionDeCadenas.Interpola(p_ruta ?? "", p_valores)));
     }
 }

@@ -8,5 +8,5 @@ public interface IYoActualiza
 {
     Yo Ejecuta(JsonPatchOperacion[] p_peticion);
 
-    public record Yo(IdUsuario Id, Email Email, string Tip_user, string Xxx_cod, string Nombre, string Empgrupo_cod, string Empgrupo_nom, string Emp_cod, string Emp_nom, string Idiomas_cod, string Idiomas_des, string Idioma);
+    public record Yo(IdUsuario Id, Email Email, string Tip_user, int? Xxx_cod, string Nombre, string Empgrupo_cod, string Empgrupo_nom, string Emp_cod, string Emp_nom, string Idiomas_cod, string Idiomas_des, string Idioma);
 }
