@@ -181,8 +181,8 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Usuarios
         [ValidacionDeModelo]
         public IActionResult AccionUsuariosDameFicha([FromServices] IUsuariosDameFicha p_casoDeUso, [FromRoute(Name = "id")][Required] string p_id)
         {
-            // The raw route id is wrapped in IdUsuario only after validation. What an unknown id
-            // leads to, such as the documented 404, depends on the use case.
+            // The raw route id is wrapped in IdUsuario only after validation. For an unknown id the
+            // use case gives null, answered below with the documented 404.
             return !ModelState.IsValid ? BadRequest(ModelState) : UsuariosDameFicha(new IdUsuario(p_id), p_casoDeUso);
         }
 
