@@ -63,11 +63,9 @@ namespace Dalrazo.Api.Modulo.B2B.Modelos
             var reader2 = reader;
             using var documento = JsonDocument.ParseValue(ref reader2);
             var raiz = documento.RootElement;
-            // A payload without the field is malformed JSON for this type (400).
-            if (!raiz.TryGetProperty(discriminador, out var valorDiscriminador))
-            {
-                throw new JsonException($"Falta {discriminador}");
-            }
+            // GetProperty throws KeyNotFoundException when the field is absent, so every payload
+            // must carry it.
+            var valorDiscriminador = raiz.GetProperty(discriminador);
             var discriminadorValor = (TDiscriminador)dameValorDiscriminador(valorDiscriminador);
             // A JSON null discriminator skips both the map and the default type and falls through
             // to the exception.
@@ -85,8 +83,8 @@ namespace Dalrazo.Api.Modulo.B2B.Modelos
                 }
             }
             // Reached for a null discriminator, or for an unmapped value when no default type was
-            // given: malformed JSON for this type (400).
-            throw new JsonException($"{discriminadorValor?.ToString() ?? "<desconocido>"} no puede ser deserializado");
+            // given.
+            throw new NotSupportedException($"{discriminadorValor?.ToString() ?? "<desconocido>"} no puede ser deserializado");
         }
 
         /// <summary>

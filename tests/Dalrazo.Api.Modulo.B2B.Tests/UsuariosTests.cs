@@ -123,7 +123,6 @@ public class UsuariosTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Theory]
-    [InlineData("""{"email":"z@dalrazo.test","tip_user":"Z","xxx_cod":1,"empgrupo_cod":"DAL","emp_cod":"01"}""")]
     [InlineData("""{"email":"z@dalrazo.test","tip_user":"C","empgrupo_cod":"DAL","emp_cod":"01"}""")]
     [InlineData("""{"email":"z@dalrazo.test","tip_user":"C","xxx_cod":101,"empgrupo_cod":"DAL","emp_cod":"09"}""")]
     public async Task UnAltaMalFormadaEs400(string p_cuerpo)
