@@ -73,7 +73,8 @@ public class Buscador: IBuscador, IDisposable
 
     public void Indexar()
     {
-        IndexarArticulos(empgrupo_cod, emp_cod, cutureInfo);
+        // One rebuild at a time: the start-up rebuild and a requested one share this writer.
+        lock (indexWriter) IndexarArticulos(empgrupo_cod, emp_cod, cutureInfo);
     }
 
     private void IndexarArticulos(

@@ -17,7 +17,7 @@ namespace Dalrazo.Api.Modulo.B2B.Servicios;
 /// Parses Markdown and renders it as HTML, or as plain text when asked. A new pipeline is built on
 /// every call, so no parser state is shared between requests.
 /// </summary>
-[Servicio(typeof(IMarkdown), ServiceLifetime.Scoped)]
+[Servicio(typeof(IMarkdown), ServiceLifetime.Singleton)]
 public class Markdown : IMarkdown
 {
 #region Funciones públicas

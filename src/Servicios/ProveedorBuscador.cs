@@ -13,7 +13,7 @@ namespace Dalrazo.Api.Modulo.B2B.Servicios;
 /// Builds one search index for each company and language returned by the company repository, keyed
 /// by group code, company code and culture.
 /// </summary>
-[Servicio(typeof(IProveedorBuscador), ServiceLifetime.Scoped)]
+[Servicio(typeof(IProveedorBuscador), ServiceLifetime.Singleton)]
 public class ProveedorBuscador : IProveedorBuscador, IDisposable
 {
 #region Datos

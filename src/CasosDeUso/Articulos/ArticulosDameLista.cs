@@ -1,11 +1,9 @@
-using Dalrazo.Api.Abstracciones.B2B.Auxiliar.CasosDeUso.Articulos;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Articulos;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Api.Abstracciones.B2B.Servicios;
 using RecursosArticulos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Articulos;
 using Dalrazo.Bd.Servicios;
-using Dalrazo.Bd.Tablas.Empresas;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;

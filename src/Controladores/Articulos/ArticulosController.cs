@@ -51,7 +51,7 @@ return BadRequest(ModelState);
 // receives typed Condicion and Ordenacion objects. A null string arrives when the parameter is
 // absent, and Crea must accept it.
 return ArticulosDameLista(
-p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, Filtros.Condicion.Crea(p_filtros), Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos, p_formatoImagen
+p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, Dalrazo.Filtros.Condicion.Crea(p_filtros), Dalrazo.Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos, p_formatoImagen
                                  , p_casoDeUso);
 }
 
@@ -60,7 +60,7 @@ p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, Filtros.Condicion.Crea(p_filtros), Fil
 /// comes from the container per request and is passed in, not kept in a field.
 /// </summary>
 private IActionResult ArticulosDameLista(
-string p_empgrupo_cod, string p_emp_cod, int? p_ggclipr_cod, Filtros.Condicion p_filtros, Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos, ArticulosDameListaFormatoImagen p_formatoImagen
+string p_empgrupo_cod, string p_emp_cod, int? p_ggclipr_cod, Dalrazo.Filtros.Condicion p_filtros, Dalrazo.Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos, ArticulosDameListaFormatoImagen p_formatoImagen
                                  , Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Articulos.IArticulosDameLista p_casoDeUso)
 {
 // The use case returns both the page of items and the page numbers for the first, previous, next
@@ -119,12 +119,12 @@ return BadRequest(ModelState);
 }
 
 return ArticulosDocumentosBusquedas(
-p_empgrupo_cod, p_emp_cod, p_formatoImagen, Filtros.Condicion.Crea(p_filtros), Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos
+p_empgrupo_cod, p_emp_cod, p_formatoImagen, Dalrazo.Filtros.Condicion.Crea(p_filtros), Dalrazo.Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos
                                  , p_casoDeUso);
 }
 
 private IActionResult ArticulosDocumentosBusquedas(
-string p_empgrupo_cod, string p_emp_cod, ArticulosDocumentosBusquedasFormatoImagen p_formatoImagen, Filtros.Condicion p_filtros, Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos
+string p_empgrupo_cod, string p_emp_cod, ArticulosDocumentosBusquedasFormatoImagen p_formatoImagen, Dalrazo.Filtros.Condicion p_filtros, Dalrazo.Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos
                                  , Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Articulos.IArticulosDocumentosBusquedas p_casoDeUso)
 {
 // This search returns only a sequence of items with no page numbers, so no paging headers are
@@ -246,12 +246,12 @@ return BadRequest(ModelState);
 }
 
 return ArticulosDameAccesorios(
-p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod, Filtros.Condicion.Crea(p_filtros), Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos
+p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod, Dalrazo.Filtros.Condicion.Crea(p_filtros), Dalrazo.Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos
                                  , p_casoDeUso);
 }
 
 private IActionResult ArticulosDameAccesorios(
-string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod, int? p_ggclipr_cod, Filtros.Condicion p_filtros, Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos
+string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod, int? p_ggclipr_cod, Dalrazo.Filtros.Condicion p_filtros, Dalrazo.Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos
                                  , Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Articulos.IArticulosDameAccesorios p_casoDeUso)
 {
 // Accessories take filters and order like the list endpoint, but the result is a plain sequence,
@@ -293,12 +293,12 @@ return BadRequest(ModelState);
 }
 
 return ArticulosDameRelacionados(
-p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod, Filtros.Condicion.Crea(p_filtros), Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos
+p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod, Dalrazo.Filtros.Condicion.Crea(p_filtros), Dalrazo.Filtros.Ordenacion.Crea(p_orden), p_pagina, p_elementos
                                  , p_casoDeUso);
 }
 
 private IActionResult ArticulosDameRelacionados(
-string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod, int? p_ggclipr_cod, Filtros.Condicion p_filtros, Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos
+string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod, int? p_ggclipr_cod, Dalrazo.Filtros.Condicion p_filtros, Dalrazo.Filtros.Ordenacion p_orden, int? p_pagina, int? p_elementos
                                  , Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Articulos.IArticulosDameRelacionados p_casoDeUso)
 {
 var resultado = p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod, p_filtros, p_orden, p_pagina, p_elementos);

@@ -1,5 +1,4 @@
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Buscador;
-using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Carritos;
 using Dalrazo.Mvc.Atributos;
 
 using System.ComponentModel.DataAnnotations;

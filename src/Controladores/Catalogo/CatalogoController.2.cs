@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using Dalrazo.Mvc.Extensiones;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
 using Dalrazo.Filtros;

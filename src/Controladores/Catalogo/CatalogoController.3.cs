@@ -9,7 +9,6 @@ using Dalrazo.Api.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;
 using Dalrazo.Mvc.Atributos;
-using Dalrazo.Mvc.Extensiones;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Catalogo;
 

@@ -8,7 +8,6 @@ using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Catalogo;
 using Dalrazo.Api.Atributos;
 using Dalrazo.Filtros;
 using Dalrazo.Mvc.Atributos;
-using Dalrazo.Mvc.Extensiones;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Catalogo;
 

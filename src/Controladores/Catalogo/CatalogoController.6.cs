@@ -7,7 +7,6 @@ using Dalrazo.Filtros;
 using Dalrazo.Jsons.Conversores;
 using Macross.Json.Extensions;
 using Dalrazo.Mvc.Atributos;
-using Dalrazo.Mvc.Extensiones;
 using Microsoft.AspNetCore.Authorization;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Catalogo;
 

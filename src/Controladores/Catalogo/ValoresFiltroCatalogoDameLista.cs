@@ -27,7 +27,7 @@ public class ValoresFiltroCatalogoDameListacampoParametroExtensiones
     {
         switch (p_valor)
         {
-            case ValoresFiltroCatalogoDameListacampoParametro.gaclasif_cod: return (Abstracciones.B2B.CasosDeUso.Catalogo.IValoresFiltroCatalogoDameLista.campoParametro.gaclasif_cod);
+            case ValoresFiltroCatalogoDameListacampoParametro.ClasifCat1: return (Abstracciones.B2B.CasosDeUso.Catalogo.IValoresFiltroCatalogoDameLista.campoParametro.gaclasif_cod);
             default                                                       : throw (new ParametrosIncorrectosException ());
         }
     }

@@ -35,6 +35,9 @@ public static class Enumeradores
     /// <summary>The [EnumMember(Value)] of the member, else its name.</summary>
     public static string ValorEnum(this Enum p_valor) =>
         p_valor.GetType().GetField(p_valor.ToString())?.GetCustomAttribute<EnumMemberAttribute>()?.Value ?? p_valor.ToString();
+
+    /// <summary>The same, called by its simple name through <c>using static</c>.</summary>
+    public static string ValorEnum<T>(T p_valor) where T : Enum => ValorEnum((Enum)p_valor);
 }
 
 public static class StringExtensiones

@@ -16,4 +16,14 @@ public class Articulo
     public string? Gaartdes_des_md { get; set; }
 
     public string? Imagen { get; set; }
+
+    /// <summary>No longer sold.</summary>
+    public bool Historico { get; set; }
+
+    /// <summary>The codes of its classifications (clasificaciones_articulo), by position.</summary>
+    public string? ClasifProd1 { get; set; }
+
+    public string? ClasifProd2 { get; set; }
+
+    public string? ClasifProd3 { get; set; }
 }

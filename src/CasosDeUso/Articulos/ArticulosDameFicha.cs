@@ -1,0 +1,110 @@
+using System;
+using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Articulos;
+using Dalrazo.Api.Abstracciones.B2B.Modelos;
+using Dalrazo.Api.Abstracciones.B2B.Repositorios;
+using Dalrazo.Api.Abstracciones.B2B.Servicios;
+using RecursosArticulos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Articulos;
+using Dalrazo.Bd.Servicios;
+using Dalrazo.CasosDeUso.Atributos;
+using Dalrazo.CasosDeUso.Excepciones;
+
+namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Articulos
+{
+    /// <summary>
+    /// Busca la ficha completa de un articulo
+    /// </summary>
+    [CasoDeUsoAttribute(typeof(IArticulosDameFicha), Microsoft.Extensions.DependencyInjection.ServiceLifetime.Scoped)]
+    public class ArticulosDameFicha : IArticulosDameFicha
+    {
+        private readonly IRepositorioDeArticulos repositorio;
+        private readonly IRepositorioDeClientes repositorioCliente;
+        private readonly IVerificaciones verificaciones;
+        private readonly IUnidadDeTrabajo unidadDeTrabajo;
+        private readonly UsuarioDePeticion usuario;
+        private readonly IMarkdown markdown;
+
+        public ArticulosDameFicha(IUnidadDeTrabajo p_unidadDeTrabajo, IRepositorioDeArticulos p_repositorio, UsuarioDePeticion p_usuario, IRepositorioDeClientes p_repositorioCliente, IVerificaciones p_verificaciones, IMarkdown p_markdown)
+        {
+            this.unidadDeTrabajo = p_unidadDeTrabajo;
+            this.repositorio = p_repositorio;
+            this.usuario = p_usuario;
+            this.repositorioCliente = p_repositorioCliente;
+            this.verificaciones = p_verificaciones;
+            this.markdown = p_markdown;
+        }
+
+        /// <summary>
+        /// The article with the prices, discount and stock of the customer named, else of the
+        /// customer that asks; the detail is the Markdown one when there is one.
+        /// </summary>
+        public IArticulosDameFicha.Articulo Ejecuta(string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod, int? p_ggclipr_cod)
+        {
+            var p = unidadDeTrabajo.Ejecuta(() =>
+            {
+                if (p_ggclipr_cod != null)
+                {
+                    switch (repositorioCliente.VerificaCliente(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod.Value))
+                    {
+                        case IRepositorioDeClientes.VerificacionCliente.Ok:
+                            break;
+
+                        case IRepositorioDeClientes.VerificacionCliente.NoExiste:
+                            throw new NoExisteException(string.Format(RecursosArticulos.ArticulosDameFicha.ClienteNoExiste, p_ggclipr_cod.Value));
+
+                        case IRepositorioDeClientes.VerificacionCliente.NoPermitido:
+                            throw new NoPermitidoException(string.Format(RecursosArticulos.ArticulosDameFicha.ClienteNoPermitido, p_ggclipr_cod.Value));
+
+                        default:
+                            throw new NotSupportedException();
+                    }
+                }
+                else
+                {
+                    verificaciones.VerificaEmpresa(p_empgrupo_cod, p_emp_cod);
+                }
+
+                switch (repositorio.VerificaArticulo(p_empgrupo_cod, p_emp_cod, p_gaart_cod))
+                {
+                    case IRepositorioDeArticulos.VerificacionArticulo.Ok:
+                        return repositorio.DameArticulo(p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod ?? usuario.Ggclipr_cod ?? 0, usuario.Gvagente_cod, "F");
+
+                    case IRepositorioDeArticulos.VerificacionArticulo.NoExiste:
+                        throw new NoExisteException(string.Format(RecursosArticulos.ArticulosDameFicha.NoExiste, p_gaart_cod));
+
+                    case IRepositorioDeArticulos.VerificacionArticulo.NoPermitido:
+                        throw new NoPermitidoException(string.Format(RecursosArticulos.ArticulosDameFicha.NoPermitido, p_gaart_cod));
+
+                    case IRepositorioDeArticulos.VerificacionArticulo.Historico:
+                        throw new NoPermitidoException(string.Format(RecursosArticulos.ArticulosDameFicha.Historico, p_gaart_cod));
+
+                    default:
+                        throw new NotSupportedException();
+                }
+            });
+
+            return new IArticulosDameFicha.Articulo(
+                p.Gaart_cod,
+                p.Gaart_des,
+                p.Gaartdes_des_md != null ? markdown.DameTextoPlano(p.Gaartdes_des_md, false) : markdown.DameTextoPlano(p.Gaartdes_des, false),
+                p.Pr_precio,
+                p.Descuento,
+                p.CantidadDisponible,
+                p.Disponibilidad,
+                p.F_disponible,
+                p.Imagen,
+                p.CantidadVendida,
+                p.Color,
+                p.ColorRgb,
+                p.Talla,
+                p.ClasifProd1,
+                p.ClasifProd2,
+                p.ClasifProd3,
+                p.ClasifProd4,
+                p.ClasifProd5,
+                p.Monedas_cod,
+                p.Monedas_des,
+                p.Monedas_iso,
+                p.Pr_neto);
+        }
+    }
+}
