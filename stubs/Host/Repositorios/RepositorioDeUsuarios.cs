@@ -121,8 +121,9 @@ public partial class RepositorioDeUsuarios(ContextoSPYROVA p_bd) : IRepositorioD
             p_fila.Email, p_fila.Tip_user, p_fila.Nombre,
             p_fila.Empgrupo_cod, empresa?.Empgrupo_nom, p_fila.Emp_cod, empresa?.Emp_nom,
             p_fila.Idiomas_cod, p_idiomas.FirstOrDefault(i => i.Cod == p_fila.Idiomas_cod)?.Descrip,
-            // The language codes are ISO 639-1 in capitals: the culture is the same code.
-            p_fila.Idiomas_cod?.ToLowerInvariant(),
+            // The culture of its company in the user's language (the language code is ISO 639-1 in
+            // capitals), else the language code itself.
+            empresa?.Culturas.FirstOrDefault(c => c.StartsWith(p_fila.Idiomas_cod + "-", StringComparison.OrdinalIgnoreCase)) ?? p_fila.Idiomas_cod?.ToLowerInvariant(),
             int.TryParse(p_fila.Xxx_cod, out var codigo) ? codigo : null,
             p_fila.Usrnom_cod);
     }
