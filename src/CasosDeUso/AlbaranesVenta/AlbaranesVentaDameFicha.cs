@@ -91,10 +91,10 @@ public class AlbaranesVentaDameFicha : IAlbaranesVentaDameFicha
         };
 
         string? atte = resultado.Atte;
-        decimal? importe_lineas = resultado.Importe_lineas;
-        decimal? importe_dto = resultado.Importe_dto;
-        decimal? importe_impu = resultado.Importe_impu;
-        decimal? importe_total = resultado.Importe_total;
+        decimal importe_lineas = resultado.Importe_lineas;
+        decimal importe_dto = resultado.Importe_dto;
+        decimal importe_impu = resultado.Importe_impu;
+        decimal importe_total = resultado.Importe_total;
         string hist_sn = resultado.Hist_sn;
         string? su_ref_albaran = resultado.Su_ref_albaran;
         string? clasifcli1 = resultado.ClasifCli1;

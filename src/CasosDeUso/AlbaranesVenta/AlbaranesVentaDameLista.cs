@@ -97,10 +97,10 @@ public class AlbaranesVentaDameLista : IAlbaranesVentaDameLista
                         string? atte = p.Atte;
                         string monedas_cod = p.Monedas_cod;
                         string monedas_des = p.Monedas_des;
-                        decimal? importe_lineas = p.Importe_lineas;
-                        decimal? importe_dto = p.Importe_dto;
-                        decimal? importe_impu = p.Importe_impu;
-                        decimal? importe_total = p.Importe_total;
+                        decimal importe_lineas = p.Importe_lineas;
+                        decimal importe_dto = p.Importe_dto;
+                        decimal importe_impu = p.Importe_impu;
+                        decimal importe_total = p.Importe_total;
                         string hist_sn = p.Hist_sn;
                         string? su_ref_albaran = p.Su_ref_albaran;
                         string? clasifcli1 = p.ClasifCli1;

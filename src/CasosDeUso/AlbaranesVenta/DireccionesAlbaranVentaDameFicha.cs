@@ -85,7 +85,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.AlbaranesVenta {
                 direccion.Paises_cod,
                 direccion.Paises_nom,
                 direccion.Telefono,
-                new Modelos.Email(direccion.Email),
+                new Dalrazo.Modelos.Email(direccion.Email),
                 direccion.Telefax
             );
         }

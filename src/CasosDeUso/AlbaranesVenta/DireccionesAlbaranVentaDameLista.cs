@@ -83,7 +83,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.AlbaranesVenta {
                     p.Paises_cod,
                     p.Paises_nom,
                     p.Telefono,
-                    new Modelos.Email(p.Email),
+                    new Dalrazo.Modelos.Email(p.Email),
                     p.Telefax
                 ))
                 .ToArray();

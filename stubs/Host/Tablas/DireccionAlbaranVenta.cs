@@ -1,0 +1,43 @@
+// Stand-in of the ERP's sales delivery note addresses table ("direcciones_albaranes_venta"): the
+// billing (FAC) and shipping (ENV) address of each note.
+namespace Dalrazo.Api.Host.Tablas;
+
+public class DireccionAlbaranVenta
+{
+    public string Empgrupo_cod { get; set; } = "";
+
+    public string Emp_cod { get; set; } = "";
+
+    public string Ggalbtip_cod { get; set; } = "";
+
+    public int N_albaran { get; set; }
+
+    /// <summary>FAC or ENV.</summary>
+    public string Tipo { get; set; } = "";
+
+    public string Rsocdir_cod { get; set; } = "";
+
+    public string Rsocdir_nom { get; set; } = "";
+
+    public string Dir { get; set; } = "";
+
+    public string Cod_postal { get; set; } = "";
+
+    public string Poblac_cod { get; set; } = "";
+
+    public string Poblac_nom { get; set; } = "";
+
+    public string Provi_cod { get; set; } = "";
+
+    public string Provi_nom { get; set; } = "";
+
+    public string Paises_cod { get; set; } = "";
+
+    public string Paises_nom { get; set; } = "";
+
+    public string Telefono { get; set; } = "";
+
+    public string Email { get; set; } = "";
+
+    public string Telefax { get; set; } = "";
+}
