@@ -36,7 +36,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.FacturasVenta
             int? p_elementos)
         {
             // The check and the read run in the same unit of work, so the surcharges are read only
-            // after verification returns Correcto. The mapping to Descuento happens after the unit
+            // after verification returns Correcto. The mapping to Recargo happens after the unit
             // of work ends.
             return unidadDeTrabajo
                 .Ejecuta(
