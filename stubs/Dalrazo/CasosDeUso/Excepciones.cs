@@ -11,3 +11,4 @@ public class NoPermitidoException(string? p_mensaje = null) : Exception(p_mensaj
 public class NoExisteException(string? p_mensaje = null) : Exception(p_mensaje ?? "No existe");
 
 public class NoDisponibleException(string? p_mensaje = null) : Exception(p_mensaje ?? "No disponible");
+
