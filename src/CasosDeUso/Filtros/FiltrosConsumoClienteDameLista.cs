@@ -81,8 +81,8 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
         // when Elementos is 5) so the format check can tell whether more articles exist than are
         // shown; only the first 40 are returned as values.
         var v_resultado = Enumerable.ToArray(Enumerable.Select(repositorioDeArticulos.DameListaArticuloIndexa(p_empgrupo_cod, p_emp_cod, null, "L", Condicion.Crea(null),
-                                                                                                              orden_col: Ordenacion.Crea("gaart_des:asc"),
-                                                                                                              inicio: 1, final: ElementosBusquedaRapida + 1), p => new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Gaart_cod, p.Gaart_des)));
+                                                                                                              p_orden: Ordenacion.Crea("gaart_des:asc"),
+                                                                                                              p_pagina: 1, p_elementos: ElementosBusquedaRapida + 1), p => new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Gaart_cod, p.Gaart_des)));
         // Passing the untrimmed length matters: 41 rows against a limit of 40 picks
         // DropdownBusquedaRapidaConMasElementos, 40 or fewer picks DropdownBusquedaRapida.
         var v_resultadoDeterminaFormatoListaBusquedaRapida = DeterminaFormatoListaBusquedaRapida(v_resultado.Length, ElementosBusquedaRapida);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosFacturaCompraDameLista;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosFacturaCompraDameLista.AgrupacionFiltro;
 using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosFacturaCompraDameLista.AgrupacionFiltro.Filtro;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosPedidoCompraDameLista;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Filtros;

@@ -8,7 +8,6 @@ using Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Filtros;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.Filtros;
-using Dalrazo.Utilidades.Conversiones;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros;
 

@@ -1,4 +1,5 @@
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IValoresFiltroPedidoDameLista;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;

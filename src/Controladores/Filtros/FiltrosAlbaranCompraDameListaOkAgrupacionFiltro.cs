@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
 using Dalrazo.CasosDeUso.Excepciones;
-using Dalrazo.Core.CasosDeUso.Extensiones;
 
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros

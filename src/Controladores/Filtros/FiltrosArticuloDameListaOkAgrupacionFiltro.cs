@@ -4,10 +4,6 @@ using System.Text.Json.Serialization;
 
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
 using Dalrazo.CasosDeUso.Excepciones;
-using Dalrazo.CasosDeUso.InyeccionDependencias;
-using Dalrazo.CasosDeUso.Jsons;
-using Dalrazo.Core.Inyecciones.Carteras;
-using Dalrazo.Core.Validaciones;
 using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosArticuloDameLista.AgrupacionFiltro;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros;

@@ -7,8 +7,6 @@ using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using Dalrazo.Api.Modulo.B2B.Controladores.Extensiones;
-using Dalrazo.Api.Modulo.B2B.Controladores.Filtros.Ok;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
 using Dalrazo.Mvc.Atributos;
 

@@ -386,11 +386,11 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 	/// A null group yields null. A null Filtros list stays null, and each filter is converted in
 	/// order, so an unmapped enum in any filter throws for the whole group.
 	/// </summary>
-	public static mr.FiltrosFacturaCompraDameListaOkAgrupacionFiltro AModeloDeRespuesta(cdu.AgrupacionFiltro p_valor)
+	public static FiltrosFacturaCompraDameListaOkAgrupacionFiltro AModeloDeRespuesta(cdu.AgrupacionFiltro p_valor)
 	{
 		if (p_valor != null)
 		{
-			return new mr.FiltrosFacturaCompraDameListaOkAgrupacionFiltro(
+			return new FiltrosFacturaCompraDameListaOkAgrupacionFiltro(
 				p_agrupacion: p_valor.Agrupacion,
 				p_filtros: p_valor.Filtros?.Select(p_valor_Filtros_sub => { return mr.Filtro.AModeloDeRespuesta(p_valor_Filtros_sub); }).ToArray()
 			);
@@ -401,7 +401,7 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 	/// <summary>
 	/// This is an alias of AModeloDeRespuesta with identical null handling and exceptions.
 	/// </summary>
-	public static mr.FiltrosFacturaCompraDameListaOkAgrupacionFiltro DeModeloDeCasoDeUso(cdu.AgrupacionFiltro p_valor)
+	public static FiltrosFacturaCompraDameListaOkAgrupacionFiltro DeModeloDeCasoDeUso(cdu.AgrupacionFiltro p_valor)
 	{
 		return AModeloDeRespuesta(p_valor);
 	}

@@ -1,9 +1,6 @@
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
-using Dalrazo.Api.Abstracciones.B2B.Peticiones;
 using Dalrazo.CasosDeUso;
 using Dalrazo.CasosDeUso.Excepciones;
-using Dalrazo.Core.Api.Controladores;
-using Dalrazo.Core.Api.Models.Respuestas;
 using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros {

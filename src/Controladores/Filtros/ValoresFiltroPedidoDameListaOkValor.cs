@@ -1,5 +1,3 @@
-using Dalrazo.Core.Api.Documentacion;
-using Dalrazo.Core.Api.Models.Respuestas;
 using Dalrazo.CasosDeUso.Excepciones;
 using System.ComponentModel.DataAnnotations;
 

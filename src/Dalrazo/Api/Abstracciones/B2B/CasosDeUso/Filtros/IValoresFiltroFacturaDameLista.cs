@@ -1,0 +1,50 @@
+using System.Runtime.Serialization;
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
+
+/// <summary>The values of one filter of the sales invoices list.</summary>
+public interface IValoresFiltroFacturaDameLista
+{
+    Valor[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, Campo p_campo, Condicion p_filtros, int? p_pagina);
+
+    public record Valor(string Cod, string Descrip, string? Padre);
+
+    /// <summary>The route's fields in the order the controller knows them; the use case's own names
+    /// stand for the field whose values they list, with the same field name for the repository.</summary>
+    public enum Campo
+    {
+        [EnumMember(Value = "clasifCli1")]
+        ClasifCli1,
+        [EnumMember(Value = "clasifCli2")]
+        ClasifCli2,
+        [EnumMember(Value = "clasifCli3")]
+        ClasifCli3,
+        [EnumMember(Value = "factutipo_cod")]
+        Factutipo_cod,
+        [EnumMember(Value = "n_factura")]
+        N_factura,
+        [EnumMember(Value = "ggclipr_cod")]
+        Ggclipr_cod,
+        [EnumMember(Value = "gvagente_cod")]
+        Gvagente_cod,
+        [EnumMember(Value = "rsocial_cod")]
+        Rsocial_cod,
+        [EnumMember(Value = "clasifCli1")]
+        EstadoFactv = ClasifCli1,
+        [EnumMember(Value = "clasifCli2")]
+        EstadoDocumentoVenta = ClasifCli2,
+        [EnumMember(Value = "clasifCli3")]
+        Serie = ClasifCli3,
+        [EnumMember(Value = "factutipo_cod")]
+        TipoRectificativa = Factutipo_cod,
+        [EnumMember(Value = "n_factura")]
+        FacturaDocRectificada = N_factura,
+        [EnumMember(Value = "ggclipr_cod")]
+        Cliente = Ggclipr_cod,
+        [EnumMember(Value = "gvagente_cod")]
+        Viajante = Gvagente_cod,
+        [EnumMember(Value = "rsocial_cod")]
+        RecibirDe = Rsocial_cod,
+    }
+}

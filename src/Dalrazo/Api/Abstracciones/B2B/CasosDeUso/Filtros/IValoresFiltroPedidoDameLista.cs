@@ -1,0 +1,54 @@
+using System.Runtime.Serialization;
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros;
+
+/// <summary>The values of one filter of the sales orders list.</summary>
+public interface IValoresFiltroPedidoDameLista
+{
+    Valor[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, Campo p_campo, Condicion? p_filtros, int? p_pagina);
+
+    public record Valor(string Cod, string Descrip, string? Padre);
+
+    /// <summary>The route's fields in the order the controller knows them; the use case's own names
+    /// stand for the field whose values they list, with the same field name for the repository.</summary>
+    public enum Campo
+    {
+        [EnumMember(Value = "clasifCli1")]
+        ClasifCli1,
+        [EnumMember(Value = "clasifCli2")]
+        ClasifCli2,
+        [EnumMember(Value = "clasifCli3")]
+        ClasifCli3,
+        [EnumMember(Value = "ggclipr_cod")]
+        Ggclipr_cod,
+        [EnumMember(Value = "rsocial_cod")]
+        Rsocial_cod,
+        [EnumMember(Value = "ggestado_cod")]
+        Ggestado_cod,
+        [EnumMember(Value = "ggpedtip_cod")]
+        Ggpedtip_cod,
+        [EnumMember(Value = "n_pedido")]
+        N_pedido,
+        [EnumMember(Value = "gvagente_cod")]
+        Gvagente_cod,
+        [EnumMember(Value = "clasifCli1")]
+        GgProPr = ClasifCli1,
+        [EnumMember(Value = "clasifCli2")]
+        Delegacion = ClasifCli2,
+        [EnumMember(Value = "clasifCli3")]
+        DelegacionDownload = ClasifCli3,
+        [EnumMember(Value = "ggclipr_cod")]
+        Cliente = Ggclipr_cod,
+        [EnumMember(Value = "rsocial_cod")]
+        Rsocial = Rsocial_cod,
+        [EnumMember(Value = "ggestado_cod")]
+        Estado = Ggestado_cod,
+        [EnumMember(Value = "ggpedtip_cod")]
+        TipoPedido = Ggpedtip_cod,
+        [EnumMember(Value = "n_pedido")]
+        Pedido = N_pedido,
+        [EnumMember(Value = "gvagente_cod")]
+        Agente = Gvagente_cod,
+    }
+}

@@ -1,0 +1,17 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
+
+/// <summary>What the articles list can be filtered by.</summary>
+public partial interface IRepositorioDeFiltrosArticulo
+{
+    /// <summary>One row per value of each classification type the list can be filtered by, with the
+    /// type's field name (Campo) in the list's rows.</summary>
+    IEnumerable<Filtro> DameLista(string p_empgrupo_cod, string p_emp_cod);
+
+    /// <summary>The values of the classification field p_campo (its API name, e.g. clasifCli1).</summary>
+    IEnumerable<Valor> DameValores(string p_empgrupo_cod, string p_emp_cod, string p_campo, Condicion? p_filtros, int? p_pagina, int? p_elementos);
+
+    public record Filtro(string Campo, string Gaclatip_cod, string? Gaclatip_pad, string Descripcion, string Num_sn, int? N_digitos, int? N_decim, string Gaclasif_cod, string Descrip_art);
+    public record Valor(string Cod, string Descrip, string? Padre);
+}

@@ -1,0 +1,20 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
+
+/// <summary>What the sales invoices' due dates list can be filtered by.</summary>
+public partial interface IRepositorioDeFiltrosVencimientosFacturaVenta
+{
+    /// <summary>One row per value of each classification type the list can be filtered by, with the
+    /// type's field name (Campo) in the list's rows.</summary>
+    IEnumerable<Filtro> DameLista(string p_empgrupo_cod, string p_emp_cod);
+
+    /// <summary>The invoice types of the documents of the company.</summary>
+    IEnumerable<Elemento> DameTipos(string p_empgrupo_cod, string p_emp_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    /// <summary>The collection states of the documents of the company.</summary>
+    IEnumerable<Elemento> DameEstados(string p_empgrupo_cod, string p_emp_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    public record Filtro(string Campo, string Ggclatip_cod, string? Ggclatip_pad, string Descripcion, string Num_sn, int? N_digitos, int? N_decim, string Ggclasif_cod, string Descrip);
+    public record Elemento(string Cod, string Descrip);
+}
