@@ -14,6 +14,7 @@ using System.Linq;
 using System.Web;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes;
+using Filtros = Dalrazo.Filtros;
 
 /// <summary>
 /// Every action pairs a public method, which holds the routing, binding, role and documentation

@@ -1,9 +1,9 @@
 // ** INICIO ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
-using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IDireccionesClienteDameFicha;
 // ** FIN ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
 {
+    using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IDireccionesClienteDameFicha;
     /// <summary>
     /// Lets a controller call the address-card use case with the request-side type enum. The enum
     /// is converted before the business layer sees it.

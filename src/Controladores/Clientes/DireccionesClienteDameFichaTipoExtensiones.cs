@@ -1,9 +1,9 @@
 // ** INICIO ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
-using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IDireccionesClienteDameFicha;
 // ** FIN ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
 {
+    using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IDireccionesClienteDameFicha;
     /// <summary>
     /// This maps the address type received in a request to the business-layer type. Any value
     /// outside Soc, Fac and Env is rejected.

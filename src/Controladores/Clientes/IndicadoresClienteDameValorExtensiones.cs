@@ -1,9 +1,9 @@
 // ** INICIO ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
-using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IIndicadoresClienteDameValor;
 // ** FIN ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
 {
+    using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IIndicadoresClienteDameValor;
     /// <summary>
     /// Lets a controller request a customer counter using the request-side enum. The enum is
     /// translated before the use case is called.

@@ -1,9 +1,9 @@
 // ** INICIO ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
-using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IIndicadoresClienteDameValor;
 // ** FIN ZONA DE IMPLEMENTACION ** // $bookmark-NameSpaces
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
 {
+    using CasosDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes.IIndicadoresClienteDameValor;
     /// <summary>
     /// Maps the requested pending-document counter to the business-layer enum, one to one by member
     /// name. Any other value is rejected.
