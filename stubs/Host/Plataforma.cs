@@ -101,5 +101,7 @@ public static class ServiciosDePlataforma
 {
     public static void Incluye(IServiceCollection p_servicios)
     {
+        // The HTTP clients the forecast use cases reach the outside engines with.
+        p_servicios.AddHttpClient();
     }
 }

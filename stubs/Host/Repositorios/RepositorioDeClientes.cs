@@ -238,6 +238,14 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
     public IRepositorioDeClientes.Consumo DameConsumo(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_consumo_des, DateTime p_f_consumo_has, string p_gaart_cod, string p_formatoImagen) =>
         Consumos(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_f_consumo_des, p_f_consumo_has, p_formatoImagen).FirstOrDefault(c => c.Gaart_cod == p_gaart_cod)!;
 
+    public IEnumerable<IRepositorioDeClientes.VentaMensual> DameListaVentasMensuales(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_gaart_cod) =>
+        VentasDe(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod)
+            .Where(v => v.Documento == "ALB" && (p_gaart_cod is null || v.Gaart_cod == p_gaart_cod))
+            .GroupBy(v => new DateTime(v.Fecha.Year, v.Fecha.Month, 1))
+            .OrderBy(g => g.Key)
+            .Select(g => new IRepositorioDeClientes.VentaMensual(g.Key, g.Sum(v => v.Cantidad), g.Sum(v => v.Cantidad * v.Precio)))
+            .ToArray();
+
     /// <summary>Applies a JSON patch to a row with the module's own JSON Patch helper; a path
     /// that names no column of the row is a bad request.</summary>
     private static void Parchea<T>(T p_fila, JsonPatchOperacion[] p_operaciones)

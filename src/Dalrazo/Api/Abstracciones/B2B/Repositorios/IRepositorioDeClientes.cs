@@ -63,6 +63,10 @@ public partial interface IRepositorioDeClientes
     /// was not delivered to the customer then.</summary>
     Consumo DameConsumo(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_consumo_des, DateTime p_f_consumo_has, string p_gaart_cod, string p_formatoImagen);
 
+    /// <summary>The customer's sales history: the amount and quantity delivered each month that had
+    /// deliveries, of one article or (null) of all, oldest first.</summary>
+    IEnumerable<VentaMensual> DameListaVentasMensuales(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_gaart_cod);
+
     /// <summary>Each caller reads the answer under its own names: the names of one line mean the
     /// same.</summary>
     public enum VerificacionCliente
@@ -94,4 +98,7 @@ public partial interface IRepositorioDeClientes
     public record Observacion(string Ggobstip_cod, string Descrip, string Comentario);
 
     public record Consumo(string Gaart_cod, string Gaart_des, string Gaart_des_des, decimal Pr_precio_ult_consumo, decimal Cantidad_ult_consumo, decimal Cantidad_Total, string Ggalbtip_cod_ult_consumo, int N_albaran_ult_consumo, DateTime F_ult_consumo, decimal? CantidadDisponible, string Disponibilidad, DateTime? F_disponible, string Imagen, string Color, string ColorRGB, string Talla, string ClasifProd1, string ClasifProd2, string ClasifProd3, string ClasifProd4, string ClasifProd5, string Monedas_cod, string Monedas_des, string Monedas_iso, int Mes_mov);
+
+    /// <summary>Mes is the first day of the month.</summary>
+    public record VentaMensual(DateTime Mes, decimal Cantidad, decimal Importe);
 }
