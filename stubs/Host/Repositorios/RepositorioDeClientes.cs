@@ -47,6 +47,11 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
         : Ve(cliente, Usuario.Perfil, Usuario.Xxx_cod) ? VerificacionCliente.Ok
         : VerificacionCliente.NoPermitido;
 
+    public VerificacionCliente VerificaCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod) =>
+        Fila(p_empgrupo_cod, p_ggclipr_cod) is { } cliente && cliente.Empresas.Contains(p_emp_cod)
+            ? VerificaClienteCompleto(p_empgrupo_cod, p_ggclipr_cod)
+            : VerificacionCliente.NoExiste;
+
     public VerificacionCliente VerificaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre) =>
         FilaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre) is null ? VerificacionCliente.NoExiste : VerificacionCliente.Ok;
 
@@ -244,6 +249,12 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
             .GroupBy(v => new DateTime(v.Fecha.Year, v.Fecha.Month, 1))
             .OrderBy(g => g.Key)
             .Select(g => new IRepositorioDeClientes.VentaMensual(g.Key, g.Sum(v => v.Cantidad), g.Sum(v => v.Cantidad * v.Precio)))
+            .ToArray();
+
+    public IEnumerable<string[]> DameListaArticulosPorAlbaran(string p_empgrupo_cod, string p_emp_cod) =>
+        Ventas.Where(v => v.Empgrupo_cod == p_empgrupo_cod && v.Emp_cod == p_emp_cod && v.Documento == "ALB")
+            .GroupBy(v => (v.Tipo, v.Numero))
+            .Select(g => g.Select(v => v.Gaart_cod).Distinct().ToArray())
             .ToArray();
 
     /// <summary>Applies a JSON patch to a row with the module's own JSON Patch helper; a path

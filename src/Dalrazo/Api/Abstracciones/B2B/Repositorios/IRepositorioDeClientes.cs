@@ -11,6 +11,9 @@ public partial interface IRepositorioDeClientes
     /// <summary>Whether the customer exists and the signed-in user may reach it.</summary>
     VerificacionCliente VerificaClienteCompleto(string p_empgrupo_cod, int p_ggclipr_cod);
 
+    /// <summary>Whether the customer buys from the company and the signed-in user may reach it.</summary>
+    VerificacionCliente VerificaCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod);
+
     /// <summary>Ok when the contact exists; NoExiste otherwise.</summary>
     VerificacionCliente VerificaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre);
 
@@ -66,6 +69,10 @@ public partial interface IRepositorioDeClientes
     /// <summary>The customer's sales history: the amount and quantity delivered each month that had
     /// deliveries, of one article or (null) of all, oldest first.</summary>
     IEnumerable<VentaMensual> DameListaVentasMensuales(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_gaart_cod);
+
+    /// <summary>The articles of each delivery note of the company, to learn which are bought
+    /// together.</summary>
+    IEnumerable<string[]> DameListaArticulosPorAlbaran(string p_empgrupo_cod, string p_emp_cod);
 
     /// <summary>Each caller reads the answer under its own names: the names of one line mean the
     /// same.</summary>
