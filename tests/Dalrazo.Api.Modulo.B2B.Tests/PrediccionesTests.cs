@@ -16,7 +16,8 @@ public class ServidorConMotores : Servidor
     }
 }
 
-/// <summary>Sales forecasts of a customer and of one article it buys.</summary>
+/// <summary>Sales forecasts of a customer and of one article it buys, and the articles proposed
+/// with an article.</summary>
 public class PrediccionesTests(ServidorConMotores p_servidor) : IClassFixture<ServidorConMotores>
 {
     [Fact]
@@ -53,7 +54,26 @@ public class PrediccionesTests(ServidorConMotores p_servidor) : IClassFixture<Se
         Assert.Equal(35, prediccion.GetProperty("prediccionesMensuales").GetArrayLength());
     }
 
+    [Fact]
+    public async Task LosPropuestosSonLosQueSeCompranConElArticulo()
+    {
+        var propuestos = await p_servidor.Como(Servidor.Agente).GetAsync("/articulos/DAL/TOR-M8/propuestos?emp_cod=01&ggclipr_cod=100").Json();
+
+        Assert.Equal(["TUE-M8", "ARA-8"], propuestos.Valores("gaart_cod"));
+        Assert.Equal(0.10m, propuestos[0].GetProperty("pr_neto").GetDecimal());
+    }
+
+    [Fact]
+    public async Task UnArticuloQueNuncaSeCompraConOtroNoTienePropuestos()
+    {
+        var propuestos = await p_servidor.Como(Servidor.Cliente).GetAsync("/articulos/DAL/TAL-500/propuestos?emp_cod=01").Json();
+
+        Assert.Empty(propuestos.EnumerateArray());
+    }
+
     [Theory]
+    [InlineData(Servidor.Agente, "/articulos/DAL/NADA/propuestos?emp_cod=01", 404)]
+    [InlineData(Servidor.Agente, "/articulos/DAL/TOR-M8/propuestos?emp_cod=01&ggclipr_cod=200", 403)]
     [InlineData(Servidor.Cliente, "/clientes/DAL/100/predicciones?emp_cod=01", 403)]
     [InlineData(Servidor.Agente, "/clientes/DAL/200/predicciones?emp_cod=01", 403)]
     [InlineData(Servidor.Agente, "/clientes/DAL/999/consumos/TOR-M8/predicciones?emp_cod=01", 404)]
