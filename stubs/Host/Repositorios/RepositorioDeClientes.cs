@@ -224,12 +224,13 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
             .Select(g =>
             {
                 var ultima = g.OrderBy(v => v.Fecha).ThenBy(v => v.Numero).Last();
-                var articulo = Articulos.FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod && a.Gaart_cod == g.Key);
+                // The article's card (stock, colour, size, classifications) as the articles stand-in gives it.
+                var ficha = RepositorioDeArticulos.Fichas(p_bd, Articulos.Where(a => a.Empgrupo_cod == p_empgrupo_cod && a.Gaart_cod == g.Key), p_emp_cod, p_ggclipr_cod, p_formatoImagen).FirstOrDefault();
                 return new IRepositorioDeClientes.Consumo(
-                    g.Key, articulo?.Gaart_des, articulo?.Gaartdes_des,
+                    g.Key, ficha?.Gaart_des, ficha?.Gaartdes_des,
                     ultima.Precio, ultima.Cantidad, g.Sum(v => v.Cantidad), ultima.Tipo, ultima.Numero, ultima.Fecha,
-                    null, null, null, articulo?.Imagen is { } imagen ? $"{p_formatoImagen}/{imagen}" : null,
-                    null, null, null, null, null, null, null, null,
+                    ficha?.CantidadDisponible, ficha?.Disponibilidad, ficha?.F_disponible, ficha?.Imagen,
+                    ficha?.Color, ficha?.ColorRgb, ficha?.Talla, ficha?.ClasifProd1, ficha?.ClasifProd2, ficha?.ClasifProd3, ficha?.ClasifProd4, ficha?.ClasifProd5,
                     ultima.Monedas_cod, monedas.FirstOrDefault(m => m.Cod == ultima.Monedas_cod)?.Descrip, ultima.Monedas_cod,
                     g.Select(v => (v.Fecha.Year, v.Fecha.Month)).Distinct().Count());
             })
