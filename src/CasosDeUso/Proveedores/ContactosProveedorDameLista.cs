@@ -2,8 +2,6 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores
 {
     using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Proveedores;
     using Dalrazo.Api.Abstracciones.B2B.Repositorios;
-    using Dalrazo.Api.Modulo.B2B.BdLinq;
-    using Dalrazo.Api.Modulo.B2B.BdLinq.Tablas;
     using Dalrazo.Bd.Servicios;
     using Dalrazo.CasosDeUso.Atributos;
     using Dalrazo.CasosDeUso.Excepciones;

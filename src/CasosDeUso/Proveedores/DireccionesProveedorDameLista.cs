@@ -1,6 +1,7 @@
 using Macross.Json.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Proveedores;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Proveedores.IDireccionesProveedorDameLista;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;

@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Proveedores;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Proveedores.IProveedoresDameFicha;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;

@@ -1,0 +1,8 @@
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Proveedores;
+
+public interface IContactosProveedorDameFicha
+{
+    Contacto Ejecuta(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre);
+
+    public record Contacto(string Contactip_cod, string Nombre, string Telefono, string Email);
+}

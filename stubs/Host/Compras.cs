@@ -1,0 +1,50 @@
+// Stand-in of the data layer's purchase side shared by the supplier and purchase-document
+// repositories: who the request's user may see, and the amounts of a purchase document computed
+// from its lines, discounts and surcharges.
+using Dalrazo.Api.Abstracciones.B2B.Modelos;
+using Dalrazo.Api.Abstracciones.B2B.Repositorios;
+using Dalrazo.Api.Host.Tablas;
+using Dalrazo.Api.Procesos.B2B.Contextos;
+
+namespace Dalrazo.Api.Host;
+
+public static class Compras
+{
+    /// <summary>The signed-in user of the current request (null outside one).</summary>
+    public static UsuarioDePeticion? Usuario(this IHttpContextAccessor p_http) =>
+        p_http.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
+
+    /// <summary>An administrator sees every supplier; a supplier only itself; no one else any.</summary>
+    public static bool PuedeVerProveedor(this UsuarioDePeticion? p_usuario, int p_ggclipr_cod) =>
+        p_usuario?.Perfil switch
+        {
+            "AD" => true,
+            "P" => p_usuario.Xxx_cod == p_ggclipr_cod,
+            _ => false,
+        };
+
+    public record Importes(decimal Lineas, decimal Dto, decimal Rec, decimal Impu, decimal Total);
+
+    /// <summary>The rows of a detail table that belong to the document.</summary>
+    public static IEnumerable<T> De<T>(this List<T> p_filas, DocumentoCompra p_doc) where T : DetalleCompra =>
+        p_filas.Where(f => f.Empgrupo_cod == p_doc.Empgrupo_cod && f.Emp_cod == p_doc.Emp_cod && f.Doctip_cod == p_doc.Doctip_cod && f.N_doc == p_doc.N_doc);
+
+    /// <summary>Lines, then discounts and surcharges as rates on the lines, then tax on the rest.</summary>
+    public static Importes Calcula(ContextoSPYROVA p_bd, string p_tabla, DocumentoCompra p_doc)
+    {
+        var lineas = p_bd.Tabla<LineaCompra>(p_tabla + "_lineas").De(p_doc).Sum(l => l.Importe);
+        var dto = p_bd.Tabla<DescuentoCompra>(p_tabla + "_descuentos").De(p_doc).Sum(d => Math.Round(lineas * d.Pj_dto / 100, 2));
+        var rec = p_bd.Tabla<DescuentoCompra>(p_tabla + "_recargos").De(p_doc).Sum(d => Math.Round(lineas * d.Pj_dto / 100, 2));
+        var impu = Math.Round((lineas - dto + rec) * p_doc.Pj_impu / 100, 2);
+        return new Importes(lineas, dto, rec, impu, lineas - dto + rec + impu);
+    }
+
+    public static string? DescripcionMoneda(ContextoSPYROVA p_bd, string? p_monedas_cod) =>
+        p_bd.Tabla<IRepositorioDeMonedas.Moneda>("monedas").FirstOrDefault(m => m.Cod == p_monedas_cod)?.Descrip;
+
+    public static string? DescripcionArticulo(ContextoSPYROVA p_bd, string p_empgrupo_cod, string p_gaart_cod) =>
+        p_bd.Tabla<Articulo>("articulos").FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod && a.Gaart_cod == p_gaart_cod)?.Gaart_des;
+
+    public static Proveedor? Proveedor(ContextoSPYROVA p_bd, string p_empgrupo_cod, int p_ggclipr_cod) =>
+        p_bd.Tabla<Proveedor>("proveedores").FirstOrDefault(p => p.Empgrupo_cod == p_empgrupo_cod && p.Ggclipr_cod == p_ggclipr_cod);
+}
