@@ -23,18 +23,39 @@ public static class Compras
             _ => false,
         };
 
+    /// <summary>The documents of the company that the user may see.</summary>
+    public static IEnumerable<T> Visibles<T>(this IEnumerable<T> p_docs, string p_empgrupo_cod, string p_emp_cod, UsuarioDePeticion? p_usuario) where T : DocumentoCompra =>
+        p_docs.Where(d => d.Empgrupo_cod == p_empgrupo_cod && d.Emp_cod == p_emp_cod && p_usuario.PuedeVerProveedor(d.Ggclipr_cod));
+
+    /// <summary>The document of the key, or null.</summary>
+    public static T? Busca<T>(this IEnumerable<T> p_docs, string p_empgrupo_cod, string p_emp_cod, string p_doctip_cod, int p_n_doc) where T : DocumentoCompra =>
+        p_docs.FirstOrDefault(d => d.Empgrupo_cod == p_empgrupo_cod && d.Emp_cod == p_emp_cod && d.Doctip_cod == p_doctip_cod && d.N_doc == p_n_doc);
+
+    public enum Acceso { NoExiste, NoPermitido, Correcto }
+
+    /// <summary>Whether the document exists and the request's user may see it.</summary>
+    public static Acceso Verifica(this DocumentoCompra? p_doc, IHttpContextAccessor p_http) =>
+        p_doc is null ? Acceso.NoExiste : p_http.Usuario().PuedeVerProveedor(p_doc.Ggclipr_cod) ? Acceso.Correcto : Acceso.NoPermitido;
+
+    /// <summary>Each discount or surcharge (p_clase "descuentos" or "recargos") with its base (the lines' amount) and its amount.</summary>
+    public static IEnumerable<(DescuentoCompra Fila, decimal Base, decimal Importe)> DescuentosORecargos(ContextoSPYROVA p_bd, string p_tabla, string p_clase, DocumentoCompra p_doc)
+    {
+        var lineas = p_bd.Tabla<LineaCompra>(p_tabla + "_lineas").De(p_doc).Sum(l => l.Importe);
+        return p_bd.Tabla<DescuentoCompra>(p_tabla + "_" + p_clase).De(p_doc).Select(d => (d, lineas, Math.Round(lineas * d.Pj_dto / 100, 2))).ToArray();
+    }
+
     public record Importes(decimal Lineas, decimal Dto, decimal Rec, decimal Impu, decimal Total);
 
     /// <summary>The rows of a detail table that belong to the document.</summary>
-    public static IEnumerable<T> De<T>(this List<T> p_filas, DocumentoCompra p_doc) where T : DetalleCompra =>
+    public static IEnumerable<T> De<T>(this List<T> p_filas, DocumentoCompra p_doc) where T : IDetalleCompra =>
         p_filas.Where(f => f.Empgrupo_cod == p_doc.Empgrupo_cod && f.Emp_cod == p_doc.Emp_cod && f.Doctip_cod == p_doc.Doctip_cod && f.N_doc == p_doc.N_doc);
 
     /// <summary>Lines, then discounts and surcharges as rates on the lines, then tax on the rest.</summary>
     public static Importes Calcula(ContextoSPYROVA p_bd, string p_tabla, DocumentoCompra p_doc)
     {
         var lineas = p_bd.Tabla<LineaCompra>(p_tabla + "_lineas").De(p_doc).Sum(l => l.Importe);
-        var dto = p_bd.Tabla<DescuentoCompra>(p_tabla + "_descuentos").De(p_doc).Sum(d => Math.Round(lineas * d.Pj_dto / 100, 2));
-        var rec = p_bd.Tabla<DescuentoCompra>(p_tabla + "_recargos").De(p_doc).Sum(d => Math.Round(lineas * d.Pj_dto / 100, 2));
+        var dto = DescuentosORecargos(p_bd, p_tabla, "descuentos", p_doc).Sum(d => d.Importe);
+        var rec = DescuentosORecargos(p_bd, p_tabla, "recargos", p_doc).Sum(d => d.Importe);
         var impu = Math.Round((lineas - dto + rec) * p_doc.Pj_impu / 100, 2);
         return new Importes(lineas, dto, rec, impu, lineas - dto + rec + impu);
     }

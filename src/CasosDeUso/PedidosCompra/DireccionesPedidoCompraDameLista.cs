@@ -55,7 +55,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                     // This message uses the NoPermitido resource, not a NoExiste one, so a missing
                     // order and a forbidden one report the same wording while still raising
                     // different exception types.
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(DireccionesPedidoCompraDameLista.NoPermitido, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosCompra.DireccionesPedidoCompraDameLista.NoPermitido, p_n_pedido));
                     case IRepositorioDePedidosCompra.VerificacionPedido.Correcto:
                         // ToArray runs inside the unit of work so every row is read before it
                         // ends; a lazy sequence would be enumerated after it has closed.
@@ -68,7 +68,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                             p_orden,
                             p_pagina,
                             p_elementos).ToArray();
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(DireccionesPedidoCompraDameLista.NoPermitido, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosCompra.DireccionesPedidoCompraDameLista.NoPermitido, p_n_pedido));
                     // Any verification result added later fails loudly here instead of returning
                     // data unchecked.
                     default: throw new NotSupportedException();

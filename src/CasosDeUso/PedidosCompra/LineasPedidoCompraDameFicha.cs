@@ -46,7 +46,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                 {
                     // Message formatted with the line number first and the order number second;
                     // the resource placeholders must keep that order.
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(LineasPedidoCompraDameFicha.NoExiste, p_n_lin, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosCompra.LineasPedidoCompraDameFicha.NoExiste, p_n_lin, p_n_pedido));
                     case IRepositorioDePedidosCompra.VerificacionPedido.Correcto:
                         return repositorio.DameFichaLinea(
                             p_empgrupo_cod,
@@ -54,7 +54,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                             p_ggpedtip_cod,
                             p_n_pedido,
                             p_n_lin);
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(LineasPedidoCompraDameFicha.NoPermitido, p_n_lin, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosCompra.LineasPedidoCompraDameFicha.NoPermitido, p_n_lin, p_n_pedido));
                     // A new verification result must be handled explicitly; falling through would
                     // return a line without a decided access outcome.
                     default: throw new NotSupportedException();

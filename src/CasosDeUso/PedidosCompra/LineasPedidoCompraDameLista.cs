@@ -49,7 +49,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                 {
                     // A missing order and a forbidden one raise different exception types, letting
                     // callers tell not found from not allowed.
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(LineasPedidoCompraDameLista.NoExiste, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosCompra.LineasPedidoCompraDameLista.NoExiste, p_n_pedido));
                     case IRepositorioDePedidosCompra.VerificacionPedido.Correcto:
                         // Materialized inside the unit of work; paging and filtering are left to
                         // the repository, so an empty page yields an empty array, not an error.
@@ -62,7 +62,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                             p_orden,
                             p_pagina,
                             p_elementos).ToArray();
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(LineasPedidoCompraDameLista.NoPermitido, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosCompra.LineasPedidoCompraDameLista.NoPermitido, p_n_pedido));
                     // Guards against verification results this switch does not know about.
                     default: throw new NotSupportedException();
                 };

@@ -41,7 +41,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                     p_n_pedido,
                     IRepositorioDePedidosCompra.Permite.SoloLectura))
                 {
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(PedidosCompraDameFicha.NoExiste, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoExiste: throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosCompra.PedidosCompraDameFicha.NoExiste, p_n_pedido));
                     case IRepositorioDePedidosCompra.VerificacionPedido.Correcto:
                         // Only this branch returns data; every other result throws, so pedido is
                         // never the result of a refused check.
@@ -50,7 +50,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                             p_emp_cod,
                             p_ggpedtip_cod,
                             p_n_pedido);
-                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(PedidosCompraDameFicha.NoPermitido, p_n_pedido));
+                    case IRepositorioDePedidosCompra.VerificacionPedido.NoPermitido: throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosCompra.PedidosCompraDameFicha.NoPermitido, p_n_pedido));
                     // A verification result not listed here throws rather than being treated as
                     // allowed.
                     default: throw new NotSupportedException();

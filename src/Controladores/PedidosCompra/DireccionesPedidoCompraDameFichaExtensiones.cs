@@ -1,6 +1,4 @@
-using Dalrazo.Idiomas;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra;
-using Dalrazo.CasosDeUso.Autenticacion.Excepciones;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.PedidosCompra;
 

@@ -4,7 +4,19 @@
 // lines' amount) and addresses ("albaranes_compra_direcciones", "pedidos_compra_direcciones").
 namespace Dalrazo.Api.Host.Tablas;
 
-public abstract class DetalleCompra
+/// <summary>The key of a detail row: the document it belongs to.</summary>
+public interface IDetalleCompra
+{
+    string Empgrupo_cod { get; }
+
+    string Emp_cod { get; }
+
+    string Doctip_cod { get; }
+
+    int N_doc { get; }
+}
+
+public abstract class DetalleCompra : IDetalleCompra
 {
     public string Empgrupo_cod { get; set; } = "";
 
@@ -62,7 +74,7 @@ public class DescuentoCompra : DetalleCompra
 }
 
 /// <summary>An address of a document (FAC billing, ENV shipping).</summary>
-public class DireccionCompra : DireccionPostal
+public class DireccionCompra : DireccionPostal, IDetalleCompra
 {
     public string Empgrupo_cod { get; set; } = "";
 

@@ -1,0 +1,16 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.AlbaranesCompra;
+
+public interface ILineasAlbaranCompraDameLista
+{
+    Linea[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, string p_ggalbtip_cod, int p_n_albaran, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    public record Linea(int N_lin, string Gaart_cod, string Gaart_des, string Descrip, string Gaalmnom_cod, string Gaalmnom_des, decimal C_uni1,
+        string Gaunitip_uni1, string Gaunitip_uni1_des, decimal Pr_precio, decimal? Pj_dtomed, decimal Importe, Linea.Historica Hist_sn,
+        string Monedas_cod, string Monedas_des, string Monedas_iso)
+    {
+        /// <summary>The use cases name the values Si and No; S and N are the stored flags.</summary>
+        public enum Historica { Si, No, S = Si, N = No }
+    }
+}

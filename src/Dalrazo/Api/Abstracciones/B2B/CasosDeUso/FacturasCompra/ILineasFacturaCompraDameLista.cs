@@ -1,0 +1,13 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.FacturasCompra;
+
+public interface ILineasFacturaCompraDameLista
+{
+    Linea[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, string p_factutipo_cod, int p_n_factura, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    /// <summary>A line, with the delivery note it comes from.</summary>
+    public record Linea(string Ggalbtip_cod, int N_albaran, int N_lin, string Gaart_cod, string Gaart_des, string Descrip, string Gaalmnom_cod,
+        string Gaalmnom_des, decimal C_uni1, string Gaunitip_uni1, string Gaunitip_uni1_des, decimal Pr_precio, decimal? Pj_dtomed, decimal Importe,
+        string Monedas_cod, string Monedas_des, string Monedas_iso);
+}
