@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Empresas;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
-using Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Empresas;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;

@@ -4,6 +4,7 @@ using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.Filtros;
 using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Poblaciones.IPoblacionesDameLista;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Poblaciones;
 

@@ -2,7 +2,6 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Provincias
 {
     using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Provincias;
     using Dalrazo.Api.Abstracciones.B2B.Repositorios;
-    using Dalrazo.Api.Modulo.B2B.BdLinq;
     using Dalrazo.Bd.Servicios;
     using Dalrazo.CasosDeUso.Atributos;
     using Dalrazo.Filtros;

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Agentes;
 using Dalrazo.Filtros;
 using Dalrazo.Mvc.Atributos;
-using Dalrazo.Mvc.Modelos;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 
