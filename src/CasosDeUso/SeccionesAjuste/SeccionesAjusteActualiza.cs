@@ -81,13 +81,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.SeccionesAjuste
                         if (contenidoEsquema != null)
                         {
                             JsonSchema esquema = JsonSchema.FromText(contenidoEsquema);
-                            // Detailed output keeps the nested results that ExtraeErrores walks to
+                            // Hierarchical output keeps the nested results that ExtraeErrores walks to
                             // build the error tree returned to the caller.
                             var resultado = esquema.Validate(
                                 documento.RootElement,
-                                new ValidationOptions
+                                new EvaluationOptions
                                 {
-                                    OutputFormat = OutputFormat.Detailed
+                                    OutputFormat = OutputFormat.Hierarchical
                                 }
                             );
 
@@ -125,17 +125,17 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.SeccionesAjuste
         /// Recursive: a result with a message becomes a leaf, otherwise its nested results are
         /// walked, giving a tree that mirrors the failing locations.
         /// </summary>
-        private static object ExtraeErrores(ValidationResults p_resultado)
+        private static object ExtraeErrores(EvaluationResults p_resultado)
         {
-            if (!string.IsNullOrEmpty(p_resultado.Message))
+            if (p_resultado.HasErrors)
             {
-                return new { Error = p_resultado.InstanceLocation.Source, Mensaje = p_resultado.Message };
+                return new { Error = p_resultado.InstanceLocation.ToString(), Mensaje = p_resultado.Errors };
             }
 
             return new
             {
-                Error = p_resultado.InstanceLocation.Source,
-                Nested = p_resultado.NestedResults.Select(p_resultadoAnidado => ExtraeErrores(p_resultadoAnidado)).ToArray()
+                Error = p_resultado.InstanceLocation.ToString(),
+                Nested = p_resultado.Details.Where(p_resultadoAnidado => !p_resultadoAnidado.IsValid).Select(p_resultadoAnidado => ExtraeErrores(p_resultadoAnidado)).ToArray()
             };
         }
 

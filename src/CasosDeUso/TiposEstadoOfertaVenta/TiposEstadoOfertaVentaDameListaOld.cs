@@ -3,10 +3,10 @@ using JetBrains.Annotations;
 using Microsoft.Extensions.DependencyInjection;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposEstadoOfertaVenta;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
-using Dalrazo.Api.Modulo.B2B.CasosDeUso.Escenarios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposEstadoOfertaVenta.ITiposEstadoOfertaVentaDameListaOld;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposEstadoOfertaVenta;
 

@@ -5,9 +5,8 @@ using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
-using Dalrazo.Api.Abstracciones.B2B.Repositorios.Configuracion;
-using Dalrazo.Constantes;
 using Dalrazo.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposFacturaVenta.ITiposFacturaVentaDameListaOld;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposFacturaVenta;
 

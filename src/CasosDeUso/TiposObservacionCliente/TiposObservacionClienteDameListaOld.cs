@@ -9,6 +9,8 @@ using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposObservacionCliente;
 
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionCliente.ITiposObservacionClienteDameListaOld;
+
 /// <summary>
 /// Registered per scope, so the repository and unit of work share the request's lifetime.
 /// </summary>

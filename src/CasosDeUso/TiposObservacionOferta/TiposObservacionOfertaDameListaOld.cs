@@ -5,6 +5,7 @@ using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionOferta;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionOferta.ITiposObservacionOfertaDameListaOld;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposObservacionOferta;
 
@@ -24,8 +25,8 @@ public class TiposObservacionOfertaDameListaOld : ITiposObservacionOfertaDameLis
         this.casoDeUsoDelegado = casoDeUsoDelegado;
     }
 
-    public TipoObservacionOferta[] Ejecuta(Filtros.Condicion p_filtros, 
-        Filtros.Ordenacion p_orden,
+    public TipoObservacionOferta[] Ejecuta(Dalrazo.Filtros.Condicion p_filtros, 
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos)
     {

@@ -5,6 +5,7 @@ using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionPedido;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionPedido.ITiposObservacionPedidoDameListaOld;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposObservacionPedido;
 
@@ -25,8 +26,8 @@ public class TiposObservacionPedidoDameListaOld : ITiposObservacionPedidoDameLis
         this.casoDeUsoDelegado = casoDeUsoDelegado;
     }
 
-    public TipoObservacionPedido[] Ejecuta(Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+    public TipoObservacionPedido[] Ejecuta(Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos)
     {

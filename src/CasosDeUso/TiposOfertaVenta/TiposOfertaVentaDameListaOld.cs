@@ -4,13 +4,11 @@ using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using JetBrains.Annotations;
 using System.Linq;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Ajustes;
-using Dalrazo.Api.Abstracciones.B2B.Repositorios.Configuracion;
-using Dalrazo.Constantes;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Empresas;
 using Dalrazo.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposOfertaVenta.ITiposOfertaVentaDameListaOld;
 
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposOfertaVenta;

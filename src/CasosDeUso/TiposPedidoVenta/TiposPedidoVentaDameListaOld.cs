@@ -5,11 +5,9 @@ using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using System.Linq;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
-using Dalrazo.Api.Abstracciones.B2B.Repositorios.Configuracion;
-using Dalrazo.Constantes;
 using Dalrazo.Filtros;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposPedidoVenta.ITiposPedidoVentaDameListaOld;
 
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposPedidoVenta;

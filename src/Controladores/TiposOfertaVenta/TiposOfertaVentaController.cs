@@ -56,8 +56,8 @@ public class TiposOfertaVentaController : ControllerBase
         return TiposOfertaVentaDameLista(
             p_empgrupo_cod,
             p_emp_cod,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -70,8 +70,8 @@ public class TiposOfertaVentaController : ControllerBase
     private IActionResult TiposOfertaVentaDameLista(
         string p_empgrupo_cod,
         string p_emp_cod,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         ITiposOfertaVentaDameLista p_casoDeUso

@@ -1,7 +1,9 @@
 // Stand-in of the data layer: the settings sections of each company, stored as JSON documents;
-// a section never stored reads as the defaults the module embeds.
+// a section never stored reads as the defaults the module embeds. The cart checks answer from the
+// offer types ("tipos_oferta_venta") and the print options ("opciones_impresion").
 using System.Text.Json;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
+using Dalrazo.Api.Host.Tablas;
 using Dalrazo.Api.Procesos.B2B.Contextos;
 
 namespace Dalrazo.Api.Host.Repositorios;
@@ -23,9 +25,12 @@ public class RepositorioDeSeccionesAjustes(ContextoSPYROVA p_bd) : IRepositorioD
 
     private List<Fila> Filas => p_bd.Tabla<Fila>("secciones_ajustes");
 
+    private Fila? DameFila(string p_empgrupo_cod, string p_emp_cod, string p_seccion) =>
+        Filas.FirstOrDefault(f => f.Empgrupo_cod == p_empgrupo_cod && f.Emp_cod == p_emp_cod && string.Equals(f.Seccion, p_seccion, StringComparison.OrdinalIgnoreCase));
+
     public T DameValores<T>(string p_empgrupo_cod, string p_emp_cod, string p_seccion)
     {
-        var fila = Filas.FirstOrDefault(f => f.Empgrupo_cod == p_empgrupo_cod && f.Emp_cod == p_emp_cod && f.Seccion == p_seccion);
+        var fila = DameFila(p_empgrupo_cod, p_emp_cod, p_seccion);
         if (fila is not null)
             return fila.Valores.Deserialize<T>(Opciones)!;
         var ensamblado = typeof(Dalrazo.Api.Modulo.B2B.Modulo).Assembly;
@@ -35,4 +40,23 @@ public class RepositorioDeSeccionesAjustes(ContextoSPYROVA p_bd) : IRepositorioD
         using var flujo = ensamblado.GetManifestResourceStream(recurso)!;
         return JsonSerializer.Deserialize<T>(flujo, Opciones)!;
     }
+
+    public void ActualizaValores(string p_empgrupo_cod, string p_emp_cod, string p_seccion, object p_valores)
+    {
+        var fila = DameFila(p_empgrupo_cod, p_emp_cod, p_seccion);
+        if (fila is null)
+        {
+            fila = new Fila { Empgrupo_cod = p_empgrupo_cod, Emp_cod = p_emp_cod, Seccion = p_seccion.ToUpperInvariant() };
+            Filas.Add(fila);
+        }
+        fila.Valores = JsonSerializer.SerializeToElement(p_valores, Opciones);
+    }
+
+    public string? VerificaCarritoOferta(string p_empgrupo_cod, string p_emp_cod, string p_tipoOferta) =>
+        p_bd.Tabla<TipoOfertaVenta>("tipos_oferta_venta").FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Cod == p_tipoOferta)?.Ggpedtip_cod;
+
+    public IRepositorioDeSeccionesAjustes.VerificacionCarrito VerificaCarritoImp(string p_empgrupo_cod, string p_emp_cod, string p_tipoPedido, string p_opcion) =>
+        p_bd.Tabla<OpcionImpresion>("opciones_impresion").Any(o => o.Empgrupo_cod == p_empgrupo_cod && o.Emp_cod == p_emp_cod && o.Documento == "PEDIDOS" && o.Tipo == p_tipoPedido && o.Opcion == p_opcion)
+            ? IRepositorioDeSeccionesAjustes.VerificacionCarrito.Ok
+            : IRepositorioDeSeccionesAjustes.VerificacionCarrito.NoExisteOpcion;
 }

@@ -1,3 +1,5 @@
+using System.Text.Json.Serialization;
+
 namespace Dalrazo.Api.Abstracciones.B2B.Servicios;
 
 /// <summary>The company's settings sections, as stored or else their defaults.</summary>
@@ -18,6 +20,8 @@ public interface IServicioDeAjustes
         AjustesDocumentos.AjustesEstados Estados,
         AjustesDocumentos.AjustesMotivosRechazo MotivosRechazo)
     {
+        /// <summary>Stored by name ("Nunca", "NumPedidoLineas").</summary>
+        [JsonConverter(typeof(JsonStringEnumConverter))]
         public enum Permitir { Nunca, NumPedidoLineas }
 
         public record AjustesCambioPrecioDescuento(Permitir Permitir);

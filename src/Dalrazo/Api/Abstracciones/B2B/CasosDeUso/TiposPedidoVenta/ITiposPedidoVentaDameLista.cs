@@ -1,0 +1,10 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposPedidoVenta;
+
+public interface ITiposPedidoVentaDameLista
+{
+    TipoPedidoVenta[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    public record TipoPedidoVenta(string Cod, string Descrip);
+}

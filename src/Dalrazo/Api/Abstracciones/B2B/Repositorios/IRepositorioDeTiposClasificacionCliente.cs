@@ -1,0 +1,10 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
+
+public interface IRepositorioDeTiposClasificacionCliente
+{
+    IEnumerable<TipoClasificacion> DameLista(Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    public record TipoClasificacion(string Cod, string Descrip, string Codlibre_sn, string Num_sn, int N_digitos, int? N_decim, string Ggclatip_pad);
+}

@@ -1,0 +1,10 @@
+using Dalrazo.Filtros;
+
+namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
+
+public interface IRepositorioDeTiposDescuentosVenta
+{
+    IEnumerable<TipoDescuentoVenta> DameLista(Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
+
+    public record TipoDescuentoVenta(string Cod, string Descrip);
+}
