@@ -128,8 +128,8 @@ public class ServidorSinPlantillas : Servidor
         var ajustes = JsonNode.Parse(File.ReadAllText(Path.Combine(datos, "secciones_ajustes.json")))!.AsArray();
         foreach (var seccion in ajustes.Where(s => (string?)s!["seccion"] == "DOCUMENTOS"))
         {
-            seccion!["valores"]!["descargaDocumentos"]!["albaran"] = null;
-            seccion["valores"]!["descargaDocumentos"]!["factura"] = null;
+            seccion!["valores"]!["DescargaDocumentos"]!["Albaran"] = null;
+            seccion["valores"]!["DescargaDocumentos"]!["Factura"] = null;
         }
         File.WriteAllText(Path.Combine(datos, "secciones_ajustes.json"), ajustes.ToJsonString());
         builder.UseSetting("Datos:Ruta", datos);
