@@ -10,10 +10,6 @@ namespace Dalrazo.Api.Host;
 
 public static class Compras
 {
-    /// <summary>The signed-in user of the current request (null outside one).</summary>
-    public static UsuarioDePeticion? Usuario(this IHttpContextAccessor p_http) =>
-        p_http.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
-
     /// <summary>An administrator sees every supplier; a supplier only itself; no one else any.</summary>
     public static bool PuedeVerProveedor(this UsuarioDePeticion? p_usuario, int p_ggclipr_cod) =>
         p_usuario?.Perfil switch

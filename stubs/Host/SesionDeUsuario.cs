@@ -1,16 +1,18 @@
 // Stand-in of the data layer's session: the ERP database runs each request as its signed-in user,
 // so the repositories know the profile and code of who asks without being told.
-using System.Security.Claims;
+using Dalrazo.Api.Abstracciones.B2B.Modelos;
 
 namespace Dalrazo.Api.Host;
 
 public static class SesionDeUsuario
 {
+    /// <summary>The signed-in user of the current request (null outside one).</summary>
+    public static UsuarioDePeticion? Usuario(this IHttpContextAccessor p_contexto) =>
+        p_contexto.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
+
     /// <summary>AD, A, C, P or S; null outside a signed-in request.</summary>
-    public static string? Perfil(this IHttpContextAccessor p_contexto) =>
-        p_contexto.HttpContext?.User.FindFirstValue(ClaimTypes.Role);
+    public static string? Perfil(this IHttpContextAccessor p_contexto) => p_contexto.Usuario()?.Perfil;
 
     /// <summary>The agent, customer or supplier code of the signed-in user.</summary>
-    public static int? Codigo(this IHttpContextAccessor p_contexto) =>
-        int.TryParse(p_contexto.HttpContext?.User.FindFirstValue("xxx_cod"), out var codigo) ? codigo : null;
+    public static int? Codigo(this IHttpContextAccessor p_contexto) => p_contexto.Usuario()?.Xxx_cod;
 }

@@ -12,7 +12,7 @@ namespace Dalrazo.Api.Host.Repositorios;
 
 public class RepositorioDeAlbaranesVenta(ContextoSPYROVA p_bd, IHttpContextAccessor p_http) : IRepositorioDeAlbaranesVenta
 {
-    private UsuarioDePeticion? Usuario => p_http.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
+    private UsuarioDePeticion? Usuario => p_http.Usuario();
 
     private List<AlbaranVenta> Albaranes => p_bd.Tabla<AlbaranVenta>("albaranes_venta");
 

@@ -15,7 +15,7 @@ public class RepositorioDeFacturasVenta(ContextoSPYROVA p_bd, IHttpContextAccess
 {
     private const string Pendiente = "PENDIENTE";
 
-    private UsuarioDePeticion? Usuario => p_http.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
+    private UsuarioDePeticion? Usuario => p_http.Usuario();
 
     private List<FacturaVenta> Facturas => p_bd.Tabla<FacturaVenta>("facturas_venta");
 
