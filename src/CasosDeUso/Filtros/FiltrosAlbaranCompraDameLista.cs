@@ -37,7 +37,7 @@ public class FiltrosAlbaranCompraDameLista : IFiltrosAlbaranCompraDameLista
     {
         // The whole build runs inside one unit of work, so every repository read shares it. The
         // order of groups and filters here is the order the client displays them.
-        return unidadDeTrabajo.Ejecuta(() => [
+        return unidadDeTrabajo.Ejecuta<AgrupacionFiltro[]>(() => [
             .. (AgrupacionFiltro[]) [ //DAMOS PRIORIDAD A LOS TIPOS Y NÚMERO DE ALBARÁN.
                 new(AgrupacionPrimera, [
                     FiltroDeTipos(p_empgrupo_cod, p_emp_cod),
@@ -102,9 +102,9 @@ public class FiltrosAlbaranCompraDameLista : IFiltrosAlbaranCompraDameLista
         // first page grouped by type.
         AgrupacionFiltro.Filtro.Valor[] v_valores =
             repositorioDeAlbaranes.DameListaAlbaranes(
-                p_empgrupo_cod: p_empgrupo_cod ,p_emp_cod: p_emp_cod ,p_cond: Condicion.Crea() ,
-                p_ord: Ordenacion.Crea("ggalbtip_cod:asc,n_albaran:asc") ,
-                p_pagina: 1 ,p_pagina_longitud: ElementosBusquedaRapida + 1)
+                p_empgrupo_cod: p_empgrupo_cod ,p_emp_cod: p_emp_cod ,p_filtros: Condicion.Crea() ,
+                p_orden: Ordenacion.Crea("ggalbtip_cod:asc,n_albaran:asc") ,
+                p_pagina: 1 ,p_elementos: ElementosBusquedaRapida + 1)
                 .Select(p => new AgrupacionFiltro.Filtro.Valor(p.N_albaran.ToString(), $"{p.Ggalbtip_cod}/{p.N_albaran}"))
                 .ToArray();
 

@@ -6,7 +6,7 @@ using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Host.Repositorios;
 
-public class RepositorioDeAgentes(ContextoSPYROVA p_bd) : IRepositorioDeAgentes
+public partial class RepositorioDeAgentes(ContextoSPYROVA p_bd) : IRepositorioDeAgentes
 {
     public IEnumerable<IRepositorioDeAgentes.Agente> DameListaAgente(string p_empgrupo_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos) =>
         Consulta.Aplica(p_bd.Tabla<Agente>("agentes").Where(a => a.Empgrupo_cod == p_empgrupo_cod)

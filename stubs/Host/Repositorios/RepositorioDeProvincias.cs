@@ -9,7 +9,11 @@ namespace Dalrazo.Api.Host.Repositorios;
 public class RepositorioDeProvincias(ContextoSPYROVA p_bd) : IRepositorioDeProvincias
 {
     // Filters and order use the columns' names (paises_cod, paises_nom, provi_cod, provi_nom).
-    private record Fila(string Paises_cod, string? Paises_nom, string Provi_cod, string Provi_nom);
+    private record Fila(string Paises_cod, string? Paises_nom, string Provi_cod, string Provi_nom)
+    {
+        /// <summary>The name as the customers' filters name it.</summary>
+        public string Provi_nombre => Provi_nom;
+    }
 
     public IEnumerable<IRepositorioDeProvincias.Provincia> DameLista(string? p_paises_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos)
     {

@@ -2,7 +2,7 @@ using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
 
-public interface IRepositorioDeAgentes
+public partial interface IRepositorioDeAgentes
 {
     IEnumerable<Agente> DameListaAgente(string p_empgrupo_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos);
 
