@@ -51,6 +51,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso
          return actual;
       }
 
+      /// <summary>The value at this path turned into T (null when it is missing).</summary>
+      public T? DameValor<T>(object? p_modelo) => DameValor(p_modelo) is { } valor ? (T?)Convierte(valor, typeof(T)) : default;
+
       public object? EliminaValor(object p_modelo) => Escribe(p_modelo, 0, Modo.Elimina, null);
 
       public static object? DameValor(object? p_modelo, string? p_ruta) => new RutaJson(p_ruta).DameValor(p_modelo);

@@ -7,6 +7,7 @@ using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;
 using Textos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.DescuentosPedidoVentaDameLista;
 using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta.IDescuentosPedidoVentaDameLista;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta;
 

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 
-using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Pagos;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Extensions.DependencyInjection;
-using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta.IPedidosVentaValida;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Bd.Servicios;
@@ -46,11 +46,11 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
                     // An article that passes verification but has no stock control is still
                     // rejected for new lines; only Correcto continues.
                     case IRepositorioDeArticulos.VerificacionArticulo.CorrectoSinControlStock:
-                        throw new NoPermitidoException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoPermitidoCrea, v_gaartPeticion));
+                        throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoPermitidoCrea, v_gaartPeticion));
                     case IRepositorioDeArticulos.VerificacionArticulo.NoExiste:
-                        throw new NoExisteException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoExiste, v_gaartPeticion));
+                        throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoExiste, v_gaartPeticion));
                     case IRepositorioDeArticulos.VerificacionArticulo.NoPermitido:
-                        throw new NoPermitidoException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloHistorico, v_gaartPeticion));
+                        throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloHistorico, v_gaartPeticion));
                     case IRepositorioDeArticulos.VerificacionArticulo.Correcto:
                         var v_c_uni1 = v_ruta.Evalua("/c_uni1").DameValor<decimal?>(p_modelo);
                         return repositorioDePedidosVenta.DameDatosLinea(p_empgrupo_cod, p_emp_cod, p_modelo.Ggclipr_cod, p_modelo.F_pedido, v_gaartPeticion, v_c_uni1);
@@ -107,11 +107,11 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
                         switch (verificaArticulo)
                         {
                             case IRepositorioDeArticulos.VerificacionArticulo.CorrectoSinControlStock:
-                                throw new NoPermitidoException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoPermitidoModif, v_gaartPeticion));
+                                throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoPermitidoModif, v_gaartPeticion));
                             case IRepositorioDeArticulos.VerificacionArticulo.NoExiste:
-                                throw new NoExisteException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoExiste, v_gaartPeticion));
+                                throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloNoExiste, v_gaartPeticion));
                             case IRepositorioDeArticulos.VerificacionArticulo.NoPermitido:
-                                throw new NoPermitidoException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloHistorico, v_gaartPeticion));
+                                throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.ArticuloHistorico, v_gaartPeticion));
                             case IRepositorioDeArticulos.VerificacionArticulo.Correcto:
                                 var v_c_uni1 = v_ruta.Evalua("/c_uni1").DameValor<decimal?>(p_modelo);
                                 var v_f_entrprev = v_ruta.Evalua("/f_entrprev").DameValor<DateTime?>(p_modelo);
@@ -173,8 +173,8 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
                                                                 IValidacionesActualizaLineaPedidoVenta.Campo.c_uni1, v_ruta.Evalua("/gaart_cod").DameValor<string>(p_modelo), null,
                                                                 v_ruta.Evalua("/f_entrprev").DameValor<DateTime?>(p_modelo),
                                                                 v_c_uni1Peticion, v_ruta.Evalua("/pr_precio").DameValor<decimal?>(p_modelo)),
-                IRepositorioDePedidosVenta.VerificacionPedido.NoExiste => throw new NoExisteException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.PedidoNoExiste, p_modelo.N_pedido)),
-                IRepositorioDePedidosVenta.VerificacionPedido.NoPermitido => throw new NoPermitidoException(string.Format(Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.PedidoNoPermitidoCant, p_modelo.N_pedido)),
+                IRepositorioDePedidosVenta.VerificacionPedido.NoExiste => throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.PedidoNoExiste, p_modelo.N_pedido)),
+                IRepositorioDePedidosVenta.VerificacionPedido.NoPermitido => throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.PedidoNoPermitidoCant, p_modelo.N_pedido)),
                 _ => throw new NotSupportedException(),
             });
 
@@ -188,6 +188,28 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
             {
                 yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/pr_precio").ToString(), lineaDevuelta.Pr_precio);
             }
+        }
+    
+        /// <summary>
+        /// The fields of the line that follow from its article: description, warehouse, price and
+        /// discount for the quantity asked, and delivery date, each at the sibling path of the
+        /// article's operation. A price is only derived once the line has a quantity.
+        /// </summary>
+        private static IEnumerable<JsonPatchOperacion> CompletaValidaPedidoArticulo(string p_gaart_cod, decimal? p_c_uni1, IRepositorioDeDocumentos.LineaValida p_linea, JsonPatchOperacion p_operacion)
+        {
+            RutaJsonRelativa v_ruta = new RutaJson(p_operacion.Path).Relativa(1);
+
+            yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/descrip").ToString(), p_linea.Descrip);
+            yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/gaalmnom_cod").ToString(), p_linea.Gaalmnom_cod);
+            yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/gaalmnom_des").ToString(), p_linea.Gaalmnom_des);
+
+            if (p_c_uni1 is > 0)
+            {
+                yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/pr_precio").ToString(), p_linea.Pr_precio);
+                yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/pj_dtomed").ToString(), p_linea.Pj_dtomed);
+            }
+
+            yield return JsonPatchOperacion.Replace(v_ruta.Evalua("/f_entrprev").ToString(), p_linea.F_entrprev);
         }
     }
 }

@@ -115,9 +115,9 @@ public partial class PedidosVentaValida : IPedidosVentaValida
         IPedidosVentaValida.ValidacionPedido p_pedido,
         JsonPatchOperacion[] p_operaciones)
     {
-        // A missing order number means the order is being created, so each added line goes through
-        // the creation handlers; with a number it is an edit and goes through the modification
-        // handlers. The parcheador is recursive, so operations it derives are themselves run
+        // A missing order number means the order is being created, so each added line and header
+        // field goes through the creation handlers; with a number it is an edit and goes through
+        // the modification handlers. The parcheador is recursive, so operations it derives are themselves run
         // through the handlers.
         return (!p_pedido.N_pedido.HasValue
             ? Parcheador
@@ -126,12 +126,28 @@ public partial class PedidosVentaValida : IPedidosVentaValida
                 .Repite(x => x.En(
                     y => y.Lineas,
                     (p, op) => CreaPedidoCreacionLineaNueva(p_empgrupo_cod, p_emp_cod, p, op)))
+                .Trata(y => y.Ggpedtip_cod, (p, op) => CreaPedidoTipoPedido(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.F_pedido, (p, op) => CreaPedidoFechaDePedido(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.Ggestado_cod, (p, op) => CreaPedidoEstado(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.Ggmenvio_cod, (p, op) => CreaPedidoModoDeEnvio(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.Ggclipr_cod, (p, op) => CreaPedidoCliente(p_empgrupo_cod, p_emp_cod, p, op))
+                .En("/lineas/?/gaart_cod", (p, op) => CreaPedidoArticulo(p_empgrupo_cod, p_emp_cod, p, op))
+                .En("/lineas/?/c_uni1", (p, op) => CreaPedidoCantidad(p_empgrupo_cod, p_emp_cod, p, op))
             : Parcheador
                 .Para<IPedidosVentaValida.ValidacionPedido>()
                 .Recursivo()
                 .Repite(x => x.En(
                     y => y.Lineas,
-                    (p, op) => ModificaPedidoCreacionLineaNueva(p_empgrupo_cod, p_emp_cod, p, op))))
+                    (p, op) => ModificaPedidoCreacionLineaNueva(p_empgrupo_cod, p_emp_cod, p, op)))
+                .Trata(y => y.Ggpedtip_cod, (p, op) => ModificaPedidoTipoDePedido(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.N_pedido, (p, op) => ModificaPedidoNumeroDePedido(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.F_pedido, (p, op) => ModificaPedidoFechaDePedido(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.Ggestado_cod, (p, op) => ModificaPedidoEstado(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.Ggmenvio_cod, (p, op) => CreaPedidoModoDeEnvio(p_empgrupo_cod, p_emp_cod, p, op))
+                .Trata(y => y.Ggclipr_cod, (p, op) => ModificaPedidoCliente(p_empgrupo_cod, p_emp_cod, p, op))
+                .En("/lineas/?/n_lin", (p, op) => ModificaPedidoLinea(p_empgrupo_cod, p_emp_cod, p, op))
+                .En("/lineas/?/gaart_cod", (p, op) => ModificaPedidoArticulo(p_empgrupo_cod, p_emp_cod, p, op))
+                .En("/lineas/?/c_uni1", (p, op) => ModificaPedidoCantidad(p_empgrupo_cod, p_emp_cod, p, op)))
             .Parchea(p_pedido, p_operaciones);
     }
 

@@ -1,4 +1,4 @@
-using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta.IPedidosVentaDameLista.Resultados;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta.IPedidosVentaDameLista.Resultados;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Conversores;
 using System;

@@ -2,7 +2,7 @@
 // each to its HTTP status.
 namespace Dalrazo.CasosDeUso.Excepciones;
 
-public class ParametrosIncorrectosException(string? p_mensaje = null) : Exception(p_mensaje ?? "Parámetros incorrectos");
+public class ParametrosIncorrectosException(string? descripcion = null) : Exception(descripcion ?? "Parámetros incorrectos");
 
 public class NoAutorizadoException(string? p_mensaje = null) : Exception(p_mensaje ?? "No autorizado");
 

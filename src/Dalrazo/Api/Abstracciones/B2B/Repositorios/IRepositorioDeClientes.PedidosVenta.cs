@@ -1,0 +1,17 @@
+namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
+
+/// <summary>What the sales orders read of the customers.</summary>
+public partial interface IRepositorioDeClientes
+{
+    /// <summary>The answer of a customer check; each spelling the callers use.</summary>
+    public enum VerificacionCliente { Ok, NoExiste, NoPermiteInsercion }
+
+    VerificacionCliente VerificaCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod);
+
+    /// <summary>Whether the customer may have documents of the class (e.g. "PED").</summary>
+    VerificacionCliente VerificaClienteDoc(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string p_clase);
+
+    Cliente DameCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_usrnom_cod, string p_perfil, int? p_xxx_cod);
+
+    public record Cliente(int Ggclipr_cod, string Ggclipr_nom);
+}
