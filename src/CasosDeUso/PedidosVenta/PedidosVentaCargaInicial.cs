@@ -49,7 +49,7 @@ public class PedidosVentaCargaInicial : IPedidosVentaCargaInicial
         return new (
             pedido.Ggpedtip_cod, pedido.Ggpedtip_des, pedido.Ggclipr_nom,
             pedido.F_pedido, pedido.Rsocdir_env, pedido.Rsocdir_fac,
-            pedido.Ggestado_cod, pedido.Ggpedtip_des, pedido.Monedas_cod, 
+            pedido.Ggestado_cod, pedido.Ggestado_des, pedido.Monedas_cod, 
             pedido.Monedas_des, pedido.Monedas_iso);
     }
 }

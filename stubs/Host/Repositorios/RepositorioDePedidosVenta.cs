@@ -85,7 +85,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
             : DireccionesDe(ultimo).FirstOrDefault(d => d.Tipo == p_tipo)?.Rsocdir_cod;
         var moneda = Moneda(ultimo?.Monedas_cod ?? "EUR");
         return new PedidosCargaInicial(tipo.Ggpedtip_cod, tipo.Ggpedtip_des, cliente.Ggclipr_nom, DateTime.Today,
-            Direccion("ENV"), Direccion("FAC"), estado.Ggestado_cod, moneda.Cod, moneda.Descrip, moneda.Cod);
+            Direccion("ENV"), Direccion("FAC"), estado.Ggestado_cod, estado.Ggestado_des, moneda.Cod, moneda.Descrip, moneda.Cod);
     }
 
     public int CreaPedido(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod, int p_ggclipr_cod, DateTime p_f_pedido, string? p_ggestado_cod,

@@ -92,7 +92,7 @@ public partial interface IRepositorioDePedidosVenta
 
     public record Pedido(string Ggpedtip_cod, string Ggpedtip_des, int N_pedido, int Ggclipr_cod, string Ggclipr_nom, int? Gvagente_cod, string Gvagente_nom, DateTime F_ped, string Ggestado_cod, string Ggestado_des, string Rsocial_cod, string Rsocial_nom, string Monedas_cod, string Monedas_des, string Ggmenvio_cod, string Ggmenvio_des, string Portpag, string? Atte, decimal Importe_lineas, decimal Importe_dto, decimal Importe_impu, decimal Importe_total, string? Hist_sn, string? Su_ref_ped, string? ClasifCli1, string? ClasifCli2, string? ClasifCli3, string? Comentario, decimal Importe_rec, string? Monedas_iso);
 
-    public record PedidosCargaInicial(string Ggpedtip_cod, string Ggpedtip_des, string Ggclipr_nom, DateTime F_pedido, string? Rsocdir_env, string? Rsocdir_fac, string Ggestado_cod, string Monedas_cod, string Monedas_des, string Monedas_iso);
+    public record PedidosCargaInicial(string Ggpedtip_cod, string Ggpedtip_des, string Ggclipr_nom, DateTime F_pedido, string? Rsocdir_env, string? Rsocdir_fac, string Ggestado_cod, string Ggestado_des, string Monedas_cod, string Monedas_des, string Monedas_iso);
 
     public record Linea(int N_lin, string Gaart_cod, string Gaart_des, string? Descrip, string? Gaalmnom_cod, string? Gaalmnom_des, decimal C_uni1, decimal? C_serv1, string Gaunitip_uni1, string Gaunitip_uni1_des, decimal Pr_precio, decimal? Pj_dtomed, string? Motivo, decimal Importe, DateTime? F_entrprev, string? Hist_sn, string Disponibilidad, DateTime? F_disponible, string Monedas_cod, string? Monedas_des, string? Monedas_iso);
 
