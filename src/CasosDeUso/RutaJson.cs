@@ -150,7 +150,23 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso
          // A text that looks like a date arrives as DateTime: a text field gets it back in ISO form.
          if (tipo == typeof(string) && p_valor is DateTime fecha) return fecha.ToString(fecha.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
          if (p_valor is IConvertible && typeof(IConvertible).IsAssignableFrom(tipo)) return Convert.ChangeType(p_valor, tipo, CultureInfo.InvariantCulture);
+         if (p_valor is IDictionary<string, object> campos && !tipo.IsAssignableFrom(p_valor.GetType())) return Construye(campos, tipo);
          return p_valor;
+      }
+
+      /// <summary>An object sent as a patch value (e.g. a new line) built as the model's type: by its
+      /// widest constructor, arguments matched to the fields by name ignoring case.</summary>
+      private static object Construye(IDictionary<string, object> p_campos, Type p_tipo)
+      {
+         object? Campo(string p_nombre, Type p_tipoCampo)
+         {
+            var valor = p_campos.FirstOrDefault(c => string.Equals(c.Key, p_nombre, StringComparison.OrdinalIgnoreCase)).Value;
+            return valor is null
+               ? (p_tipoCampo.IsValueType && Nullable.GetUnderlyingType(p_tipoCampo) is null ? Activator.CreateInstance(p_tipoCampo) : null)
+               : Convierte(valor, p_tipoCampo);
+         }
+         var constructor = p_tipo.GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
+         return constructor.Invoke(constructor.GetParameters().Select(p => Campo(p.Name!, p.ParameterType)).ToArray());
       }
    }
 }

@@ -126,10 +126,8 @@ public class PedidosVentaCrea : IPedidosVentaCrea
                 throw new NoPermitidoException(string.Format(Textos.ClienteNoPermitido, p_ggclipr_cod));
         }
 
-        if (repositorioDeClientes.DameCliente(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod) is null)
-        {
-            throw new NoPermitidoException(string.Format(Textos.ClienteNoPermitido, p_ggclipr_cod));
-        }
+        // A customer the user may not see is not allowed.
+        repositorioDeClientes.DameCliente(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod);
     }
 
     private void VerificaLineas(string p_empgrupo_cod, string p_emp_cod, bool p_auditar, int p_ggclipr_cod, DateTime p_f_pedido, IPedidosVentaCrea.PedidoLinea[] p_lineas)

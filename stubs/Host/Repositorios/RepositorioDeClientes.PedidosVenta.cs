@@ -2,6 +2,7 @@
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Api.Host.Tablas;
 using Dalrazo.Api.Procesos.B2B.Contextos;
+using Dalrazo.CasosDeUso.Excepciones;
 
 namespace Dalrazo.Api.Host.Repositorios;
 
@@ -25,10 +26,10 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd) : IRepositorioD
         };
 
     /// <summary>The customer as the user sees it: a customer (C) only itself, an agent (A) its own
-    /// customers, an administrator (AD) all; else null.</summary>
+    /// customers, an administrator (AD) all; another customer is not allowed.</summary>
     public IRepositorioDeClientes.Cliente DameCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_usrnom_cod, string p_perfil, int? p_xxx_cod) =>
         ClientePedidos(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod) is { } cliente
             && (p_perfil == "AD" || (p_perfil == "C" && p_xxx_cod == cliente.Ggclipr_cod) || (p_perfil == "A" && p_xxx_cod == cliente.Gvagente_cod))
             ? new IRepositorioDeClientes.Cliente(cliente.Ggclipr_cod, cliente.Ggclipr_nom)
-            : null!;
+            : throw new NoPermitidoException($"El cliente {p_ggclipr_cod} no está permitido");
 }
