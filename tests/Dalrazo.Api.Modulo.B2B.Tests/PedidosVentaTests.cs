@@ -45,8 +45,8 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         var pedido = await p_servidor.Como(Servidor.Cliente).GetAsync($"{Ruta}/PV/{n_pedido}").Json();
         Assert.True(n_pedido > 3);
         Assert.Equal("PEN", pedido.GetProperty("ggestado_cod").GetString());
-        // 10 × 0,08 (customer 100's price) less 5 %.
-        Assert.Equal(0.76m, pedido.GetProperty("importe_lineas").GetDecimal());
+        // 10 × 0,20 (customer 100's own price).
+        Assert.Equal(2.00m, pedido.GetProperty("importe_lineas").GetDecimal());
     }
 
     [Fact]
@@ -56,7 +56,7 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         Assert.Equal("PV", carga.GetProperty("ggpedtip_cod").GetString());
         Assert.Equal("Pendiente", carga.GetProperty("ggestado_des").GetString());
-        Assert.Equal("Ferretería Norte S.L.", carga.GetProperty("ggclipr_nom").GetString());
+        Assert.Equal("Ferretería López", carga.GetProperty("ggclipr_nom").GetString());
     }
 
     [Fact]
@@ -64,10 +64,11 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var pedido = await p_servidor.Como(Servidor.Agente).GetAsync($"{Ruta}/PV/1").Json();
 
-        Assert.Equal(12.60m, pedido.GetProperty("importe_lineas").GetDecimal());
-        Assert.Equal(0.25m, pedido.GetProperty("importe_dto").GetDecimal());
-        Assert.Equal(0.64m, pedido.GetProperty("importe_rec").GetDecimal());
-        Assert.Equal(15.58m, pedido.GetProperty("importe_total").GetDecimal());
+        // Lines 30,00; 2 % discount; 5,2 % surcharge and 21 % tax on the 29,40 left.
+        Assert.Equal(30.00m, pedido.GetProperty("importe_lineas").GetDecimal());
+        Assert.Equal(0.60m, pedido.GetProperty("importe_dto").GetDecimal());
+        Assert.Equal(1.53m, pedido.GetProperty("importe_rec").GetDecimal());
+        Assert.Equal(37.10m, pedido.GetProperty("importe_total").GetDecimal());
     }
 
     [Fact]
@@ -102,8 +103,8 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         var n_pedido = copia.GetProperty("n_pedido").GetInt32();
         var lineas = await p_servidor.Como(Servidor.Agente).GetAsync($"{Ruta}/PV/{n_pedido}/lineas").Json();
-        // TOR-M8 at the general price (0,10) instead of customer 100's (0,08).
-        Assert.Equal(["0.10", "0.05"], lineas.Valores("pr_precio"));
+        // TOR-M8 at the general price (0,25) instead of customer 100's (0,20).
+        Assert.Equal(["0.25", "0.10"], lineas.Valores("pr_precio"));
         Assert.Equal(101, copia.GetProperty("ggclipr_cod").GetInt32());
     }
 
@@ -120,7 +121,7 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var linea = await p_servidor.Como(Servidor.Cliente).GetAsync($"{Ruta}/PV/1/lineas/1").Json();
 
-        Assert.Equal(7.60m, linea.GetProperty("importe").GetDecimal());
+        Assert.Equal(20.00m, linea.GetProperty("importe").GetDecimal());
     }
 
     [Fact]
@@ -132,7 +133,7 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         Assert.Equal(2, linea.GetProperty("n_lin").GetInt32());
         Assert.Equal("Arandela plana 8 mm", linea.GetProperty("descrip").GetString());
-        Assert.Equal(4.00m, linea.GetProperty("importe").GetDecimal());
+        Assert.Equal(10.00m, linea.GetProperty("importe").GetDecimal());
     }
 
     [Fact]
@@ -143,7 +144,7 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         var linea = await p_servidor.Como(Servidor.Agente)
             .PatchAsync($"{Ruta}/PV/{n_pedido}/lineas/1", Parche("""[{"op":"replace","path":"/c_uni1","value":20}]""")).Json();
 
-        Assert.Equal(1.52m, linea.GetProperty("importe").GetDecimal());
+        Assert.Equal(4.00m, linea.GetProperty("importe").GetDecimal());
     }
 
     [Fact]
@@ -210,7 +211,7 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         var recargos = await p_servidor.Como(Servidor.Cliente).GetAsync($"{Ruta}/PV/1/recargos").Json();
 
         Assert.Equal(["RE"], recargos.Valores("ggdtotip_cod"));
-        Assert.Equal(12.35m, recargos[0].GetProperty("base").GetDecimal());
+        Assert.Equal(29.40m, recargos[0].GetProperty("base").GetDecimal());
     }
 
     [Theory]
@@ -235,8 +236,8 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         var linea = pedido.GetProperty("lineas")[0];
         Assert.Equal("Tornillo hexagonal M8", linea.GetProperty("descrip").GetString());
-        Assert.Equal(0.08m, linea.GetProperty("pr_precio").GetDecimal());
-        Assert.Equal(5m, linea.GetProperty("pj_dtomed").GetDecimal());
+        Assert.Equal(0.20m, linea.GetProperty("pr_precio").GetDecimal());
+        Assert.Equal("CEN", linea.GetProperty("gaalmnom_cod").GetString());
     }
 
     [Theory]

@@ -8,13 +8,13 @@ namespace Dalrazo.Api.Host.Repositorios;
 public partial class RepositorioDePedidosVenta
 {
     public IRepositorioDeDocumentos.ResultadoValidacion DameDatosTipoDocum(string p_empgrupo_cod, string p_emp_cod, string p_clase, string p_ggpedtip_cod) =>
-        Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Emp_cod == p_emp_cod && t.Ggpedtip_cod == p_ggpedtip_cod) is { } tipo
-            ? new(true, tipo.Ggpedtip_des)
+        Tipo(p_empgrupo_cod, p_ggpedtip_cod) is { } tipo
+            ? new(true, tipo.Descrip)
             : new(false, $"El tipo de pedido {p_ggpedtip_cod} no existe");
 
     public IRepositorioDeDocumentos.ResultadoValidacion DameDatosTipoEstado(string p_empgrupo_cod, string p_emp_cod, string p_ggestado_cod) =>
-        Estados.FirstOrDefault(e => e.Empgrupo_cod == p_empgrupo_cod && e.Emp_cod == p_emp_cod && e.Ggestado_cod == p_ggestado_cod) is { } estado
-            ? new(true, estado.Ggestado_des)
+        Estado(p_empgrupo_cod, p_emp_cod, p_ggestado_cod) is { } estado
+            ? new(true, estado.Descrip)
             : new(false, $"El estado {p_ggestado_cod} no existe");
 
     public IRepositorioDeDocumentos.ResultadoValidacion DameDatosModoEnvio(string p_empgrupo_cod, string p_emp_cod, string p_ggmenvio_cod) =>
@@ -31,8 +31,9 @@ public partial class RepositorioDePedidosVenta
             return new IRepositorioDeDocumentos.LineaValida(null, null, null, null, null, null);
         }
         var precio = Precio(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_f_pedido, articulo.Gaart_cod);
-        return new IRepositorioDeDocumentos.LineaValida(articulo.Gaart_cod, articulo.Gaart_des, precio?.Gaalmnom_cod, null,
-            precio?.Pr_precio, Entrega(p_f_pedido), null, p_c_uni1, precio?.Pj_dto);
+        var almacen = AlmacenDe(p_empgrupo_cod);
+        return new IRepositorioDeDocumentos.LineaValida(articulo.Gaart_cod, articulo.Gaart_des, almacen?.Cod, almacen?.Descrip,
+            precio?.Pr_precio, Entrega(p_f_pedido), null, p_c_uni1, precio?.Descuento);
     }
 
     public IRepositorioDeDocumentos.LineaValida DameDatosLineaFechaDocumento(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_pedido,
@@ -56,8 +57,8 @@ public partial class RepositorioDePedidosVenta
         return p_campo switch
         {
             IValidacionesActualizaLineaPedidoVenta.Campo.Gaart_cod => datos with { N_lin = p_n_lin },
-            IValidacionesActualizaLineaPedidoVenta.Campo.C_uni1 => new(p_gaart_cod, p_descrip ?? datos.Descrip, datos.Gaalmnom_cod, null, datos.Pr_precio, p_f_entrprev ?? datos.F_entrprev, p_n_lin, p_c_uni1, datos.Pj_dtomed),
-            _ => new(p_gaart_cod, p_descrip ?? datos.Descrip, datos.Gaalmnom_cod, null, p_pr_precio, p_f_entrprev, p_n_lin, p_c_uni1),
+            IValidacionesActualizaLineaPedidoVenta.Campo.C_uni1 => new(p_gaart_cod, p_descrip ?? datos.Descrip, datos.Gaalmnom_cod, datos.Gaalmnom_des, datos.Pr_precio, p_f_entrprev ?? datos.F_entrprev, p_n_lin, p_c_uni1, datos.Pj_dtomed),
+            _ => new(p_gaart_cod, p_descrip ?? datos.Descrip, datos.Gaalmnom_cod, datos.Gaalmnom_des, p_pr_precio, p_f_entrprev, p_n_lin, p_c_uni1),
         };
     }
 

@@ -24,11 +24,13 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
     private List<DescuentoPedidoVenta> Descuentos => p_bd.Tabla<DescuentoPedidoVenta>("descuentos_pedidos_venta");
     private List<RecargoPedidoVenta> Recargos => p_bd.Tabla<RecargoPedidoVenta>("recargos_pedidos_venta");
     private List<TipoPedidoVenta> Tipos => p_bd.Tabla<TipoPedidoVenta>("tipos_pedido_venta");
-    private List<EstadoPedidoVenta> Estados => p_bd.Tabla<EstadoPedidoVenta>("estados_pedido_venta");
+    private IEnumerable<EstadoDocumento> Estados => p_bd.Tabla<EstadoDocumento>("estados_documento").Where(e => e.Documento == "PEDIDO_VENTA");
     private List<ModoEnvio> ModosEnvio => p_bd.Tabla<ModoEnvio>("modos_envio");
     private List<Cliente> Clientes => p_bd.Tabla<Cliente>("clientes");
     private List<Articulo> Articulos => p_bd.Tabla<Articulo>("articulos");
-    private List<PrecioArticulo> Precios => p_bd.Tabla<PrecioArticulo>("precios_articulos");
+    private List<PrecioArticulo> Precios => p_bd.Tabla<PrecioArticulo>("precios_articulo");
+    private List<Almacen> Almacenes => p_bd.Tabla<Almacen>("almacenes");
+    private List<ExistenciaArticulo> Existencias => p_bd.Tabla<ExistenciaArticulo>("existencias_articulo");
     private List<IRepositorioDeMonedas.Moneda> Monedas => p_bd.Tabla<IRepositorioDeMonedas.Moneda>("monedas");
     private List<Rsocial> Rsociales => p_bd.Tabla<Rsocial>("rsociales");
 
@@ -76,24 +78,23 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
     {
         // The defaults of a new order: the first order type and the first state of the company,
         // the customer's name and the addresses of its last order.
-        var tipo = Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Emp_cod == p_emp_cod) ?? throw new NoExisteException();
-        var estado = Estados.FirstOrDefault(e => e.Empgrupo_cod == p_empgrupo_cod && e.Emp_cod == p_emp_cod && e.Modificable) ?? throw new NoExisteException();
+        var tipo = Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod) ?? throw new NoExisteException();
+        var estado = Estado(p_empgrupo_cod, p_emp_cod, tipo.Ggestado_cod) ?? throw new NoExisteException();
         var cliente = BuscaCliente(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod) ?? throw new NoExisteException();
         var ultimo = Pedidos.Where(p => p.Empgrupo_cod == p_empgrupo_cod && p.Emp_cod == p_emp_cod && p.Ggclipr_cod == p_ggclipr_cod)
             .OrderByDescending(p => p.F_ped).ThenByDescending(p => p.N_pedido).FirstOrDefault();
         string? Direccion(string p_tipo) => ultimo is null ? null
             : DireccionesDe(ultimo).FirstOrDefault(d => d.Tipo == p_tipo)?.Rsocdir_cod;
         var moneda = Moneda(ultimo?.Monedas_cod ?? "EUR");
-        return new PedidosCargaInicial(tipo.Ggpedtip_cod, tipo.Ggpedtip_des, cliente.Ggclipr_nom, DateTime.Today,
-            Direccion("ENV"), Direccion("FAC"), estado.Ggestado_cod, estado.Ggestado_des, moneda.Cod, moneda.Descrip, moneda.Cod);
+        return new PedidosCargaInicial(tipo.Cod, tipo.Descrip, cliente.Ggclipr_nom, DateTime.Today,
+            Direccion("ENV"), Direccion("FAC"), estado.Cod, estado.Descrip, moneda.Cod, moneda.Descrip, moneda.Cod);
     }
 
     public int CreaPedido(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod, int p_ggclipr_cod, DateTime p_f_pedido, string? p_ggestado_cod,
         string? p_ggmenvio_cod, string p_portpag, string? p_atte, string? p_su_ref_ped, string? p_comentario)
     {
-        var estado = p_ggestado_cod
-            ?? Estados.FirstOrDefault(e => e.Empgrupo_cod == p_empgrupo_cod && e.Emp_cod == p_emp_cod && e.Modificable)?.Ggestado_cod
-            ?? "PEN";
+        // A new order takes the state of its type unless one is given.
+        var estado = p_ggestado_cod ?? Tipo(p_empgrupo_cod, p_ggpedtip_cod)?.Ggestado_cod ?? "PEN";
         var pedido = new PedidoVenta
         {
             Empgrupo_cod = p_empgrupo_cod, Emp_cod = p_emp_cod, Ggpedtip_cod = p_ggpedtip_cod,
@@ -111,7 +112,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         var pedido = Busca(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido) ?? throw new NoExisteException();
         // Only the fields a client edits; keys, customer and amounts stay.
         Aplica(p_peticion, ["f_ped", "ggestado_cod", "ggmenvio_cod", "portpag", "atte", "su_ref_ped", "comentario"], pedido);
-        if (!Estados.Any(e => e.Empgrupo_cod == p_empgrupo_cod && e.Emp_cod == p_emp_cod && e.Ggestado_cod == pedido.Ggestado_cod))
+        if (Estado(p_empgrupo_cod, p_emp_cod, pedido.Ggestado_cod) is null)
         {
             throw new ParametrosIncorrectosException($"El estado {pedido.Ggestado_cod} no existe");
         }
@@ -170,8 +171,8 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
             Empgrupo_cod = p_empgrupo_cod, Emp_cod = p_emp_cod, Ggpedtip_cod = p_ggpedtip_cod, N_pedido = p_n_pedido,
             N_lin = LineasDe(pedido).Select(l => l.N_lin).DefaultIfEmpty().Max() + 1,
             Gaart_cod = articulo.Gaart_cod, Descrip = p_descrip ?? articulo.Gaart_des,
-            Gaalmnom_cod = p_gaalmnom_cod ?? precio?.Gaalmnom_cod, C_uni1 = p_c_uni1, C_serv1 = 0,
-            Pr_precio = p_pr_precio ?? precio?.Pr_precio ?? 0, Pj_dtomed = p_pr_precio is null && p_pj_dtomed is null ? precio?.Pj_dto : p_pj_dtomed,
+            Gaalmnom_cod = p_gaalmnom_cod ?? AlmacenDe(p_empgrupo_cod)?.Cod, C_uni1 = p_c_uni1, C_serv1 = 0,
+            Pr_precio = p_pr_precio ?? precio?.Pr_precio ?? 0, Pj_dtomed = p_pr_precio is null && p_pj_dtomed is null ? precio?.Descuento : p_pj_dtomed,
             Motivo = p_motivo, F_entrprev = p_f_entrprev ?? Entrega(pedido.F_ped),
         };
         Lineas.Add(linea);
@@ -194,7 +195,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
             var precio = Precio(p_empgrupo_cod, p_emp_cod, pedido.Ggclipr_cod, pedido.F_ped, linea.Gaart_cod);
             linea.Descrip = JsonPatch.Extrae<string>(p_peticion, "/descrip").actual ?? BuscaArticulo(p_empgrupo_cod, linea.Gaart_cod)?.Gaart_des;
             linea.Pr_precio = precio?.Pr_precio ?? 0;
-            linea.Pj_dtomed = precio?.Pj_dto;
+            linea.Pj_dtomed = precio?.Descuento;
         }
     }
 
@@ -280,18 +281,28 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         _ => false,
     };
 
+    /// <summary>An order may be changed while it is in the state its type gives to new orders.</summary>
     private bool Modificable(PedidoVenta p_pedido) =>
-        Estados.Any(e => e.Empgrupo_cod == p_pedido.Empgrupo_cod && e.Emp_cod == p_pedido.Emp_cod && e.Ggestado_cod == p_pedido.Ggestado_cod && e.Modificable);
+        p_pedido.Ggestado_cod == (Tipo(p_pedido.Empgrupo_cod, p_pedido.Ggpedtip_cod)?.Ggestado_cod ?? "PEN");
+
+    private TipoPedidoVenta? Tipo(string p_empgrupo_cod, string p_ggpedtip_cod) =>
+        Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Cod == p_ggpedtip_cod);
+
+    private EstadoDocumento? Estado(string p_empgrupo_cod, string p_emp_cod, string? p_ggestado_cod) =>
+        Estados.FirstOrDefault(e => e.Empgrupo_cod == p_empgrupo_cod && e.Emp_cod == p_emp_cod && e.Cod == p_ggestado_cod);
+
+    /// <summary>The group's first warehouse serves new lines.</summary>
+    private Almacen? AlmacenDe(string p_empgrupo_cod) => Almacenes.FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod);
 
     private int NuevoNumero(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod) =>
         Pedidos.Where(p => p.Empgrupo_cod == p_empgrupo_cod && p.Emp_cod == p_emp_cod && p.Ggpedtip_cod == p_ggpedtip_cod)
             .Select(p => p.N_pedido).DefaultIfEmpty().Max() + 1;
 
-    /// <summary>The price of the article for the customer at the date: its own price before the general one, the latest from that date.</summary>
+    /// <summary>The price of the article for the customer: its own price before the company's general one.</summary>
     private PrecioArticulo? Precio(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_fecha, string? p_gaart_cod) =>
         Precios.Where(p => p.Empgrupo_cod == p_empgrupo_cod && p.Emp_cod == p_emp_cod && string.Equals(p.Gaart_cod, p_gaart_cod, StringComparison.OrdinalIgnoreCase)
-                && p.F_desde <= p_fecha && (p.Ggclipr_cod is null || p.Ggclipr_cod == p_ggclipr_cod))
-            .OrderByDescending(p => p.Ggclipr_cod is not null).ThenByDescending(p => p.F_desde)
+                && (p.Ggclipr_cod is null || p.Ggclipr_cod == p_ggclipr_cod))
+            .OrderByDescending(p => p.Ggclipr_cod is not null)
             .FirstOrDefault();
 
     /// <summary>Delivery a week after the order date.</summary>
@@ -325,11 +336,11 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         var importes = Importes(p);
         var moneda = Moneda(p.Monedas_cod);
         return new Pedido(p.Ggpedtip_cod,
-            Tipos.FirstOrDefault(t => t.Empgrupo_cod == p.Empgrupo_cod && t.Emp_cod == p.Emp_cod && t.Ggpedtip_cod == p.Ggpedtip_cod)?.Ggpedtip_des ?? "",
+            Tipo(p.Empgrupo_cod, p.Ggpedtip_cod)?.Descrip ?? "",
             p.N_pedido, p.Ggclipr_cod, cliente?.Ggclipr_nom ?? "", cliente?.Gvagente_cod,
-            p_bd.Tabla<Usuario>("usuarios").FirstOrDefault(u => u.Tip_user == "A" && u.Xxx_cod == cliente?.Gvagente_cod?.ToString())?.Nombre ?? "",
+            p_bd.Tabla<Agente>("agentes").FirstOrDefault(a => a.Empgrupo_cod == p.Empgrupo_cod && a.Gvagente_cod == cliente?.Gvagente_cod)?.Gvagente_nom ?? "",
             p.F_ped, p.Ggestado_cod,
-            Estados.FirstOrDefault(e => e.Empgrupo_cod == p.Empgrupo_cod && e.Emp_cod == p.Emp_cod && e.Ggestado_cod == p.Ggestado_cod)?.Ggestado_des ?? "",
+            Estado(p.Empgrupo_cod, p.Emp_cod, p.Ggestado_cod)?.Descrip ?? "",
             p.Rsocial_cod ?? "", Rsociales.FirstOrDefault(r => r.Rsocial_cod == p.Rsocial_cod)?.Rsocial_nom ?? "",
             moneda.Cod, moneda.Descrip, p.Ggmenvio_cod ?? "",
             ModosEnvio.FirstOrDefault(m => m.Empgrupo_cod == p.Empgrupo_cod && m.Emp_cod == p.Emp_cod && m.Ggmenvio_cod == p.Ggmenvio_cod)?.Ggmenvio_des ?? "",
@@ -342,10 +353,16 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         var articulo = BuscaArticulo(l.Empgrupo_cod, l.Gaart_cod);
         var pedido = Busca(l.Empgrupo_cod, l.Emp_cod, l.Ggpedtip_cod, l.N_pedido);
         var moneda = Moneda(pedido?.Monedas_cod ?? "EUR");
-        return new Linea(l.N_lin, l.Gaart_cod, articulo?.Gaart_des ?? "", l.Descrip, l.Gaalmnom_cod, null, l.C_uni1, l.C_serv1, "UD", "Unidades",
-            l.Pr_precio, l.Pj_dtomed, l.Motivo, Importe(l), l.F_entrprev, (l.C_serv1 ?? 0) >= l.C_uni1 ? "S" : "N",
-            Precio(l.Empgrupo_cod, l.Emp_cod, pedido?.Ggclipr_cod ?? 0, pedido?.F_ped ?? DateTime.Today, l.Gaart_cod) is null ? "N" : "D",
-            l.F_entrprev, moneda.Cod, moneda.Descrip, moneda.Cod);
+        var existencia = Existencias.FirstOrDefault(e => e.Empgrupo_cod == l.Empgrupo_cod && e.Emp_cod == l.Emp_cod && e.Gaart_cod == l.Gaart_cod);
+        // Available when the stock covers the line, on the date more arrives, else not available.
+        var disponibilidad = existencia is null ? "N"
+            : existencia.CantidadDisponible >= l.C_uni1 ? "D"
+            : existencia.F_disponible is not null ? "L" : "N";
+        return new Linea(l.N_lin, l.Gaart_cod, articulo?.Gaart_des ?? "", l.Descrip, l.Gaalmnom_cod,
+            Almacenes.FirstOrDefault(a => a.Empgrupo_cod == l.Empgrupo_cod && a.Cod == l.Gaalmnom_cod)?.Descrip,
+            l.C_uni1, l.C_serv1, "UD", "Unidades", l.Pr_precio, l.Pj_dtomed, l.Motivo, Importe(l), l.F_entrprev,
+            (l.C_serv1 ?? 0) >= l.C_uni1 ? "S" : "N", disponibilidad,
+            disponibilidad == "D" ? l.F_entrprev : existencia?.F_disponible, moneda.Cod, moneda.Descrip, moneda.Cod);
     }
 
     private static Direccion AModelo(DireccionPedidoVenta d) =>

@@ -1,4 +1,4 @@
-// Stand-in of the ERP's customers table ("clientes"), minimal: what the sales orders read.
+// Stand-in of the ERP's customers table ("clientes"): each customer of each company and its agent.
 namespace Dalrazo.Api.Host.Tablas;
 
 public class Cliente
@@ -12,7 +12,4 @@ public class Cliente
     public string Ggclipr_nom { get; set; } = "";
 
     public int? Gvagente_cod { get; set; }
-
-    /// <summary>S: the customer may not place documents.</summary>
-    public string Bloqueado_sn { get; set; } = "N";
 }

@@ -1,5 +1,6 @@
-// Stand-in of the ERP's article prices table ("precios_articulos"), minimal: the price and
-// discount of an article for a customer (or for every customer when none), from a date.
+// Stand-in of the ERP's article prices table ("precios_articulo"): the price and discount of each
+// article in each company; a row with a customer is that customer's own price, a row without one
+// the company's general price (an article without it is not sold by the company).
 namespace Dalrazo.Api.Host.Tablas;
 
 public class PrecioArticulo
@@ -12,11 +13,10 @@ public class PrecioArticulo
 
     public int? Ggclipr_cod { get; set; }
 
-    public DateTime F_desde { get; set; }
-
     public decimal Pr_precio { get; set; }
 
-    public decimal? Pj_dto { get; set; }
+    /// <summary>Per cent.</summary>
+    public decimal Descuento { get; set; }
 
-    public string? Gaalmnom_cod { get; set; }
+    public string Monedas_cod { get; set; } = "";
 }
