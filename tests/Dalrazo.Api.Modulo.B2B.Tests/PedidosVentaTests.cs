@@ -214,6 +214,17 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         Assert.Equal(29.40m, recargos[0].GetProperty("base").GetDecimal());
     }
 
+    [Fact]
+    public async Task ImprimeElPedidoEnPdf()
+    {
+        var respuesta = await p_servidor.Como(Servidor.Cliente).PostAsync($"{Ruta}/PV/1/pdf", null);
+
+        var contenido = await respuesta.Content.ReadAsByteArrayAsync();
+        Assert.Equal(200, (int)respuesta.StatusCode);
+        Assert.Equal("application/pdf", respuesta.Content.Headers.ContentType?.MediaType);
+        Assert.Equal("%PDF"u8.ToArray(), contenido[..4]);
+    }
+
     [Theory]
     [InlineData("LINEAS")]
     public async Task LaPlantillaExcelEsUnLibro(string p_tipo)
