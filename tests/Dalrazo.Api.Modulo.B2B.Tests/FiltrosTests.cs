@@ -19,6 +19,7 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData("/filtros-factura-venta/DAL/01", Servidor.Agente, "contabilizada")]
     [InlineData("/filtros-factura-venta/DAL/01/vencimientos", Servidor.Cliente, "f_vcto")]
     [InlineData("/filtros-pedido-compra/DAL/01", Servidor.Proveedor, "ggestado_cod")]
+    [InlineData("/filtros-pedido-venta/DAL/01", Servidor.Agente, "gvagente_cod")]
     public async Task CadaListaDaSusGruposDeFiltros(string p_ruta, string p_usuario, string p_campo)
     {
         var grupos = await p_servidor.Como(p_usuario).GetAsync(p_ruta).Json();
@@ -37,6 +38,7 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData("/filtros-factura-venta/DAL/01/gvagente_cod/valores", Servidor.Agente, "2")]
     [InlineData("/filtros-factura-venta/DAL/01/vencimientos/cfestado_cod/valores", Servidor.Cliente, "COB")]
     [InlineData("/filtros-pedido-compra/DAL/01/n_pedido/valores", Servidor.Proveedor, "2")]
+    [InlineData("/filtros-pedido-venta/DAL/01/ggestado_cod/valores", Servidor.Cliente, "PEN")]
     public async Task CadaFiltroDaSusValores(string p_ruta, string p_usuario, string p_cod)
     {
         var valores = await p_servidor.Como(p_usuario).GetAsync(p_ruta).Json();
@@ -70,6 +72,7 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/ggclipr_cod/valores", "ggclipr_cod", "101", "/facturas-venta/DAL/01", "n_factura")]
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/vencimientos/cfestado_cod/valores", "cfestado_cod", "COB", "/facturas-venta/DAL/01/vencimientos", "n_factura")]
     [InlineData(Servidor.Proveedor, "/filtros-pedido-compra/DAL/01/ggpedtip_cod/valores", "ggpedtip_cod", "PU", "/pedidos-compra/DAL/01", "n_pedido")]
+    [InlineData(Servidor.Agente, "/filtros-pedido-venta/DAL/01/ggestado_cod/valores", "ggestado_cod", "PEN", "/pedidos-venta/DAL/01", "n_pedido")]
     public async Task UnValorDelFiltroEstrechaSuLista(string p_usuario, string p_valores, string p_campo, string p_valor, string p_lista, string p_clave)
     {
         var cliente = p_servidor.Como(p_usuario);
