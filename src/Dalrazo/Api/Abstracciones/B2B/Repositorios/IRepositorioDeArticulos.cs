@@ -22,8 +22,9 @@ public interface IRepositorioDeArticulos
 
     VerificacionArticulo VerificaArticulo(string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod);
 
-    /// <summary>Callers read a valid article as Ok or as Correcto.</summary>
-    public enum VerificacionArticulo { Ok, NoExiste, NoPermitido, Historico, Correcto = Ok }
+    /// <summary>Callers read a valid article as Ok, Correcto or OK; one the company does not sell as
+    /// NoPermitido or NoVisiblePorCliente.</summary>
+    public enum VerificacionArticulo { Ok, NoExiste, NoPermitido, Historico, Correcto = Ok, OK = Ok, NoVisiblePorCliente = NoPermitido }
 
     public record ArticuloIndexa(string Gaart_cod, string Gaart_des, string Gaartdes_des, string Gaartdes_des_md, string Imagen);
 

@@ -1,0 +1,11 @@
+using Dalrazo.Modelos;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Carritos;
+
+/// <summary>One line of the signed-in customer's cart.</summary>
+public interface IItemsCarritoDameFicha
+{
+    Item Ejecuta(string p_empgrupo_cod, string p_emp_cod, IdUsuario p_id, int p_n_item);
+
+    public record Item(int N_item, string Gaart_cod, string Gaart_des, string Descrip, decimal C_uni1, string Gaunitip_uni1, string Gaunitip_uni1_des, decimal Pr_precio, decimal? Pj_dtomed, decimal Importe, DateTime? F_entrprev, decimal Pr_neto, string Monedas_cod, string Monedas_des, string Monedas_iso);
+}
