@@ -109,6 +109,8 @@ public static class ServiciosDePlataforma
     {
         p_servicios.AddSingleton<IServicioDeTokens, ServicioDeTokens>();
         p_servicios.AddScoped(p => new IdiomaDePeticion(Cultura(p.GetRequiredService<IHttpContextAccessor>().HttpContext)));
+        // The HTTP clients the forecast use cases reach the outside engines with.
+        p_servicios.AddHttpClient();
     }
 
     /// <summary>The first culture of the Accept-Language header, by quality, that exists.</summary>
