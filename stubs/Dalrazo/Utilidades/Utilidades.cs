@@ -8,13 +8,14 @@ namespace Dalrazo.Utilidades;
 public static class InterpolacionDeCadenas
 {
     /// <summary>Replaces each {Nombre} with the value of the pair of that name, ignoring case;
-    /// an unknown name stays as it is.</summary>
+    /// an unknown name is left empty, so that one template serves callers that name their values
+    /// differently (the cart and the offer confirmations).</summary>
     public static string Interpola(string p_texto, IEnumerable<(string Nombre, object Valor)> p_valores)
     {
         var valores = p_valores.GroupBy(p => p.Nombre, StringComparer.OrdinalIgnoreCase)
             .ToDictionary(g => g.Key, g => g.First().Valor, StringComparer.OrdinalIgnoreCase);
         return Regex.Replace(p_texto, @"\{([A-Za-z_][A-Za-z0-9_]*)\}",
-            m => valores.TryGetValue(m.Groups[1].Value, out var v) ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) ?? "" : m.Value);
+            m => valores.TryGetValue(m.Groups[1].Value, out var v) ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) ?? "" : "");
     }
 
     /// <summary>The pairs are the public properties of the object.</summary>
