@@ -7,7 +7,7 @@ using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Host.Repositorios;
 
-public class RepositorioDeArticulos(ContextoSPYROVA p_bd, IHttpContextAccessor p_sesion) : IRepositorioDeArticulos
+public partial class RepositorioDeArticulos(ContextoSPYROVA p_bd, IHttpContextAccessor p_sesion) : IRepositorioDeArticulos
 {
     private List<Articulo> Articulos => p_bd.Tabla<Articulo>("articulos");
 
