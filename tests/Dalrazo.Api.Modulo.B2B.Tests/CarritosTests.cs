@@ -106,17 +106,82 @@ public class CarritosTests(Servidor p_servidor) : IClassFixture<Servidor>
         await cliente.GetAsync($"{ruta}/items/{n_item}").Json(404);
     }
 
+    [Fact]
+    public async Task ConfirmaHaceElPedidoQueMuestranLosPedidosDeVentaYVaciaElCarrito()
+    {
+        var (cliente, ruta) = await Carrito("confirma");
+        await Añade(cliente, ruta, "TAL-500", 2).Json(201);
+        await Añade(cliente, ruta, "TOR-M8", 100).Json(201);
+
+        var pedido = await cliente.PostAsJsonAsync(ruta + "/confirma", new { comentario = "Por la mañana", su_ref_ped = "REF-9" }).Json();
+
+        Assert.Equal("PV", pedido.GetProperty("ggpedtip_cod").GetString());
+        Assert.Equal(181.82m, pedido.GetProperty("importe_lineas").GetDecimal());
+        var n_pedido = pedido.GetProperty("n_pedido").GetInt32();
+        var ficha = await cliente.GetAsync($"/pedidos-venta/DAL/01/PV/{n_pedido}").Json();
+        Assert.Equal("REF-9", ficha.GetProperty("su_ref_ped").GetString());
+        Assert.Equal(["TAL-500", "TOR-M8"], (await cliente.GetAsync($"/pedidos-venta/DAL/01/PV/{n_pedido}/lineas").Json()).Valores("gaart_cod"));
+        Assert.Empty((await cliente.GetAsync(ruta + "/items").Json()).EnumerateArray());
+    }
+
+    [Fact]
+    public async Task ElCorreoDeConfirmacionLlevaElPedidoYSuPdf()
+    {
+        var (cliente, ruta) = await Carrito("correo");
+        await Añade(cliente, ruta, "TUE-M8", 10).Json(201);
+
+        var n_pedido = (await cliente.PostAsJsonAsync(ruta + "/confirma", new { su_ref_ped = "REF-CORREO", rsocdir_cod = "1" }).Json()).GetProperty("n_pedido").GetInt32();
+
+        var eml = Directory.GetFiles(p_servidor.CarpetaDeCorreo, "*.eml").Select(File.ReadAllText)
+            .Single(t => t.Contains("To: correo-") && t.Contains("REF-CORREO"));
+        Assert.Contains("From: pedidos@dalrazo.test", eml);
+        Assert.Contains("Subject: =?utf-8?B?" + Convert.ToBase64String(Encoding.UTF8.GetBytes($"Confirmación de su pedido PV-{n_pedido}")) + "?=", eml);
+        Assert.Contains($"<strong>PV-{n_pedido}</strong>", eml);
+        Assert.Contains("Rúa do Porto 12<br>", eml);
+        Assert.Contains($"Content-Type: application/pdf; name=\"PV-{n_pedido}\"", eml);
+        Assert.DoesNotContain("{", eml);
+    }
+
+    [Fact]
+    public async Task ConfirmarUnCarritoVacioEs400()
+    {
+        var (cliente, ruta) = await Carrito("vacio");
+
+        await cliente.PostAsJsonAsync(ruta + "/confirma", new { }).Json(400);
+    }
+
+    [Fact]
+    public async Task ConfirmarEnUnaEmpresaSinTipoDeOfertaDelCarritoEs503()
+    {
+        var (cliente, ruta) = await Carrito("sinajustes", "02");
+
+        await cliente.PostAsJsonAsync(ruta + "/confirma", new { }).Json(503);
+    }
+
     [Theory]
     [InlineData("GET", "")]
     [InlineData("DELETE", "")]
     [InlineData("GET", "/items")]
+    [InlineData("POST", "/items")]
     [InlineData("GET", "/items/1")]
+    [InlineData("PATCH", "/items/1")]
+    [InlineData("DELETE", "/items/1")]
+    [InlineData("POST", "/confirma")]
     public async Task ElCarritoDeOtroUsuarioEs403(string p_verbo, string p_ruta)
     {
         var (cliente, _) = await Carrito("ajeno");
         var otro = IdUsuario.CreaParaEmail(Servidor.Cliente).Hash;
+        var cuerpo = p_ruta switch
+        {
+            "/items" => """{"gaart_cod":"TOR-M8","c_uni1":1}""",
+            "/items/1" => """[{"op":"replace","path":"/c_uni1","value":2}]""",
+            _ => "{}",
+        };
 
-        await cliente.SendAsync(new HttpRequestMessage(new HttpMethod(p_verbo), $"/carritos/DAL/01/{otro}{p_ruta}")).Json(403);
+        await cliente.SendAsync(new HttpRequestMessage(new HttpMethod(p_verbo), $"/carritos/DAL/01/{otro}{p_ruta}")
+        {
+            Content = p_verbo is "POST" or "PATCH" ? new StringContent(cuerpo, Encoding.UTF8, "application/json") : null,
+        }).Json(403);
     }
 
     [Theory]

@@ -12,7 +12,7 @@ using Dalrazo.Modelos;
 
 namespace Dalrazo.Api.Host.Repositorios;
 
-public partial class RepositorioDeCarritos(ContextoSPYROVA p_bd) : IRepositorioDeCarritos
+public partial class RepositorioDeCarritos(ContextoSPYROVA p_bd, IRepositorioDeSeccionesAjustes p_ajustes) : IRepositorioDeCarritos
 {
     /// <summary>Tax rate applied to the cart's lines, per cent.</summary>
     private const decimal PorcentajeImpuesto = 21m;
