@@ -109,7 +109,7 @@ public class PedidosVentaCrea : IPedidosVentaCrea
         _ => "SIN-DETERMINAR",
     };
 
-    /// <summary>The customer must exist, take orders and be one the user may see.</summary>
+    /// <summary>The customer must exist, be one the user may see and take orders.</summary>
     private void VerificaCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod)
     {
         var verificacion = repositorioDeClientes.VerificaCliente(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod);
@@ -126,8 +126,6 @@ public class PedidosVentaCrea : IPedidosVentaCrea
                 throw new NoPermitidoException(string.Format(Textos.ClienteNoPermitido, p_ggclipr_cod));
         }
 
-        // A customer the user may not see is not allowed.
-        repositorioDeClientes.DameCliente(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod);
     }
 
     private void VerificaLineas(string p_empgrupo_cod, string p_emp_cod, bool p_auditar, int p_ggclipr_cod, DateTime p_f_pedido, IPedidosVentaCrea.PedidoLinea[] p_lineas)

@@ -86,7 +86,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         string? Direccion(string p_tipo) => ultimo is null ? null
             : DireccionesDe(ultimo).FirstOrDefault(d => d.Tipo == p_tipo)?.Rsocdir_cod;
         var moneda = Moneda(ultimo?.Monedas_cod ?? "EUR");
-        return new PedidosCargaInicial(tipo.Cod, tipo.Descrip, cliente.Ggclipr_nom, DateTime.Today,
+        return new PedidosCargaInicial(tipo.Cod, tipo.Descrip, cliente.Ggclipr_nom ?? "", DateTime.Today,
             Direccion("ENV"), Direccion("FAC"), estado.Cod, estado.Descrip, moneda.Cod, moneda.Descrip, moneda.Cod);
     }
 
@@ -253,7 +253,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         Lineas.FirstOrDefault(l => l.Empgrupo_cod == p_empgrupo_cod && l.Emp_cod == p_emp_cod && l.Ggpedtip_cod == p_ggpedtip_cod && l.N_pedido == p_n_pedido && l.N_lin == p_n_lin);
 
     private Cliente? BuscaCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod) =>
-        Clientes.FirstOrDefault(c => c.Empgrupo_cod == p_empgrupo_cod && c.Emp_cod == p_emp_cod && c.Ggclipr_cod == p_ggclipr_cod);
+        Clientes.FirstOrDefault(c => c.Empgrupo_cod == p_empgrupo_cod && c.Empresas.Contains(p_emp_cod) && c.Ggclipr_cod == p_ggclipr_cod);
 
     private Articulo? BuscaArticulo(string p_empgrupo_cod, string? p_gaart_cod) =>
         Articulos.FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod && string.Equals(a.Gaart_cod, p_gaart_cod, StringComparison.OrdinalIgnoreCase));

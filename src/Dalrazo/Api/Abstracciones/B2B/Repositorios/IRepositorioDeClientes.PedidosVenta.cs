@@ -5,9 +5,4 @@ public partial interface IRepositorioDeClientes
 {
     /// <summary>Whether the customer may have documents of the class (e.g. "PED").</summary>
     VerificacionCliente VerificaClienteDoc(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string p_clase);
-
-    /// <summary>The customer, when the profile and code given may see it.</summary>
-    Cliente DameCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_usrnom_cod, string p_perfil, int? p_xxx_cod);
-
-    public record Cliente(int Ggclipr_cod, string Ggclipr_nom);
 }
