@@ -34,7 +34,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
     private List<IRepositorioDeMonedas.Moneda> Monedas => p_bd.Tabla<IRepositorioDeMonedas.Moneda>("monedas");
     private List<Rsocial> Rsociales => p_bd.Tabla<Rsocial>("rsociales");
 
-    private UsuarioDePeticion? Usuario => p_http.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
+    private UsuarioDePeticion? Usuario => p_http.Usuario();
 
     // Checks
 
