@@ -13,7 +13,7 @@ namespace Dalrazo.Validaciones;
 /// operations it derives.</summary>
 public delegate IEnumerable<JsonPatchOperacion> Manejador<in T>(T p_modelo, JsonPatchOperacion p_operacion);
 
-/// <summary>A rule; its path is relative to the model of its builder.</summary>
+/// <summary>A rule: its path from the model's root, and its handlers of the whole model.</summary>
 internal sealed record ReglaDeParcheo(string[] Patron, Manejador<object>? Modifica, Manejador<object>? Crea);
 
 public static class Parcheador
@@ -22,80 +22,99 @@ public static class Parcheador
     public static CreadorDeParcheador<T> Para<T>() => new();
 }
 
+/// <summary>The rules of a model of type T.</summary>
+public class CreadorDeParcheador<T> : CreadorDeParcheador<T, T>
+{
+    public CreadorDeParcheador() : base([])
+    {
+    }
+}
+
 /// <summary>
-/// The rules of a model. Paths are JSON pointers made of the lower-case property names; a `?`
-/// segment of a rule matches one index segment (a number or `-`). `add` goes to the creation
-/// handler, `replace` to the modification handler (to the one given when only one is given);
-/// `remove` and the rest reach no handler.
+/// The rules of the parts TElemento of a model TRaiz (the model itself, or the items of one of its
+/// collections). Paths are JSON pointers made of the lower-case property names; a `?` segment
+/// matches one index segment (a number or `-`). `add` goes to the creation handler, `replace` to
+/// the modification handler (to the one given when only one is given); `remove` and the rest reach
+/// no handler. Every handler gets the whole model and the operation's whole path; a check given as
+/// a function of the part gets the part the operation is in.
 /// </summary>
-public partial class CreadorDeParcheador<T>
+public partial class CreadorDeParcheador<TRaiz, TElemento>
 {
     /// <summary>Beyond this depth derived operations are no longer fed back (loop guard).</summary>
     private const int ProfundidadMaxima = 16;
 
+    /// <summary>The path of the part from the root, `?` for the item's index.</summary>
+    private readonly string[] prefijo;
     private readonly List<ReglaDeParcheo> reglas = [];
     private bool recursivo;
 
-    /// <summary>For the builder of the items of a collection: the collection's name in the parent.</summary>
-    private string? coleccion;
-
-    internal CreadorDeParcheador()
+    internal CreadorDeParcheador(string[] p_prefijo)
     {
+        prefijo = p_prefijo;
     }
 
-
     /// <summary>Derived operations go back through the rules, so a derived change can derive more.</summary>
-    public CreadorDeParcheador<T> Recursivo()
+    public CreadorDeParcheador<TRaiz, TElemento> Recursivo()
     {
         recursivo = true;
         return this;
     }
 
     /// <summary>
-    /// Rules of the repeated parts of the model: the builder it gets serves the same model (its
-    /// `En` rules join these ones), or with `Para&lt;TElemento&gt;()` the items of the collection of T
-    /// whose items are TElemento (the handlers then get the item and a path relative to it).
+    /// Rules of the repeated parts: the builder it gets serves the same part (its `En` and `Trata`
+    /// rules join these ones), or with `Para&lt;TItem&gt;()` the items of one of its collections.
     /// </summary>
-    public CreadorDeParcheador<T> Repite<TResultado>(Func<CreadorDeParcheador<T>, CreadorDeParcheador<TResultado>> p_reglas)
+    public CreadorDeParcheador<TRaiz, TElemento> Repite<TItem>(Func<CreadorDeParcheador<TRaiz, TElemento>, CreadorDeParcheador<TRaiz, TItem>> p_reglas)
     {
-        var v_hijo = new CreadorDeParcheador<T>();
+        var v_hijo = new CreadorDeParcheador<TRaiz, TElemento>(prefijo);
         var v_resultado = p_reglas(v_hijo);
         reglas.AddRange(v_hijo.reglas);
-        if (!ReferenceEquals(v_resultado, v_hijo) && v_resultado is { coleccion: not null } resultado)
+        recursivo |= v_hijo.recursivo;
+        if (!ReferenceEquals(v_resultado, v_hijo))
         {
-            reglas.AddRange(resultado.ReglasDesdeElPadre());
+            reglas.AddRange(v_resultado.reglas);
+            recursivo |= v_resultado.recursivo;
         }
         return this;
     }
 
-    /// <summary>The items of the collection of T whose items are TElemento.</summary>
-    public CreadorDeParcheador<TElemento> Para<TElemento>()
+    /// <summary>The items of the collection of TElemento whose items are TItem.</summary>
+    public CreadorDeParcheador<TRaiz, TItem> Para<TItem>()
     {
-        var v_coleccion = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance)
-            .FirstOrDefault(p => TipoDeElemento(p.PropertyType) == typeof(TElemento))
-            ?? throw new InvalidOperationException($"{typeof(T).Name} no tiene una colección de {typeof(TElemento).Name}");
-        return new CreadorDeParcheador<TElemento> { coleccion = v_coleccion.Name.ToLowerInvariant() };
+        var v_coleccion = typeof(TElemento).GetProperties(BindingFlags.Public | BindingFlags.Instance)
+            .FirstOrDefault(p => TipoDeElemento(p.PropertyType) == typeof(TItem))
+            ?? throw new InvalidOperationException($"{typeof(TElemento).Name} no tiene una colección de {typeof(TItem).Name}");
+        return new CreadorDeParcheador<TRaiz, TItem>([.. prefijo, v_coleccion.Name.ToLowerInvariant(), "?"]);
     }
 
     /// <summary>One handler for every add or replace of the selected field; for a collection, of
     /// its items (`/lineas/?`, `/lineas/-`).</summary>
-    public CreadorDeParcheador<T> En<TCampo>(Expression<Func<T, TCampo>> p_campo, Manejador<T> p_manejador) =>
+    public CreadorDeParcheador<TRaiz, TElemento> En<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, Manejador<TRaiz> p_manejador) =>
         Trata(p_campo, p_manejador, p_manejador);
 
-    /// <summary>One handler for every add or replace at a path (`?` for any index).</summary>
-    public CreadorDeParcheador<T> En(string p_ruta, Manejador<T> p_manejador) =>
+    /// <summary>One handler for every add or replace at a path below the part (`?` for any index).</summary>
+    public CreadorDeParcheador<TRaiz, TElemento> En(string p_ruta, Manejador<TRaiz> p_manejador) =>
         Agrega(Segmentos(p_ruta), p_manejador, p_manejador);
 
     /// <summary>The selected field (for a collection, its items): replace → p_modifica, add →
     /// p_crea (p_modifica when there is none).</summary>
-    public CreadorDeParcheador<T> Trata<TCampo>(Expression<Func<T, TCampo>> p_campo, Manejador<T> p_modifica, Manejador<T>? p_crea = null) =>
-        Agrega(RutaDe.Campo(p_campo), p_modifica, p_crea ?? p_modifica);
+    public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, Manejador<TRaiz> p_modifica, Manejador<TRaiz>? p_crea = null) =>
+        Agrega(Campo(p_campo), p_modifica, p_crea ?? p_modifica);
 
-    /// <summary>As Trata by field, at an explicit path.</summary>
-    public CreadorDeParcheador<T> Trata<TCampo>(Expression<Func<T, TCampo>> p_campo, string p_ruta, Manejador<T> p_modifica, Manejador<T>? p_crea = null)
+    /// <summary>As Trata, where the change only needs a check on the part (a read-only field
+    /// throws) and derives nothing.</summary>
+    public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, Func<TElemento, object?> p_modifica, Manejador<TRaiz>? p_crea = null) =>
+        Trata(p_campo, Comprueba(p_modifica), p_crea);
+
+    /// <summary>As Trata, where adding the field only needs a check on the part.</summary>
+    public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, Manejador<TRaiz> p_modifica, Func<TElemento, object?> p_crea) =>
+        Trata(p_campo, p_modifica, Comprueba(p_crea));
+
+    /// <summary>As Trata by field, at an explicit path below the part.</summary>
+    public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, string p_ruta, Manejador<TRaiz> p_modifica, Manejador<TRaiz>? p_crea = null)
     {
         var v_segmentos = Segmentos(p_ruta);
-        if (RutaDe.EsColeccion(typeof(TCampo)))
+        if (EsColeccion(typeof(TCampo)))
         {
             v_segmentos = [.. v_segmentos, "?"];
         }
@@ -104,7 +123,7 @@ public partial class CreadorDeParcheador<T>
 
     /// <summary>Runs the operations through the rules and returns only the derived ones, in the
     /// order they were derived (each followed by what it derives when recursive).</summary>
-    public JsonPatchOperacion[] Parchea(T p_modelo, IEnumerable<JsonPatchOperacion> p_operaciones)
+    public JsonPatchOperacion[] Parchea(TRaiz p_modelo, IEnumerable<JsonPatchOperacion> p_operaciones)
     {
         var v_derivadas = new List<JsonPatchOperacion>();
         var v_vistas = new HashSet<string>();
@@ -135,8 +154,7 @@ public partial class CreadorDeParcheador<T>
             {
                 continue;
             }
-            var v_operacion = ConIndice(p_modelo, p_operacion, v_ruta, v_regla.Patron.Length);
-            foreach (var v_derivada in v_manejador(p_modelo, v_operacion))
+            foreach (var v_derivada in v_manejador(p_modelo, ConIndice(p_modelo, p_operacion, v_ruta)))
             {
                 p_derivadas.Add(v_derivada);
                 if (recursivo)
@@ -147,33 +165,25 @@ public partial class CreadorDeParcheador<T>
         }
     }
 
-    private CreadorDeParcheador<T> Agrega(string[] p_relativa, Manejador<T>? p_modifica, Manejador<T>? p_crea)
+    private CreadorDeParcheador<TRaiz, TElemento> Agrega(string[] p_relativa, Manejador<TRaiz>? p_modifica, Manejador<TRaiz>? p_crea)
     {
         reglas.Add(new ReglaDeParcheo(
-            p_relativa,
-            p_modifica is null ? null : (m, o) => p_modifica((T)m, o),
-            p_crea is null ? null : (m, o) => p_crea((T)m, o)));
+            [.. prefijo, .. p_relativa],
+            p_modifica is null ? null : (m, o) => p_modifica((TRaiz)m, o),
+            p_crea is null ? null : (m, o) => p_crea((TRaiz)m, o)));
         return this;
     }
 
-    /// <summary>The rules of the items, seen from the model that holds them (`/coleccion/?/…`):
-    /// the handler gets the item at the operation's index and the path below it.</summary>
-    private IEnumerable<ReglaDeParcheo> ReglasDesdeElPadre() => reglas.Select(r => new ReglaDeParcheo(
-        [coleccion!, "?", .. r.Patron],
-        r.Modifica is null ? null : Relativo(r.Modifica),
-        r.Crea is null ? null : Relativo(r.Crea)));
-
-    private Manejador<object> Relativo(Manejador<object> p_manejador) => (m, o) =>
+    /// <summary>A check of the part the operation is in, as a handler that derives nothing.</summary>
+    private Manejador<TRaiz> Comprueba(Func<TElemento, object?> p_comprobacion) => (m, o) =>
     {
-        var v_segmentos = Segmentos(o.Path);
-        var v_item = LeeRuta(m, v_segmentos.Take(2));
-        var v_relativa = new JsonPatchOperacion { Op = o.Op, Path = Une(v_segmentos.Skip(2)), Value = o.Value, From = o.From };
-        return p_manejador(v_item!, v_relativa);
+        p_comprobacion((TElemento)LeeRuta(m, Segmentos(o.Path).Take(prefijo.Length))!);
+        return [];
     };
 
     /// <summary>An `add` that ends in `-` gets the index the item will take, so that the handler's
     /// paths point at the new item.</summary>
-    private static JsonPatchOperacion ConIndice(object p_modelo, JsonPatchOperacion p_operacion, string[] p_ruta, int p_longitud)
+    private static JsonPatchOperacion ConIndice(object p_modelo, JsonPatchOperacion p_operacion, string[] p_ruta)
     {
         if (p_operacion.Op != TipoDeOperacion.add || p_ruta.Length == 0 || p_ruta[^1] != "-")
         {
@@ -214,7 +224,7 @@ public partial class CreadorDeParcheador<T>
     private static string Clave(JsonPatchOperacion p_operacion) =>
         $"{p_operacion.Op}|{p_operacion.Path.ToLowerInvariant()}|{Convert.ToString(p_operacion.Value, CultureInfo.InvariantCulture)}";
 
-    internal static string[] Segmentos(string? p_ruta) =>
+    private static string[] Segmentos(string? p_ruta) =>
         string.IsNullOrEmpty(p_ruta) || p_ruta == "/" ? [] : p_ruta.TrimStart('/').Split('/').Select(s => s.Replace("~1", "/").Replace("~0", "~")).ToArray();
 
     private static string Une(IEnumerable<string> p_segmentos) =>
@@ -225,25 +235,29 @@ public partial class CreadorDeParcheador<T>
         : p_tipo.IsArray ? p_tipo.GetElementType()
         : p_tipo.GetInterfaces().Append(p_tipo).FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))?.GetGenericArguments()[0];
 
-    private static class RutaDe
-    {
-        public static string[] Campo<TCampo>(Expression<Func<T, TCampo>> p_campo)
-        {
-            var v_cuerpo = p_campo.Body is UnaryExpression { NodeType: ExpressionType.Convert } u ? u.Operand : p_campo.Body;
-            var v_nombres = new Stack<string>();
-            while (v_cuerpo is MemberExpression m)
-            {
-                v_nombres.Push(m.Member.Name.ToLowerInvariant());
-                v_cuerpo = m.Expression;
-            }
-            if (v_nombres.Count == 0)
-            {
-                throw new ArgumentException("Se espera un campo del modelo", nameof(p_campo));
-            }
-            string[] v_ruta = [.. v_nombres];
-            return EsColeccion(typeof(TCampo)) ? [.. v_ruta, "?"] : v_ruta;
-        }
+    private static bool EsColeccion(Type p_tipo) => TipoDeElemento(p_tipo) is not null;
 
-        public static bool EsColeccion(Type p_tipo) => TipoDeElemento(p_tipo) is not null;
+    /// <summary>The path of a field of the part (`x => x.Campo`); a collection's path ends in `?`.</summary>
+    private static string[] Campo<TCampo>(Expression<Func<TElemento, TCampo>> p_campo)
+    {
+        var v_cuerpo = p_campo.Body is UnaryExpression { NodeType: ExpressionType.Convert } u ? u.Operand : p_campo.Body;
+        var v_nombres = new Stack<string>();
+        while (v_cuerpo is MemberExpression m)
+        {
+            v_nombres.Push(m.Member.Name.ToLowerInvariant());
+            v_cuerpo = m.Expression;
+        }
+        if (v_nombres.Count == 0)
+        {
+            throw new ArgumentException("Se espera un campo del modelo", nameof(p_campo));
+        }
+        string[] v_ruta = [.. v_nombres];
+        return EsColeccion(typeof(TCampo)) ? [.. v_ruta, "?"] : v_ruta;
     }
+}
+
+public static class ExtensionesDeParcheador
+{
+    /// <summary>For a check on the model: the change is taken as it comes, with nothing derived.</summary>
+    public static object? IgnorarSiSamePatchValue<T>(this T p_modelo) => null;
 }
