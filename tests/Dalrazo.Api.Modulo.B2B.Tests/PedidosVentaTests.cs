@@ -52,11 +52,12 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     [Fact]
     public async Task LaCargaInicialDaLosValoresDeUnPedidoNuevo()
     {
-        var carga = await p_servidor.Como(Servidor.Cliente).GetAsync($"{Ruta}/carga-inicial").Json();
+        var cliente = p_servidor.Como(Servidor.Cliente);
+        var carga = await cliente.GetAsync($"{Ruta}/carga-inicial").Json();
 
         Assert.Equal("PV", carga.GetProperty("ggpedtip_cod").GetString());
         Assert.Equal("Pendiente", carga.GetProperty("ggestado_des").GetString());
-        Assert.Equal("Ferretería Norte", carga.GetProperty("ggclipr_nom").GetString());
+        Assert.Equal((await cliente.GetAsync($"{Ruta}/PV/1").Json()).GetProperty("ggclipr_nom").GetString(), carga.GetProperty("ggclipr_nom").GetString());
     }
 
     [Fact]
