@@ -38,7 +38,7 @@ public class CapitulosOfertaVentaBorra : ICapitulosOfertaVentaBorra
                                                        IRepositorioDeOfertasVenta.Permite.Edicion))
             {
                 case IRepositorioDeOfertasVenta.VerificacionOferta.NoExiste:
-                    throw new NoExisteException(string.Format(CapitulosOfertaVentaBorra.NoExiste, p_n_revision, p_n_ofe));
+                    throw new NoExisteException(string.Format(Recursos.CasosDeUso.OfertasVenta.CapitulosOfertaVentaBorra.NoExiste, p_n_revision, p_n_ofe));
 
                 case IRepositorioDeOfertasVenta.VerificacionOferta.Ok:
                     // Nothing is returned, so the caller gets no confirmation that the chapter
@@ -47,7 +47,7 @@ public class CapitulosOfertaVentaBorra : ICapitulosOfertaVentaBorra
                     break;
 
                 case IRepositorioDeOfertasVenta.VerificacionOferta.No:
-                    throw new NoPermitidoException(string.Format(CapitulosOfertaVentaBorra.NoPermitido, p_n_revision, p_n_ofe, p_capitulo));
+                    throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.OfertasVenta.CapitulosOfertaVentaBorra.NoPermitido, p_n_revision, p_n_ofe, p_capitulo));
 
                 // Any verification result not handled above ends the call with an exception.
                 default:

@@ -47,7 +47,7 @@ public class CapitulosOfertaVentaCrea : ICapitulosOfertaVentaCrea
                                                        IRepositorioDeOfertasVenta.Permite.Edicion))
             {
                 case IRepositorioDeOfertasVenta.VerificacionOferta.NoExiste:
-                    throw new NoExisteException(string.Format(CapitulosOfertaVentaCrea.NoExiste,
+                    throw new NoExisteException(string.Format(Recursos.CasosDeUso.OfertasVenta.CapitulosOfertaVentaCrea.NoExiste,
                                                               p_n_revision,
                                                               p_n_ofe));
 
@@ -59,7 +59,7 @@ public class CapitulosOfertaVentaCrea : ICapitulosOfertaVentaCrea
 
                 // The revision exists but editing is refused, so no chapter is created.
                 case IRepositorioDeOfertasVenta.VerificacionOferta.No:
-                    throw new NoPermitidoException(string.Format(CapitulosOfertaVentaCrea.NoPermitido, p_n_revision, p_n_ofe));
+                    throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.OfertasVenta.CapitulosOfertaVentaCrea.NoPermitido, p_n_revision, p_n_ofe));
 
                 // Any verification result not handled above ends the call with an exception.
                 default:

@@ -38,7 +38,7 @@ public class CapitulosOfertaVentaDameFicha : ICapitulosOfertaVentaDameFicha
             {
                 // Only NoExiste is handled; any other result falls through to the read below.
                 case IRepositorioDeOfertasVenta.VerificacionOferta.NoExiste:
-                    throw new NoExisteException(string.Format(CapitulosOfertaVentaDameFicha.NoExiste, p_n_revision, p_n_ofe));
+                    throw new NoExisteException(string.Format(Recursos.CasosDeUso.OfertasVenta.CapitulosOfertaVentaDameFicha.NoExiste, p_n_revision, p_n_ofe));
             }
 
             // The chapter number itself is not verified here; what happens when it is absent

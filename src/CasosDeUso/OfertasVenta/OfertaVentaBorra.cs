@@ -8,7 +8,6 @@ using Dalrazo.Jsons.Modelos;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
 using Dalrazo.Api.Abstracciones.B2B.Modelos;
 using Dalrazo.Emails.Servicios;
-using Dalrazo.Jsons.Servicios;
 using static Dalrazo.Api.Abstracciones.B2B.Repositorios.IRepositorioDeOfertasVenta;
 using RecursosOfertasVenta = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta;
 

@@ -6,7 +6,7 @@ using Dalrazo.Api.Abstracciones.B2B.Servicios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
-using Dalrazo.CasosDeUso.Modelos;
+using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta.IRevisionesOfertaVentaCrea;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;

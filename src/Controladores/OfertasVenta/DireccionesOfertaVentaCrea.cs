@@ -1,11 +1,6 @@
 using Macross.Json.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
-using Dalrazo.Api.Controladores;
-using Dalrazo.Filtros.AceptarContenido;
-using Dalrazo.Filtros.ExcepcionesACodigo;
-using Dalrazo.Filtros.GestionarValidacionConRespuesta;
-using Dalrazo.Mvc.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 
@@ -37,7 +32,7 @@ public class DireccionesOfertaVentaCreaTipoExtensiones
         {
             DireccionesOfertaVentaCreaTipo.Fac => IDireccionesOfertaVentaCrea.Tipo.Fac,
             DireccionesOfertaVentaCreaTipo.Env => IDireccionesOfertaVentaCrea.Tipo.Env,
-            _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+            _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
         };
     }
 
@@ -58,7 +53,7 @@ public class DireccionesOfertaVentaCreaTipoExtensiones
         {
             DireccionesOfertaVentaCreaTipo.Fac => IDireccionesOfertaVentaCrea.Tipo.Fac,
             DireccionesOfertaVentaCreaTipo.Env => IDireccionesOfertaVentaCrea.Tipo.Env,
-            _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+            _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
         };
     }
 }
@@ -128,7 +123,7 @@ public static class DireccionesOfertaVentaCreaExtensiones
             p_peticion.Provi_cod,
             p_peticion.Paises_cod,
             p_peticion.Telefono,
-            new Modelos.Email(p_peticion.Email),
+            new Dalrazo.Modelos.Email(p_peticion.Email),
             p_peticion.Telefax
         );
     }

@@ -1,11 +1,6 @@
 using Macross.Json.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
-using Dalrazo.Api.Controladores;
-using Dalrazo.Filtros.AceptarContenido;
-using Dalrazo.Filtros.ExcepcionesACodigo;
-using Dalrazo.Filtros.GestionarValidacionConRespuesta;
-using Dalrazo.Mvc.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 
@@ -35,7 +30,7 @@ public class DireccionesOfertaVentaDameFichaTipoExtensiones
                 => IDireccionesOfertaVentaDameFicha.Tipo.Fac,
             DireccionesOfertaVentaDameFichaTipo.Env
                 => IDireccionesOfertaVentaDameFicha.Tipo.Env,
-            _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+            _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
         };
     }
 
@@ -57,7 +52,7 @@ public class DireccionesOfertaVentaDameFichaTipoExtensiones
                 => IDireccionesOfertaVentaDameFicha.Tipo.Fac,
             DireccionesOfertaVentaDameFichaTipo.Env
                 => IDireccionesOfertaVentaDameFicha.Tipo.Env,
-            _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+            _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
         };
     }
 }

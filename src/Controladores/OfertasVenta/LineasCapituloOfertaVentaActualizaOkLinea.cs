@@ -1,12 +1,7 @@
 using Macross.Json.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
-using Dalrazo.Api.Controladores;
-using Dalrazo.Filtros.AceptarContenido;
-using Dalrazo.Filtros.ExcepcionesACodigo;
-using Dalrazo.Filtros.GestionarValidacionConRespuesta;
 using Dalrazo.Jsons.Conversores;
-using Dalrazo.Mvc.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
@@ -187,7 +182,7 @@ public class LineasCapituloOfertaVentaActualizaOkLinea
                     => DisponibilidadArticulo.L,
                 ILineasCapituloOfertaVentaActualiza.Linea.DisponibilidadArticulo.N
                     => DisponibilidadArticulo.N,
-                _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+                _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
             };
         }
 
@@ -211,7 +206,7 @@ public class LineasCapituloOfertaVentaActualizaOkLinea
                     => DisponibilidadArticulo.L,
                 ILineasCapituloOfertaVentaActualiza.Linea.DisponibilidadArticulo.N
                     => DisponibilidadArticulo.N,
-                _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+                _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
             };
         }
     }

@@ -46,8 +46,8 @@ public class OfertasVentaController: ControllerBase
         return OfertasVentaDameLista(
             p_empgrupo_cod,
             p_emp_cod,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -57,8 +57,8 @@ public class OfertasVentaController: ControllerBase
     IActionResult OfertasVentaDameLista(
         string p_empgrupo_cod,
         string p_emp_cod,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         IOfertasVentaDameLista p_casoDeUso
@@ -605,8 +605,8 @@ public class OfertasVentaController: ControllerBase
             p_ggofetip_cod,
             p_n_ofe,
             p_n_revision,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -622,8 +622,8 @@ public class OfertasVentaController: ControllerBase
         string p_ggofetip_cod,
         int p_n_ofe,
         int p_n_revision,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         IDescuentosOfertaVentaDameLista p_casoDeUso
@@ -673,8 +673,8 @@ public class OfertasVentaController: ControllerBase
             p_ggofetip_cod,
             p_n_ofe,
             p_n_revision,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -687,8 +687,8 @@ public class OfertasVentaController: ControllerBase
         string p_ggofetip_cod,
         int p_n_ofe,
         int p_n_revision,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         IRecargosOfertaVentaDameLista p_casoDeUso
@@ -738,8 +738,8 @@ public class OfertasVentaController: ControllerBase
             p_ggofetip_cod,
             p_n_ofe,
             p_n_revision,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -752,8 +752,8 @@ public class OfertasVentaController: ControllerBase
         string p_ggofetip_cod,
         int p_n_ofe,
         int p_n_revision,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         IDireccionesOfertaVentaDameLista p_casoDeUso
@@ -952,8 +952,8 @@ public class OfertasVentaController: ControllerBase
             p_ggofetip_cod,
             p_n_ofe,
             p_n_revision,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -966,8 +966,8 @@ public class OfertasVentaController: ControllerBase
         string p_ggofetip_cod,
         int p_n_ofe,
         int p_n_revision,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         ICapitulosOfertaVentaDameLista p_casoDeUso
@@ -1210,8 +1210,8 @@ public class OfertasVentaController: ControllerBase
             p_n_ofe,
             p_n_revision,
             p_capitulo,
-            Filtros.Condicion.Crea(p_filtros),
-            Filtros.Ordenacion.Crea(p_orden),
+            Dalrazo.Filtros.Condicion.Crea(p_filtros),
+            Dalrazo.Filtros.Ordenacion.Crea(p_orden),
             p_pagina,
             p_elementos,
             p_casoDeUso
@@ -1225,8 +1225,8 @@ public class OfertasVentaController: ControllerBase
         int p_n_ofe,
         int p_n_revision,
         int p_capitulo,
-        Filtros.Condicion p_filtros,
-        Filtros.Ordenacion p_orden,
+        Dalrazo.Filtros.Condicion p_filtros,
+        Dalrazo.Filtros.Ordenacion p_orden,
         int? p_pagina,
         int? p_elementos,
         ILineasCapituloOfertaVentaDameLista p_casoDeUso

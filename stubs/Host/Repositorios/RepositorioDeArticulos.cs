@@ -6,7 +6,7 @@ using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Host.Repositorios;
 
-public class RepositorioDeArticulos(ContextoSPYROVA p_bd) : IRepositorioDeArticulos
+public partial class RepositorioDeArticulos(ContextoSPYROVA p_bd) : IRepositorioDeArticulos
 {
     private List<Articulo> Articulos => p_bd.Tabla<Articulo>("articulos");
 

@@ -2,7 +2,7 @@ using Dalrazo.Filtros;
 
 namespace Dalrazo.Api.Abstracciones.B2B.Repositorios;
 
-public interface IRepositorioDeArticulos
+public partial interface IRepositorioDeArticulos
 {
     /// <summary>The articles of the company as the search index reads them, in the language given.</summary>
     IEnumerable<ArticuloIndexa> DameListaArticuloIndexa(string p_empgrupo_cod, string p_emp_cod, string p_cultureInfo, string p_formatoImagen, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos);

@@ -1,0 +1,21 @@
+using Dalrazo.Jsons.Modelos;
+
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
+
+public interface IOfertaVentaActualiza
+{
+    Oferta Ejecuta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, JsonPatchOperacion[] p_peticion);
+
+    public record Oferta(string Ggofetip_cod, string Ggofetip_des, int N_ofe, int N_revision, int Ggclipr_cod, string Ggclipr_nom,
+        int? Gvagente_cod, string Gvagente_nom, DateTime F_ofe, string Ggestado_cod, string Ggestado_des, string Rsocial_cod,
+        string Rsocial_nom, string Monedas_cod, string Monedas_des, decimal Importe_lineas, decimal Importe_dto, decimal Importe_total,
+        string Hist_sn, string Su_ref_ofe, string ClasifCli1, string ClasifCli2, string ClasifCli3, string ClasifProd1,
+        string ClasifProd2, string ClasifProd3, string Comentario, string Monedas_iso, Oferta.OfertaPortPag Portpag)
+    {
+        public enum OfertaPortPag
+        {
+            PAGADOS, DEBIDOS, CARGADOS, SINDETERMINAR,
+            Pagados = PAGADOS, Debidos = DEBIDOS, Cargados = CARGADOS, Sin_determinar = SINDETERMINAR
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
+
+public interface IRevisionesOfertaVentaBorra
+{
+    void Ejecuta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision);
+}
