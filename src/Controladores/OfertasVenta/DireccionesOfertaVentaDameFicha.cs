@@ -10,10 +10,12 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.OfertasVenta;
 /// Address kind for fetching a single address; separate from the create enum even though the
 /// members match, so each endpoint can change on its own.
 /// </summary>
+[ModelBinder(typeof(Dalrazo.Mvc.Binders.EnumBinder<DireccionesOfertaVentaDameFichaTipo>))]
+[System.Text.Json.Serialization.JsonConverter(typeof(System.Text.Json.Serialization.JsonStringEnumMemberConverter))]
 public enum DireccionesOfertaVentaDameFichaTipo
 {
-    Fac,
-    Env
+    [EnumMember(Value = "FAC")] Fac,
+    [EnumMember(Value = "ENV")] Env
 }
 
 public class DireccionesOfertaVentaDameFichaTipoExtensiones
