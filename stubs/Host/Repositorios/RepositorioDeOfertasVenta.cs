@@ -28,7 +28,8 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     private List<DescuentoOfertaVenta> Descuentos => p_bd.Tabla<DescuentoOfertaVenta>("ofertas_venta_descuentos");
     private List<TipoOfertaVenta> Tipos => p_bd.Tabla<TipoOfertaVenta>("ofertas_venta_tipos");
     private List<EstadoOfertaVenta> Estados => p_bd.Tabla<EstadoOfertaVenta>("ofertas_venta_estados");
-    private List<PrecioOferta> Precios => p_bd.Tabla<PrecioOferta>("ofertas_precios");
+    private List<PrecioArticulo> Precios => p_bd.Tabla<PrecioArticulo>("precios_articulo");
+    private List<ExistenciaArticulo> Existencias => p_bd.Tabla<ExistenciaArticulo>("existencias_articulo");
 
     private UsuarioDePeticion Usuario => p_peticion.HttpContext!.RequestServices.GetRequiredService<UsuarioDePeticion>();
 
@@ -191,9 +192,22 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         };
     }
 
-    /// <summary>The customer's data an offer carries; null when the company has no such customer.</summary>
-    private OfertaVenta Cliente(string g, string e, int p_ggclipr_cod) =>
-        Revisiones.Where(f => f.Empgrupo_cod == g && f.Emp_cod == e && f.Ggclipr_cod == p_ggclipr_cod).OrderBy(f => f.F_ofe).LastOrDefault();
+    /// <summary>The customer's data an offer carries (from its last offer, else the customers
+    /// table); null when the company has no such customer.</summary>
+    private OfertaVenta Cliente(string g, string e, int p_ggclipr_cod)
+    {
+        var cliente = p_bd.Tabla<Cliente>("clientes").FirstOrDefault(c => c.Empgrupo_cod == g && c.Emp_cod == e && c.Ggclipr_cod == p_ggclipr_cod);
+        if (cliente is null)
+            return null;
+        var ultima = Revisiones.Where(f => f.Empgrupo_cod == g && f.Emp_cod == e && f.Ggclipr_cod == p_ggclipr_cod).OrderBy(f => f.F_ofe).LastOrDefault();
+        return new OfertaVenta
+        {
+            Ggclipr_cod = cliente.Ggclipr_cod, Ggclipr_nom = cliente.Ggclipr_nom, Gvagente_cod = cliente.Gvagente_cod,
+            Gvagente_nom = ultima?.Gvagente_cod == cliente.Gvagente_cod ? ultima?.Gvagente_nom : null,
+            Rsocial_cod = ultima?.Rsocial_cod ?? "RS01", Monedas_cod = ultima?.Monedas_cod ?? "EUR", Portpag = ultima?.Portpag ?? "PAGADOS",
+            Pj_impu = ultima?.Pj_impu ?? 21, ClasifCli1 = ultima?.ClasifCli1, ClasifCli2 = ultima?.ClasifCli2, ClasifCli3 = ultima?.ClasifCli3,
+        };
+    }
 
     public void ActualizaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, JsonPatchOperacion[] p_peticion)
     {
@@ -233,8 +247,9 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         if (p_recalcula == IRevisionesOfertaVentaCopia.RecalculaPreciosYDescuentos.Recalcula)
             foreach (var linea in LineasDe(nueva))
             {
-                linea.Pr_precio = Precio(p_empgrupo_cod, linea.Gaart_cod)?.Pr_precio ?? linea.Pr_precio;
-                linea.Pj_dtomed = null;
+                var precio = Precio(p_empgrupo_cod, p_emp_cod, linea.Gaart_cod, nueva.Ggclipr_cod);
+                linea.Pr_precio = precio?.Pr_precio ?? linea.Pr_precio;
+                linea.Pj_dtomed = precio?.Descuento > 0 ? precio.Descuento : null;
             }
         return Revision(nueva);
     }
@@ -328,16 +343,21 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
 
     // ---- Lines ----
 
-    private PrecioOferta Precio(string g, string p_gaart_cod) => Precios.FirstOrDefault(p => p.Empgrupo_cod == g && p.Gaart_cod == p_gaart_cod);
+    /// <summary>The customer's own price of the article, else the company's.</summary>
+    private PrecioArticulo Precio(string g, string e, string p_gaart_cod, int p_ggclipr_cod) =>
+        Precios.Where(p => p.Empgrupo_cod == g && p.Emp_cod == e && p.Gaart_cod == p_gaart_cod && (p.Ggclipr_cod == p_ggclipr_cod || p.Ggclipr_cod is null))
+            .OrderBy(p => p.Ggclipr_cod is null).FirstOrDefault();
 
     private LineaDeOferta Linea(OfertaVenta f, LineaOfertaVenta l)
     {
-        var precio = Precio(l.Empgrupo_cod, l.Gaart_cod);
+        var existencia = Existencias.FirstOrDefault(x => x.Empgrupo_cod == l.Empgrupo_cod && x.Emp_cod == l.Emp_cod && x.Gaart_cod == l.Gaart_cod);
         var articulo = p_bd.Tabla<Articulo>("articulos").FirstOrDefault(a => a.Empgrupo_cod == l.Empgrupo_cod && a.Gaart_cod == l.Gaart_cod);
-        var disponible = precio is not null && precio.Stock >= l.C_uni1;
+        // Available (D) when the stock covers the quantity, later (L) when more arrives on a known date, else not (N).
+        var (disponibilidad, fecha) = existencia is not null && existencia.CantidadDisponible >= l.C_uni1 ? ("D", (DateTime?)f.F_ofe)
+            : existencia?.F_disponible is not null ? ("L", existencia.F_disponible) : ("N", null);
         return new LineaDeOferta(l.Capitulo, l.N_lin, l.Gaart_cod, articulo?.Gaart_des, l.Descrip, l.Gaalmnom_cod, l.Gaalmnom_cod is null ? null : "Almacén " + l.Gaalmnom_cod,
-            l.C_uni1, null, precio?.Gaunitip_uni1 ?? "UD", precio?.Gaunitip_uni1_des ?? "Unidades", l.Pr_precio, l.Pj_dtomed, ImporteLinea(l), l.Motivo, l.F_entrprev,
-            Revision(f).Hist_sn, disponible ? "D" : l.F_entrprev is null ? "N" : "L", disponible ? f.F_ofe : l.F_entrprev, f.Monedas_cod, Moneda(f.Monedas_cod), f.Monedas_cod);
+            l.C_uni1, null, "UD", "Unidades", l.Pr_precio, l.Pj_dtomed, ImporteLinea(l), l.Motivo, l.F_entrprev,
+            Revision(f).Hist_sn, disponibilidad, fecha, f.Monedas_cod, Moneda(f.Monedas_cod), f.Monedas_cod);
     }
 
     public IEnumerable<LineaDeOferta> DameListaLineas(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, int p_capitulo,
@@ -360,13 +380,15 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     {
         var numero = Lineas.Where(l => Es(l, p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision) && l.Capitulo == p_capitulo)
             .Select(l => l.N_lin).DefaultIfEmpty().Max() + 1;
+        var precio = Precio(p_empgrupo_cod, p_emp_cod, p_gaart_cod, Fila(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision).Ggclipr_cod);
         Lineas.Add(new LineaOfertaVenta
         {
             Empgrupo_cod = p_empgrupo_cod, Emp_cod = p_emp_cod, Ggofetip_cod = p_ggofetip_cod, N_ofe = p_n_ofe, N_revision = p_n_revision,
-            Capitulo = p_capitulo, N_lin = numero, Gaart_cod = p_gaart_cod, C_uni1 = p_c_uni1, Pj_dtomed = p_pj_dtomed, F_entrprev = p_f_entrprev,
+            Capitulo = p_capitulo, N_lin = numero, Gaart_cod = p_gaart_cod, C_uni1 = p_c_uni1, F_entrprev = p_f_entrprev,
+            Pj_dtomed = p_pj_dtomed ?? (p_pr_precio is null && precio?.Descuento > 0 ? precio.Descuento : null),
             Motivo = p_motivo, Gaalmnom_cod = p_gaalmnom_cod,
             Descrip = p_descrip ?? p_bd.Tabla<Articulo>("articulos").FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod && a.Gaart_cod == p_gaart_cod)?.Gaart_des,
-            Pr_precio = p_pr_precio ?? Precio(p_empgrupo_cod, p_gaart_cod)?.Pr_precio ?? 0,
+            Pr_precio = p_pr_precio ?? precio?.Pr_precio ?? 0,
         });
         return numero;
     }
