@@ -1,0 +1,239 @@
+using System.Net.Http.Json;
+using System.Text.Json;
+
+namespace Dalrazo.Api.Modulo.B2B.Tests;
+
+/// <summary>Sales offers: the offers, their revisions, chapters, lines, addresses, discounts and
+/// surcharges, the Excel templates, and the rules of who may see and change what.</summary>
+public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
+{
+    private const string Ofertas = "/ofertas-venta/DAL/01";
+    private const string Revision2 = Ofertas + "/OFE/1/revisiones/2";
+
+    private HttpClient Agente => p_servidor.Como(Servidor.Agente);
+
+    /// <summary>A new offer of the agent for customer 100 with one chapter of two lines; its number.</summary>
+    private async Task<int> NuevaOferta()
+    {
+        var oferta = await Agente.PostAsJsonAsync($"{Ofertas}?auditar=true", new
+        {
+            ggofetip_cod = "OFE", ggclipr_cod = 100, f_ofe = "2026-12-10", su_ref_ofe = "PRUEBA",
+            capitulos = new[] { new { descrip = "Tornillería", lineas = new object[]
+            {
+                new { gaart_cod = "TOR-M8", descrip = "Tornillo", c_uni1 = 100m },
+                new { gaart_cod = "TUE-M8", descrip = "Tuerca", c_uni1 = 100m, pr_precio = 0.08m },
+            } } },
+        }).Json(201);
+        return oferta.GetProperty("n_ofe").GetInt32();
+    }
+
+    [Fact]
+    public async Task LaListaDaLaUltimaRevisionDeCadaOfertaQueElUsuarioVe()
+    {
+        var delAgente = await Agente.GetAsync(Ofertas).Json();
+        var delCliente = await p_servidor.Como(Servidor.Cliente).GetAsync(Ofertas).Json();
+
+        Assert.Contains("1/2", delAgente.EnumerateArray().Select(o => $"{o.GetProperty("n_ofe")}/{o.GetProperty("n_revision")}"));
+        Assert.DoesNotContain("200", delAgente.Valores("ggclipr_cod"));
+        Assert.All(delCliente.Valores("ggclipr_cod"), c => Assert.Equal("100", c));
+    }
+
+    [Fact]
+    public async Task CrearUnaOfertaLaNumeraYSumaSusLineas()
+    {
+        var n_ofe = await NuevaOferta();
+
+        var oferta = await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json();
+        Assert.Equal(1, oferta.GetProperty("n_revision").GetInt32());
+        Assert.Equal("Ferretería López", oferta.GetProperty("ggclipr_nom").GetString());
+        Assert.Equal(28m, oferta.GetProperty("importe_lineas").GetDecimal()); // 100 x 0.20 (its own price) + 100 x 0.08
+    }
+
+    [Fact]
+    public async Task UnaOfertaQueNoSuperaLaAuditoriaNoSeGraba()
+    {
+        var antes = (await Agente.GetAsync(Ofertas).Json()).GetArrayLength();
+
+        await Agente.PostAsJsonAsync($"{Ofertas}?auditar=true", new
+        {
+            ggofetip_cod = "OFE", ggclipr_cod = 100,
+            capitulos = new[] { new { descrip = "A", lineas = new[] { new { gaart_cod = "NO-EXISTE", descrip = "x", c_uni1 = 1m } } } },
+        }).Json(400);
+
+        Assert.Equal(antes, (await Agente.GetAsync(Ofertas).Json()).GetArrayLength());
+    }
+
+    [Fact]
+    public async Task BorrarUnaOfertaLaQuita()
+    {
+        var n_ofe = await NuevaOferta();
+
+        await Agente.DeleteAsync($"{Ofertas}/OFE/{n_ofe}").Json(204);
+
+        await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json(404);
+    }
+
+    [Fact]
+    public async Task UnaRevisionNuevaCopiaLaAnteriorYLaDejaEnElHistorico()
+    {
+        var n_ofe = await NuevaOferta();
+
+        var revision = await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones", new { f_revision = "2026-12-12" }).Json(201);
+
+        Assert.Equal(2, revision.GetProperty("n_revision").GetInt32());
+        Assert.Equal(28m, revision.GetProperty("importe_lineas").GetDecimal());
+        Assert.Equal("S", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("hist_sn").GetString());
+        // Only the last revision changes.
+        await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/capitulos", new { descrip = "Tarde" }).Json(403);
+    }
+
+    [Fact]
+    public async Task ModificarUnaRevisionCambiaSusDatos()
+    {
+        var n_ofe = await NuevaOferta();
+
+        var oferta = await Agente.PatchAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1",
+            new object[] { new { op = "replace", path = "/comentario", value = "Urgente" } }).Json();
+
+        Assert.Equal("Urgente", oferta.GetProperty("comentario").GetString());
+    }
+
+    [Fact]
+    public async Task BorrarLaUltimaRevisionDejaLaAnterior()
+    {
+        var n_ofe = await NuevaOferta();
+        await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones", new { f_revision = "2026-12-12" }).Json(201);
+
+        await Agente.DeleteAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/2").Json(204);
+
+        await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/2").Json(404);
+        Assert.Equal("N", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("hist_sn").GetString());
+    }
+
+    [Fact]
+    public async Task CopiarUnaRevisionHaceUnaOfertaParaOtroCliente()
+    {
+        var copia = await Agente.PostAsJsonAsync($"{Revision2}/copias", new { ggclipr_cod = 101, f_ofe = "2026-12-15", recalcula = "FIJA" }).Json(201);
+
+        Assert.Equal(101, copia.GetProperty("ggclipr_cod").GetInt32());
+        Assert.Equal(1, copia.GetProperty("n_revision").GetInt32());
+        Assert.Equal(334.80m, copia.GetProperty("importe_lineas").GetDecimal());
+    }
+
+    [Fact]
+    public async Task RechazarUnaRevisionLaCierraConElMotivo()
+    {
+        var n_ofe = await NuevaOferta();
+
+        await p_servidor.Como(Servidor.Cliente).PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/rechazos", new { motivo_cod = "PRE", comentario = "Caro" }).Json(204);
+
+        Assert.Equal("REC", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("ggestado_cod").GetString());
+        await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/capitulos", new { descrip = "Tarde" }).Json(403);
+    }
+
+    [Theory]
+    [InlineData("{}")]
+    [InlineData("{\"motivo_cod\":\"\"}")]
+    [InlineData("{\"motivo_cod\":\"NO-ES-UN-MOTIVO\"}")]
+    public async Task RechazarSinUnMotivoDeLaEmpresaEs400(string p_cuerpo)
+    {
+        var n_ofe = await NuevaOferta();
+
+        await Agente.PostAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/rechazos", new StringContent(p_cuerpo, System.Text.Encoding.UTF8, "application/json")).Json(400);
+
+        Assert.Equal("PEN", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("ggestado_cod").GetString());
+    }
+
+    [Theory]
+    [InlineData(Revision2, "n_revision", "2")]
+    [InlineData(Revision2 + "/capitulos", "descrip", "Herramienta")]
+    [InlineData(Revision2 + "/capitulos/1", "importe", "155.00")]
+    [InlineData(Revision2 + "/capitulos/2/lineas", "gaart_cod", "TAL-500")]
+    [InlineData(Revision2 + "/capitulos/1/lineas/2", "importe", "45.00")]
+    [InlineData(Revision2 + "/direcciones", "tipo", "ENV")]
+    [InlineData(Revision2 + "/direcciones/FAC", "poblac_nom", "Madrid")]
+    [InlineData(Revision2 + "/descuentos", "importe", "6.70")]
+    [InlineData(Revision2 + "/recargos", "ggdtotip_cod", "RE")]
+    public async Task CadaLecturaDeUnaRevisionDevuelveSusDatos(string p_ruta, string p_campo, string p_valor)
+    {
+        var respuesta = await p_servidor.Como(Servidor.Cliente).GetAsync(p_ruta).Json();
+
+        var valores = respuesta.ValueKind == JsonValueKind.Array ? respuesta.Valores(p_campo) : [respuesta.GetProperty(p_campo).ToString()];
+        Assert.Contains(p_valor, valores);
+    }
+
+    [Fact]
+    public async Task LosCapitulosSeCreanModificanYBorran()
+    {
+        var n_ofe = await NuevaOferta();
+        var revision = $"{Ofertas}/OFE/{n_ofe}/revisiones/1";
+
+        var capitulo = await Agente.PostAsJsonAsync($"{revision}/capitulos", new { descrip = "Herramienta" }).Json(201);
+        Assert.Equal(2, capitulo.GetProperty("capitulo").GetInt32());
+        var cambiado = await Agente.PatchAsJsonAsync($"{revision}/capitulos/2", new object[] { new { op = "replace", path = "/descrip", value = "Máquinas" } }).Json();
+        Assert.Equal("Máquinas", cambiado.GetProperty("descrip").GetString());
+        await Agente.DeleteAsync($"{revision}/capitulos/1").Json(204);
+
+        Assert.Equal(["2"], (await Agente.GetAsync($"{revision}/capitulos").Json()).Valores("capitulo"));
+        Assert.Equal(0m, (await Agente.GetAsync(revision).Json()).GetProperty("importe_lineas").GetDecimal());
+    }
+
+    [Fact]
+    public async Task LasLineasSeCreanModificanYBorranYMuevenLosTotales()
+    {
+        var n_ofe = await NuevaOferta();
+        var capitulo = $"{Ofertas}/OFE/{n_ofe}/revisiones/1/capitulos/1";
+
+        var linea = await Agente.PostAsJsonAsync($"{capitulo}/lineas", new { gaart_cod = "TAL-500", descrip = "Taladro", c_uni1 = 1m }).Json(201);
+        Assert.Equal(3, linea.GetProperty("n_lin").GetInt32());
+        Assert.Equal("L", linea.GetProperty("disponibilidad").GetString());
+        var cambiada = await Agente.PatchAsJsonAsync($"{capitulo}/lineas/3", new object[] { new { op = "replace", path = "/c_uni1", value = 2 } }).Json();
+        Assert.Equal(161.82m, cambiada.GetProperty("importe").GetDecimal());
+        await Agente.DeleteAsync($"{capitulo}/lineas/1").Json(204);
+
+        Assert.Equal(169.82m, (await Agente.GetAsync(capitulo).Json()).GetProperty("importe").GetDecimal()); // 8 + 2 x 89.90 less its 10 %
+    }
+
+    [Fact]
+    public async Task LasDireccionesSeCreanYModifican()
+    {
+        var n_ofe = await NuevaOferta();
+        var direcciones = $"{Ofertas}/OFE/{n_ofe}/revisiones/1/direcciones";
+
+        await Agente.PostAsJsonAsync($"{direcciones}/ENV", new { rsocdir_nom = "Obra", dir = "Calle Nueva 5", poblac_nom = "Toledo", email = "obra@cliente.test" }).Json(201);
+        await Agente.PostAsJsonAsync($"{direcciones}/ENV", new { dir = "Otra" }).Json(400);
+        var cambiada = await Agente.PatchAsJsonAsync($"{direcciones}/ENV", new object[] { new { op = "replace", path = "/cod_postal", value = "45001" } }).Json();
+
+        Assert.Equal("45001", cambiada.GetProperty("cod_postal").GetString());
+        Assert.Equal(["ENV"], (await Agente.GetAsync(direcciones).Json()).Valores("tipo"));
+    }
+
+    [Theory]
+    [InlineData("COMPLETO")]
+    [InlineData("LINEAS")]
+    public async Task LaPlantillaExcelEsUnLibro(string p_tipo)
+    {
+        var respuesta = await Agente.PostAsync($"/ofertas-venta/plantillas/{p_tipo}", null);
+
+        Assert.Equal(200, (int)respuesta.StatusCode);
+        Assert.Equal("PK"u8.ToArray(), (await respuesta.Content.ReadAsByteArrayAsync())[..2]);
+    }
+
+    [Fact]
+    public async Task UnaLineaDeUnArticuloQueNoExisteEs404()
+    {
+        await Agente.PostAsJsonAsync($"{Revision2}/capitulos/1/lineas", new { gaart_cod = "NO-EXISTE", descrip = "x", c_uni1 = 1m }).Json(404);
+
+        Assert.Equal(2, (await Agente.GetAsync($"{Revision2}/capitulos/1/lineas").Json()).GetArrayLength());
+    }
+
+    [Theory]
+    [InlineData(Servidor.Cliente, "/OFE/3/revisiones/1")]
+    [InlineData(Servidor.Cliente, "/OFE/3/revisiones/1/capitulos")]
+    [InlineData(Servidor.Agente, "/OFE/3/revisiones/1/capitulos/1/lineas")]
+    [InlineData(Servidor.Agente, "/OFE/3/revisiones/1/direcciones")]
+    public async Task LaOfertaDeOtroClienteEs403(string p_usuario, string p_ruta)
+    {
+        await p_servidor.Como(p_usuario).GetAsync(Ofertas + p_ruta).Json(403);
+    }
+}
