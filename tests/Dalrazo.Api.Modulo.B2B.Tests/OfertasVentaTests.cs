@@ -8,7 +8,7 @@ namespace Dalrazo.Api.Modulo.B2B.Tests;
 public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 {
     private const string Ofertas = "/ofertas-venta/DAL/01";
-    private const string Revision2 = Ofertas + "/OFE/1/revisiones/2";
+    private const string Revision2 = Ofertas + "/OV/1/revisiones/2";
 
     private HttpClient Agente => p_servidor.Como(Servidor.Agente);
 
@@ -17,7 +17,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var oferta = await Agente.PostAsJsonAsync($"{Ofertas}?auditar=true", new
         {
-            ggofetip_cod = "OFE", ggclipr_cod = 100, f_ofe = "2026-12-10", su_ref_ofe = "PRUEBA",
+            ggofetip_cod = "OV", ggclipr_cod = 100, f_ofe = "2026-12-10", su_ref_ofe = "PRUEBA",
             capitulos = new[] { new { descrip = "Tornillería", lineas = new object[]
             {
                 new { gaart_cod = "TOR-M8", descrip = "Tornillo", c_uni1 = 100m },
@@ -43,7 +43,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var n_ofe = await NuevaOferta();
 
-        var oferta = await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json();
+        var oferta = await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json();
         Assert.Equal(1, oferta.GetProperty("n_revision").GetInt32());
         Assert.Equal("Ferretería López", oferta.GetProperty("ggclipr_nom").GetString());
         Assert.Equal(28m, oferta.GetProperty("importe_lineas").GetDecimal()); // 100 x 0.20 (its own price) + 100 x 0.08
@@ -56,7 +56,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         await Agente.PostAsJsonAsync($"{Ofertas}?auditar=true", new
         {
-            ggofetip_cod = "OFE", ggclipr_cod = 100,
+            ggofetip_cod = "OV", ggclipr_cod = 100,
             capitulos = new[] { new { descrip = "A", lineas = new[] { new { gaart_cod = "NO-EXISTE", descrip = "x", c_uni1 = 1m } } } },
         }).Json(400);
 
@@ -68,9 +68,9 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var n_ofe = await NuevaOferta();
 
-        await Agente.DeleteAsync($"{Ofertas}/OFE/{n_ofe}").Json(204);
+        await Agente.DeleteAsync($"{Ofertas}/OV/{n_ofe}").Json(204);
 
-        await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json(404);
+        await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json(404);
     }
 
     [Fact]
@@ -78,13 +78,13 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var n_ofe = await NuevaOferta();
 
-        var revision = await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones", new { f_revision = "2026-12-12" }).Json(201);
+        var revision = await Agente.PostAsJsonAsync($"{Ofertas}/OV/{n_ofe}/revisiones", new { f_revision = "2026-12-12" }).Json(201);
 
         Assert.Equal(2, revision.GetProperty("n_revision").GetInt32());
         Assert.Equal(28m, revision.GetProperty("importe_lineas").GetDecimal());
-        Assert.Equal("S", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("hist_sn").GetString());
+        Assert.Equal("S", (await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json()).GetProperty("hist_sn").GetString());
         // Only the last revision changes.
-        await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/capitulos", new { descrip = "Tarde" }).Json(403);
+        await Agente.PostAsJsonAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1/capitulos", new { descrip = "Tarde" }).Json(403);
     }
 
     [Fact]
@@ -92,7 +92,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var n_ofe = await NuevaOferta();
 
-        var oferta = await Agente.PatchAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1",
+        var oferta = await Agente.PatchAsJsonAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1",
             new object[] { new { op = "replace", path = "/comentario", value = "Urgente" } }).Json();
 
         Assert.Equal("Urgente", oferta.GetProperty("comentario").GetString());
@@ -102,12 +102,12 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     public async Task BorrarLaUltimaRevisionDejaLaAnterior()
     {
         var n_ofe = await NuevaOferta();
-        await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones", new { f_revision = "2026-12-12" }).Json(201);
+        await Agente.PostAsJsonAsync($"{Ofertas}/OV/{n_ofe}/revisiones", new { f_revision = "2026-12-12" }).Json(201);
 
-        await Agente.DeleteAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/2").Json(204);
+        await Agente.DeleteAsync($"{Ofertas}/OV/{n_ofe}/revisiones/2").Json(204);
 
-        await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/2").Json(404);
-        Assert.Equal("N", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("hist_sn").GetString());
+        await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/2").Json(404);
+        Assert.Equal("N", (await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json()).GetProperty("hist_sn").GetString());
     }
 
     [Fact]
@@ -125,10 +125,10 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var n_ofe = await NuevaOferta();
 
-        await p_servidor.Como(Servidor.Cliente).PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/rechazos", new { motivo_cod = "PRE", comentario = "Caro" }).Json(204);
+        await p_servidor.Como(Servidor.Cliente).PostAsJsonAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1/rechazos", new { motivo_cod = "PRE", comentario = "Caro" }).Json(204);
 
-        Assert.Equal("REC", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("ggestado_cod").GetString());
-        await Agente.PostAsJsonAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/capitulos", new { descrip = "Tarde" }).Json(403);
+        Assert.Equal("REC", (await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json()).GetProperty("ggestado_cod").GetString());
+        await Agente.PostAsJsonAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1/capitulos", new { descrip = "Tarde" }).Json(403);
     }
 
     [Theory]
@@ -139,9 +139,9 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var n_ofe = await NuevaOferta();
 
-        await Agente.PostAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1/rechazos", new StringContent(p_cuerpo, System.Text.Encoding.UTF8, "application/json")).Json(400);
+        await Agente.PostAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1/rechazos", new StringContent(p_cuerpo, System.Text.Encoding.UTF8, "application/json")).Json(400);
 
-        Assert.Equal("PEN", (await Agente.GetAsync($"{Ofertas}/OFE/{n_ofe}/revisiones/1").Json()).GetProperty("ggestado_cod").GetString());
+        Assert.Equal("PEN", (await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json()).GetProperty("ggestado_cod").GetString());
     }
 
     [Theory]
@@ -166,7 +166,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     public async Task LosCapitulosSeCreanModificanYBorran()
     {
         var n_ofe = await NuevaOferta();
-        var revision = $"{Ofertas}/OFE/{n_ofe}/revisiones/1";
+        var revision = $"{Ofertas}/OV/{n_ofe}/revisiones/1";
 
         var capitulo = await Agente.PostAsJsonAsync($"{revision}/capitulos", new { descrip = "Herramienta" }).Json(201);
         Assert.Equal(2, capitulo.GetProperty("capitulo").GetInt32());
@@ -182,7 +182,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     public async Task LasLineasSeCreanModificanYBorranYMuevenLosTotales()
     {
         var n_ofe = await NuevaOferta();
-        var capitulo = $"{Ofertas}/OFE/{n_ofe}/revisiones/1/capitulos/1";
+        var capitulo = $"{Ofertas}/OV/{n_ofe}/revisiones/1/capitulos/1";
 
         var linea = await Agente.PostAsJsonAsync($"{capitulo}/lineas", new { gaart_cod = "TAL-500", descrip = "Taladro", c_uni1 = 1m }).Json(201);
         Assert.Equal(3, linea.GetProperty("n_lin").GetInt32());
@@ -198,7 +198,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     public async Task LasDireccionesSeCreanYModifican()
     {
         var n_ofe = await NuevaOferta();
-        var direcciones = $"{Ofertas}/OFE/{n_ofe}/revisiones/1/direcciones";
+        var direcciones = $"{Ofertas}/OV/{n_ofe}/revisiones/1/direcciones";
 
         await Agente.PostAsJsonAsync($"{direcciones}/ENV", new { rsocdir_nom = "Obra", dir = "Calle Nueva 5", poblac_nom = "Toledo", email = "obra@cliente.test" }).Json(201);
         await Agente.PostAsJsonAsync($"{direcciones}/ENV", new { dir = "Otra" }).Json(400);
@@ -228,10 +228,10 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Theory]
-    [InlineData(Servidor.Cliente, "/OFE/3/revisiones/1")]
-    [InlineData(Servidor.Cliente, "/OFE/3/revisiones/1/capitulos")]
-    [InlineData(Servidor.Agente, "/OFE/3/revisiones/1/capitulos/1/lineas")]
-    [InlineData(Servidor.Agente, "/OFE/3/revisiones/1/direcciones")]
+    [InlineData(Servidor.Cliente, "/OV/3/revisiones/1")]
+    [InlineData(Servidor.Cliente, "/OV/3/revisiones/1/capitulos")]
+    [InlineData(Servidor.Agente, "/OV/3/revisiones/1/capitulos/1/lineas")]
+    [InlineData(Servidor.Agente, "/OV/3/revisiones/1/direcciones")]
     public async Task LaOfertaDeOtroClienteEs403(string p_usuario, string p_ruta)
     {
         await p_servidor.Como(p_usuario).GetAsync(Ofertas + p_ruta).Json(403);

@@ -26,8 +26,8 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     private List<LineaOfertaVenta> Lineas => p_bd.Tabla<LineaOfertaVenta>("ofertas_venta_lineas");
     private List<DireccionOfertaVenta> Direcciones => p_bd.Tabla<DireccionOfertaVenta>("ofertas_venta_direcciones");
     private List<DescuentoOfertaVenta> Descuentos => p_bd.Tabla<DescuentoOfertaVenta>("ofertas_venta_descuentos");
-    private List<TipoOfertaVenta> Tipos => p_bd.Tabla<TipoOfertaVenta>("ofertas_venta_tipos");
-    private List<EstadoOfertaVenta> Estados => p_bd.Tabla<EstadoOfertaVenta>("ofertas_venta_estados");
+    private List<TipoOfertaVenta> Tipos => p_bd.Tabla<TipoOfertaVenta>("tipos_oferta_venta");
+    private IEnumerable<EstadoDocumento> Estados => p_bd.Tabla<EstadoDocumento>("estados_documento").Where(e => e.Documento == "OFERTA_VENTA");
     private List<PrecioArticulo> Precios => p_bd.Tabla<PrecioArticulo>("precios_articulo");
     private List<ExistenciaArticulo> Existencias => p_bd.Tabla<ExistenciaArticulo>("existencias_articulo");
 
@@ -106,15 +106,20 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
 
     public ResultadoValidacion DameDatosTipoDocum(string p_empgrupo_cod, string p_emp_cod, string p_clase, string p_ggofetip_cod)
     {
-        var tipo = Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Emp_cod == p_emp_cod && t.Ggofetip_cod == p_ggofetip_cod);
+        // A type of the group that the company's settings list, when they list any.
+        var listados = Ajustes(p_empgrupo_cod, p_emp_cod)?.Documentos?.TipoOferta ?? [];
+        var tipo = Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Cod == p_ggofetip_cod && (listados.Length == 0 || listados.Contains(t.Cod)));
         return tipo is null ? new(false, $"No existe el tipo de oferta {p_ggofetip_cod}.") : new(true, tipo.Descrip);
     }
 
     public ResultadoValidacion DameDatosTipoEstado(string p_empgrupo_cod, string p_emp_cod, string p_ggestado_cod)
     {
-        var estado = Estados.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Emp_cod == p_emp_cod && t.Ggestado_cod == p_ggestado_cod);
+        var estado = Estados.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Emp_cod == p_emp_cod && t.Cod == p_ggestado_cod);
         return estado is null ? new(false, $"No existe el estado de oferta {p_ggestado_cod}.") : new(true, estado.Descrip);
     }
+
+    private IServicioDeAjustes.AjustesDocumentos Ajustes(string g, string e) =>
+        p_ajustes.DameValores<IServicioDeAjustes.AjustesDocumentos>(g, e, "DOCUMENTOS");
 
     // ---- Revisions ----
 
@@ -160,7 +165,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     public int CreaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_ggclipr_cod, DateTime p_f_ofe, string p_ggestado_cod,
         string p_su_ref_ofe, string p_comentario, IOfertasVentaCrea.OfertaCapitulo[] p_capitulos)
     {
-        var estado = p_ggestado_cod ?? Abierta;
+        var estado = p_ggestado_cod ?? Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Cod == p_ggofetip_cod)?.Ggestado_cod ?? Abierta;
         if (!DameDatosTipoEstado(p_empgrupo_cod, p_emp_cod, estado).Ok)
             throw new ParametrosIncorrectosException(DameDatosTipoEstado(p_empgrupo_cod, p_emp_cod, estado).Descrip);
         var fila = NuevaOferta(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_ggclipr_cod, p_f_ofe);
@@ -291,10 +296,12 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
 
     public void RechazaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_motivo_cod, string p_comentario)
     {
-        // The reason comes from the company's rejection reasons; the state the settings name (REC by default).
-        if (!p_motivos.DameLista(p_empgrupo_cod, p_emp_cod, null, null, null, null).Any(m => m.Cod == p_motivo_cod))
+        // When the settings classify the rejection reasons (Clatip), the reason must be one of the
+        // company's; the revision takes the state the settings name (REC by default).
+        var ajustes = Ajustes(p_empgrupo_cod, p_emp_cod);
+        if (!string.IsNullOrEmpty(ajustes?.MotivosRechazo?.Clatip)
+            && !p_motivos.DameLista(p_empgrupo_cod, p_emp_cod, null, null, null, null).Any(m => m.Cod == p_motivo_cod))
             throw new ParametrosIncorrectosException($"El motivo de rechazo '{p_motivo_cod}' no es uno de los de la empresa.");
-        var ajustes = p_ajustes.DameValores<IServicioDeAjustes.AjustesDocumentos>(p_empgrupo_cod, p_emp_cod, "DOCUMENTOS");
         var fila = Fila(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision);
         fila.Ggestado_cod = string.IsNullOrEmpty(ajustes?.MotivosRechazo?.EstadoRech) ? Rechazada : ajustes.MotivosRechazo.EstadoRech;
         fila.Motivo_cod = p_motivo_cod;
