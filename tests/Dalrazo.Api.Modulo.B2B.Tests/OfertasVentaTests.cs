@@ -45,7 +45,7 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         var oferta = await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json();
         Assert.Equal(1, oferta.GetProperty("n_revision").GetInt32());
-        Assert.Equal("Ferretería López", oferta.GetProperty("ggclipr_nom").GetString());
+        Assert.Equal("Ferretería Norte", oferta.GetProperty("ggclipr_nom").GetString());
         Assert.Equal(28m, oferta.GetProperty("importe_lineas").GetDecimal()); // 100 x 0.20 (its own price) + 100 x 0.08
     }
 

@@ -146,7 +146,8 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         return new Revision(f.Ggofetip_cod, DameDatosTipoDocum(f.Empgrupo_cod, f.Emp_cod, "OFE", f.Ggofetip_cod).Descrip, f.N_ofe, f.N_revision,
             f.Ggclipr_cod, f.Ggclipr_nom, f.Gvagente_cod, f.Gvagente_nom, f.F_ofe, f.Ggestado_cod,
             DameDatosTipoEstado(f.Empgrupo_cod, f.Emp_cod, f.Ggestado_cod).Descrip, f.Rsocial_cod,
-            p_bd.Tabla<Rsocial>("rsociales").FirstOrDefault(r => r.Rsocial_cod == f.Rsocial_cod)?.Rsocial_nom, f.Monedas_cod, Moneda(f.Monedas_cod),
+            p_bd.Tabla<Rsocial>("rsociales").FirstOrDefault(r => r.Rsocial_cod == f.Rsocial_cod)?.Rsocial_nom
+                ?? p_bd.Tabla<Cliente>("clientes").FirstOrDefault(c => c.Rsocial_cod == f.Rsocial_cod)?.Rsocial_nom, f.Monedas_cod, Moneda(f.Monedas_cod),
             lineas, dto, lineas - dto + rec + impu, f.N_revision == ultima ? "N" : "S", f.Su_ref_ofe, f.ClasifCli1, f.ClasifCli2, f.ClasifCli3,
             f.Comentario, rec, impu, f.Monedas_cod, f.Portpag);
     }
@@ -197,20 +198,20 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         };
     }
 
-    /// <summary>The customer's data an offer carries (from its last offer, else the customers
-    /// table); null when the company has no such customer.</summary>
+    /// <summary>The customer's data an offer carries (from the customers table, and what only its
+    /// last offer holds); null when the company has no such customer.</summary>
     private OfertaVenta Cliente(string g, string e, int p_ggclipr_cod)
     {
-        var cliente = p_bd.Tabla<Cliente>("clientes").FirstOrDefault(c => c.Empgrupo_cod == g && c.Emp_cod == e && c.Ggclipr_cod == p_ggclipr_cod);
+        var cliente = p_bd.Tabla<Cliente>("clientes").FirstOrDefault(c => c.Empgrupo_cod == g && c.Empresas.Contains(e) && c.Ggclipr_cod == p_ggclipr_cod);
         if (cliente is null)
             return null;
         var ultima = Revisiones.Where(f => f.Empgrupo_cod == g && f.Emp_cod == e && f.Ggclipr_cod == p_ggclipr_cod).OrderBy(f => f.F_ofe).LastOrDefault();
         return new OfertaVenta
         {
-            Ggclipr_cod = cliente.Ggclipr_cod, Ggclipr_nom = cliente.Ggclipr_nom, Gvagente_cod = cliente.Gvagente_cod,
-            Gvagente_nom = ultima?.Gvagente_cod == cliente.Gvagente_cod ? ultima?.Gvagente_nom : null,
-            Rsocial_cod = ultima?.Rsocial_cod ?? "RS01", Monedas_cod = ultima?.Monedas_cod ?? "EUR", Portpag = ultima?.Portpag ?? "PAGADOS",
-            Pj_impu = ultima?.Pj_impu ?? 21, ClasifCli1 = ultima?.ClasifCli1, ClasifCli2 = ultima?.ClasifCli2, ClasifCli3 = ultima?.ClasifCli3,
+            Ggclipr_cod = cliente.Ggclipr_cod, Ggclipr_nom = cliente.Ggclipr_nom, Gvagente_cod = cliente.Gvagente_cod, Gvagente_nom = cliente.Gvagente_nom,
+            Rsocial_cod = cliente.Rsocial_cod ?? ultima?.Rsocial_cod, Monedas_cod = cliente.Monedas_cod ?? ultima?.Monedas_cod ?? "EUR",
+            Portpag = ultima?.Portpag ?? "PAGADOS", Pj_impu = ultima?.Pj_impu ?? 21,
+            ClasifCli1 = ultima?.ClasifCli1, ClasifCli2 = ultima?.ClasifCli2, ClasifCli3 = ultima?.ClasifCli3,
         };
     }
 
