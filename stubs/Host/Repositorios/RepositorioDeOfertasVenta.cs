@@ -31,7 +31,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     private List<PrecioArticulo> Precios => p_bd.Tabla<PrecioArticulo>("precios_articulo");
     private List<ExistenciaArticulo> Existencias => p_bd.Tabla<ExistenciaArticulo>("existencias_articulo");
 
-    private UsuarioDePeticion Usuario => p_peticion.HttpContext!.RequestServices.GetRequiredService<UsuarioDePeticion>();
+    private UsuarioDePeticion Usuario => p_peticion.Usuario();
 
     // ---- Keys, profile and checks ----
 
@@ -51,7 +51,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     private bool Ve(OfertaVenta f)
     {
         var usuario = Usuario;
-        return usuario.Perfil switch
+        return usuario?.Perfil switch
         {
             "AD" => true,
             "A" => f.Gvagente_cod == usuario.Xxx_cod,
