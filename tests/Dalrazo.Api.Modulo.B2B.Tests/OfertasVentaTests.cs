@@ -236,4 +236,58 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         await p_servidor.Como(p_usuario).GetAsync(Ofertas + p_ruta).Json(403);
     }
+
+    [Fact]
+    public async Task ConfirmarUnaRevisionHaceElPedidoLoImprimeYLoEnviaPorCorreo()
+    {
+        var n_ofe = await NuevaOferta();
+        var revision = $"{Ofertas}/OV/{n_ofe}/revisiones/1";
+        await Agente.PostAsJsonAsync($"{revision}/direcciones/ENV", new { rsocdir_nom = "Obra", dir = "Calle Nueva 5", poblac_nom = "Toledo" }).Json(201);
+
+        var respuesta = await p_servidor.Como(Servidor.Cliente).PostAsJsonAsync($"{revision}/confirmaciones", new { comentario = "Conforme", su_ref_ped = "REF-9" });
+        var pedido = await Task.FromResult(respuesta).Json(201);
+
+        var ruta = respuesta.Headers.Location!.AbsolutePath;
+        Assert.Equal($"/pedidos-venta/DAL/01/{pedido.GetProperty("ggpedtip_cod")}/{pedido.GetProperty("n_pedido")}", ruta);
+        Assert.Equal(["TOR-M8", "TUE-M8"], (await Agente.GetAsync($"{ruta}/lineas").Json()).Valores("gaart_cod"));
+        Assert.Equal("ACE", (await Agente.GetAsync(revision).Json()).GetProperty("ggestado_cod").GetString());
+        var correo = Directory.GetFiles(p_servidor.CarpetaDeCorreo, "*.eml").Select(File.ReadAllText)
+            .Single(c => c.Contains($"{pedido.GetProperty("ggpedtip_cod")}-{pedido.GetProperty("n_pedido")}") && c.Contains("Calle Nueva 5"));
+        Assert.Contains("To: cliente@dalrazo.test", correo);
+        Assert.Contains("Content-Type: application/pdf", correo);
+    }
+
+    [Fact]
+    public async Task ConfirmarDosVecesLaMismaRevisionEs403()
+    {
+        var n_ofe = await NuevaOferta();
+        var confirmaciones = $"{Ofertas}/OV/{n_ofe}/revisiones/1/confirmaciones";
+        await Agente.PostAsJsonAsync(confirmaciones, new { comentario = "Primera" }).Json(201);
+        var pedidos = (await Agente.GetAsync("/pedidos-venta/DAL/01").Json()).GetArrayLength();
+
+        await Agente.PostAsJsonAsync(confirmaciones, new { comentario = "Segunda" }).Json(403);
+
+        Assert.Equal(pedidos, (await Agente.GetAsync("/pedidos-venta/DAL/01").Json()).GetArrayLength());
+    }
+
+    [Fact]
+    public async Task LaValidacionDeUnaOfertaNuevaDaLasDescripcionesYElPrecioDelCliente()
+    {
+        var peticion = new
+        {
+            oferta = new { ggclipr_cod = 100, f_ofe = "2026-12-13", capitulos = new[] { new { capitulo = 1, descrip = "A", lineas = Array.Empty<object>() } } },
+            operaciones = new object[]
+            {
+                new { op = "add", path = "/ggofetip_cod", value = "OV" },
+                new { op = "add", path = "/ggclipr_cod", value = 100 },
+                new { op = "add", path = "/capitulos/0/lineas/-", value = new { gaart_cod = "TOR-M8", c_uni1 = 100 } },
+            },
+        };
+
+        var oferta = await Agente.PostAsJsonAsync($"{Ofertas}/validaciones", peticion).Json();
+
+        Assert.Equal("Oferta de venta", oferta.GetProperty("ggofetip_des").GetString());
+        Assert.Equal("Ferretería Norte", oferta.GetProperty("ggclipr_nom").GetString());
+        Assert.Equal(0.20m, oferta.GetProperty("capitulos")[0].GetProperty("lineas")[0].GetProperty("pr_precio").GetDecimal());
+    }
 }

@@ -46,7 +46,7 @@ public partial class OfertasVentaValida
                     valida: repositorioDeOfertasVenta.DameDatosLinea(p_empgrupo_cod, p_emp_cod, p_modelo.Ggclipr_cod, v_f_ofe, linea.Gaart_cod, linea.C_uni1))))
             .ToArray());
         // Removing a line shifts the ones after it: the lines go from the last one back.
-        foreach (var (v_capitulo, v_linea, v_actual, v_valida) in v_lineas.Reverse())
+        foreach ((int v_capitulo, int v_linea, ValidacionOferta.ValidacionOfertaCapitulo.ValidacionOfertaCapituloLinea v_actual, IRepositorioDeDocumentos.LineaValida v_valida) in v_lineas.Reverse())
         {
             if (string.IsNullOrEmpty(v_valida.Gaart_cod))
             {

@@ -41,7 +41,7 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 	{
 		// Validation runs first. It may throw or mutate p_oferta's chapters, for example by
 		// appending new lines.
-		var v_operacionesAplicadas = Parchea(p_empgrupo_cod, p_emp_cod, p_oferta, p_operaciones);
+		var v_operacionesAplicadas = Parchea(p_empgrupo_cod, p_emp_cod, p_oferta with { Capitulos = p_oferta.Capitulos?.ToArray() }, p_operaciones); // the handlers add the new lines to the copy
 
 		// Client operations come first, then the derived ones, so derived values such as
 		// descriptions are applied last and overwrite any sent for the same path.
@@ -98,39 +98,28 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 	/// </summary>
 	private JsonPatchOperacion[] Parchea(string p_empgrupo_cod, string p_emp_cod, IOfertasVentaValida.ValidacionOferta p_oferta, JsonPatchOperacion[] p_operaciones)
 	{
+		// The rule engine's handlers take the model and the operation: each handler gets the company
+		// through its lambda. The fields of chapters and lines that derive nothing need no rule; the
+		// descriptions are the ones the rules derive (a replace), never one the client adds.
 		var v_parcheador = Parcheador.Para<IOfertasVentaValida.ValidacionOferta>()
 				.Recursivo()
-				.Repite(capitulos => capitulos
-					.Para<IOfertasVentaValida.ValidacionOferta.ValidacionOfertaCapitulo>()
-					.Recursivo()
-					.Repite(lineas => lineas
-						.Para<IOfertasVentaValida.ValidacionOferta.ValidacionOfertaCapitulo.ValidacionOfertaCapituloLinea>()
-						.Trata(_capitulo => _capitulo.Capitulo, linea => linea.Capitulo)
-						.Trata(_descrip => _descrip.Descrip, linea => linea.Descrip) // NO SE ENVIA, NADA MAS PARA CUMPLIR CON EL MODELO....
-						.Trata(_linea => _linea.Gaart_cod, linea => linea.Gaart_cod)
-						.Trata(_gaAlmnomCod => _gaAlmnomCod.Gaalmnom_cod, linea => linea.Gaalmnom_cod)
-						.Trata(_cUni1 => _cUni1.C_uni1, linea => linea.C_uni1)
-						.Trata(_prPrecio => _prPrecio.Pr_precio, linea => linea.Pr_precio)
-						.Trata(_pjDtoMed => _pjDtoMed.Pj_dtomed, linea => linea.Pj_dtomed)
-						.Trata(_nLin => _nLin.N_lin, linea => linea.N_lin)
-						.Trata(_fEntrPrev => _fEntrPrev.F_entrprev, linea => linea.F_entrprev)
-					)
-					.Trata(_capitulo => _capitulo.Capitulo, capitulo => capitulo.Capitulo)
-					.Trata(_descrip => _descrip.Descrip, capitulo => capitulo.Descrip)
-					.Trata(_lineas => _lineas.Lineas, ModificaOfertaCreacionLineaNueva, CreaOfertaCreacionLineaNueva)
-				)
-				.Trata(_ofeTip => _ofeTip.Ggofetip_cod, ModificaOfertaTipoDeOferta, CreaOfertaTipoDeOferta)
-				.Trata(_ggofetipDes => _ggofetipDes.Ggofetip_des, parcheador => { throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.SoloLectura); })
-				.Trata(_nOfe => _nOfe.N_ofe, ModificaOfertaNumeroDeOferta, parcheador => { throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.NumeroAutomatico); })
-				.Trata(_nRevision => _nRevision.N_revision, parcheador => { throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.InicialAutomatica); }) // ESTE NO VA! , para que no lo acepte (era por si mandaban una peticion en plan creacion con AMBOS CAMPOS...)
-				.Trata(_clipr => _clipr.Ggclipr_cod, parcheador => parcheador.IgnorarSiSamePatchValue(), CreaOfertaCodigoCliente) // DE MOMENTO NO ACEPTAMOS EL "PATCH" (porque en la reparación solo se mostraría el texto)
-				.Trata(_ggcliprNom => _ggcliprNom.Ggclipr_nom, parcheador => { throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.SoloLectura); })
-				.Trata(_fOfe => _fOfe.F_ofe, ModificaOfertaFechaDeOferta, CreaOfertaFechaDeOferta)
-				.Trata(_ggestado => _ggestado.Ggestado_cod, ModificaOfertaEstado, CreaOfertaEstado)
-				.Trata(_ggestadoDes => _ggestadoDes.Ggestado_des, parcheador => { throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.SoloLectura); })
-				.Trata(_suRefOfe => _suRefOfe.Su_ref_ofe, ModificaOfertaSuRef)
-				.Trata(_comentario => _comentario.Comentario, ModificaOfertaComentario)
-				.Trata(_capitulos => _capitulos.Capitulos, "/capitulos", ModificaOfertaCapitulo, CreaOfertaCapitulo);
+				.Trata(_lineas => _lineas.Capitulos, "/capitulos/?/lineas", (m, o) => ModificaOfertaCreacionLineaNueva(p_empgrupo_cod, p_emp_cod, m, o), (m, o) => CreaOfertaCreacionLineaNueva(p_empgrupo_cod, p_emp_cod, m, o))
+				.En("/capitulos/?/lineas/?/n_lin", (m, o) => ModificaOfertaLinea(p_empgrupo_cod, p_emp_cod, m, o))
+				.En("/capitulos/?/lineas/?/gaart_cod", (m, o) => o.Op == TipoDeOperacion.add ? CreaOfertaArticulo(p_empgrupo_cod, p_emp_cod, m, o) : ModificaOfertaArticulo(p_empgrupo_cod, p_emp_cod, m, o))
+				.En("/capitulos/?/lineas/?/c_uni1", (m, o) => o.Op == TipoDeOperacion.add ? CreaOfertaCantidad(p_empgrupo_cod, p_emp_cod, m, o) : ModificaOfertaCantidad(p_empgrupo_cod, p_emp_cod, m, o))
+				.Trata(_ofeTip => _ofeTip.Ggofetip_cod, (m, o) => ModificaOfertaTipoDeOferta(p_empgrupo_cod, p_emp_cod, m, o), (m, o) => CreaOfertaTipoDeOferta(p_empgrupo_cod, p_emp_cod, m, o))
+				.Trata(_ggofetipDes => _ggofetipDes.Ggofetip_des, (m, o) => [], (m, o) => throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.SoloLectura))
+				.Trata(_nOfe => _nOfe.N_ofe, (m, o) => ModificaOfertaNumeroDeOferta(p_empgrupo_cod, p_emp_cod, m, o), (m, o) => throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.NumeroAutomatico))
+				.Trata(_nRevision => _nRevision.N_revision, (m, o) => throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.InicialAutomatica)) // ESTE NO VA! , para que no lo acepte (era por si mandaban una peticion en plan creacion con AMBOS CAMPOS...)
+				.Trata(_clipr => _clipr.Ggclipr_cod, (m, o) => ModificaOfertaCliente(p_empgrupo_cod, p_emp_cod, m, o), (m, o) => CreaOfertaCliente(p_empgrupo_cod, p_emp_cod, m, o)) // DE MOMENTO NO ACEPTAMOS EL "PATCH" (porque en la reparación solo se mostraría el texto)
+				.Trata(_ggcliprNom => _ggcliprNom.Ggclipr_nom, (m, o) => [], (m, o) => throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.SoloLectura))
+				.Trata(_fOfe => _fOfe.F_ofe, (m, o) => ModificaOfertaFechaDeOferta(p_empgrupo_cod, p_emp_cod, m, o), (m, o) => CreaOfertaFechaDeOferta(p_empgrupo_cod, p_emp_cod, m, o))
+				.Trata(_ggestado => _ggestado.Ggestado_cod, (m, o) => ModificaOfertaEstado(p_empgrupo_cod, p_emp_cod, m, o), (m, o) => CreaOfertaEstado(p_empgrupo_cod, p_emp_cod, m, o))
+				.Trata(_ggestadoDes => _ggestadoDes.Ggestado_des, (m, o) => [], (m, o) => throw new Exception(Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.OfertasVenta.OfertasVentaValida.SoloLectura))
+				.Trata(_suRefOfe => _suRefOfe.Su_ref_ofe, (m, o) => ModificaOfertaSuRef(p_empgrupo_cod, p_emp_cod, m, o))
+				.Trata(_comentario => _comentario.Comentario, (m, o) => ModificaOfertaComentario(p_empgrupo_cod, p_emp_cod, m, o))
+				.En("/capitulos/?/capitulo", (m, o) => ModificaOfertaCapitulo(p_empgrupo_cod, p_emp_cod, m, o))
+				.Trata(_capitulos => _capitulos.Capitulos, "/capitulos", (m, o) => CreaOfertaCapitulo(p_empgrupo_cod, p_emp_cod, m, o));
 
 		return v_parcheador.Parchea(p_oferta, p_operaciones);
 	}

@@ -17,7 +17,7 @@ using static Dalrazo.Api.Abstracciones.B2B.Repositorios.IRepositorioDeOfertasVen
 namespace Dalrazo.Api.Host.Repositorios;
 
 public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContextAccessor p_peticion,
-    IRepositorioDeMotivosDeRechazo p_motivos, IRepositorioDeSeccionesAjustes p_ajustes) : IRepositorioDeOfertasVenta
+    IRepositorioDeMotivosDeRechazo p_motivos, IRepositorioDeSeccionesAjustes p_ajustes, IRepositorioDePedidosVenta p_pedidos) : IRepositorioDeOfertasVenta
 {
     private const string Abierta = "PEN", Confirmada = "ACE", Rechazada = "REC";
 
@@ -307,6 +307,68 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         fila.Ggestado_cod = string.IsNullOrEmpty(ajustes?.MotivosRechazo?.EstadoRech) ? Rechazada : ajustes.MotivosRechazo.EstadoRech;
         fila.Motivo_cod = p_motivo_cod;
         fila.Comentario_rechazo = p_comentario;
+    }
+
+    /// <summary>The sales order of the revision: its lines, and its addresses (delivery to the
+    /// customer's address p_Rsocdir_cod when given); the revision is then confirmed (ACE).</summary>
+    public PedidoDeOferta ConfirmaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_Rsocdir_cod,
+        string p_comentario, string p_su_ref_ped)
+    {
+        var fila = Fila(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision);
+        var tipo = Tipos.FirstOrDefault(t => t.Empgrupo_cod == p_empgrupo_cod && t.Cod == p_ggofetip_cod)?.Ggpedtip_cod
+            ?? throw new NoDisponibleException($"El tipo de oferta {p_ggofetip_cod} no tiene tipo de pedido.");
+        var n_pedido = p_pedidos.CreaPedido(p_empgrupo_cod, p_emp_cod, tipo, fila.Ggclipr_cod, DateTime.Today, null, null, fila.Portpag, null,
+            p_su_ref_ped ?? fila.Su_ref_ofe, p_comentario ?? fila.Comentario);
+        foreach (var l in LineasDe(fila).OrderBy(l => l.Capitulo).ThenBy(l => l.N_lin))
+            p_pedidos.CreaLinea(p_empgrupo_cod, p_emp_cod, tipo, n_pedido, l.Gaart_cod, l.Descrip, l.Gaalmnom_cod, l.C_uni1, l.Pr_precio, l.Pj_dtomed, l.F_entrprev, l.Motivo);
+        var direcciones = Direcciones.Where(d => Es(d, p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision)).ToList();
+        var envio = p_Rsocdir_cod is null ? null : p_bd.Tabla<DireccionCliente>("direcciones_cliente")
+            .FirstOrDefault(d => d.Empgrupo_cod == p_empgrupo_cod && d.Ggclipr_cod == fila.Ggclipr_cod && d.Rsocdir_cod == p_Rsocdir_cod);
+        if (p_Rsocdir_cod is not null && envio is null)
+            throw new ParametrosIncorrectosException($"El cliente {fila.Ggclipr_cod} no tiene la dirección {p_Rsocdir_cod}.");
+        foreach (var tipoDireccion in new[] { "FAC", "ENV" })
+        {
+            // The offer's address of the type, else its other one, else the customer's name alone.
+            var d = direcciones.FirstOrDefault(x => x.Tipo == tipoDireccion) ?? direcciones.FirstOrDefault()
+                ?? new DireccionOfertaVenta { Rsocdir_nom = fila.Ggclipr_nom };
+            p_pedidos.CreaDireccion(p_empgrupo_cod, p_emp_cod, tipo, n_pedido, tipoDireccion == "ENV" && envio is not null
+                ? new IRepositorioDePedidosVenta.Direccion("ENV", envio.Rsocdir_cod, envio.Rsocdir_nom, envio.Dir, envio.Cod_postal, envio.Poblac_cod, envio.Poblac_nom,
+                    envio.Provi_cod, envio.Provi_nom, envio.Paises_cod, envio.Paises_nom, envio.Telefono, envio.Email, envio.Telefax)
+                : new IRepositorioDePedidosVenta.Direccion(tipoDireccion, d.Rsocdir_cod, d.Rsocdir_nom, d.Dir, d.Cod_postal, d.Poblac_cod, d.Poblac_nom,
+                    d.Provi_cod, d.Provi_nom, d.Paises_cod, d.Paises_nom, d.Telefono, d.Email, d.Telefax));
+        }
+        fila.Ggestado_cod = Confirmada;
+        fila.Ggpedtip_cod = tipo;
+        fila.N_pedido = n_pedido;
+        return new PedidoDeOferta(tipo, n_pedido);
+    }
+
+    // ---- Validation of an offer being written ----
+
+    public IRepositorioDeDocumentos.LineaValida DameDatosLinea(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_ofe, string p_gaart_cod, decimal p_c_uni1)
+    {
+        var articulo = p_bd.Tabla<Articulo>("articulos").FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod && a.Gaart_cod == p_gaart_cod && !a.Historico);
+        var precio = Precio(p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod);
+        if (articulo is null || precio is null)
+            return new IRepositorioDeDocumentos.LineaValida(null, null, null, null, null, null);
+        var almacen = p_bd.Tabla<Almacen>("almacenes").FirstOrDefault(a => a.Empgrupo_cod == p_empgrupo_cod);
+        var existencia = Existencias.FirstOrDefault(x => x.Empgrupo_cod == p_empgrupo_cod && x.Emp_cod == p_emp_cod && x.Gaart_cod == p_gaart_cod);
+        return new IRepositorioDeDocumentos.LineaValida(articulo.Gaart_cod, articulo.Gaart_des, almacen?.Cod, almacen?.Descrip, precio.Pr_precio,
+            existencia is not null && existencia.CantidadDisponible >= p_c_uni1 ? p_f_ofe.Date : existencia?.F_disponible, null, p_c_uni1, precio.Descuento);
+    }
+
+    public decimal? DamePrecioLinea(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_ofe, string p_gaart_cod, decimal p_c_uni1) =>
+        Precio(p_empgrupo_cod, p_emp_cod, p_gaart_cod, p_ggclipr_cod)?.Pr_precio;
+
+    public LineaDeValidacion DameLineaDeValidacion(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_ofe, int? p_capitulo, int? p_n_lin)
+    {
+        // The line of the customer's last open revision with that chapter and number.
+        var linea = Revisiones.Where(f => f.Empgrupo_cod == p_empgrupo_cod && f.Emp_cod == p_emp_cod && f.Ggclipr_cod == p_ggclipr_cod && f.Ggestado_cod == Abierta)
+            .OrderByDescending(f => f.F_ofe).SelectMany(LineasDe).FirstOrDefault(l => l.Capitulo == p_capitulo && l.N_lin == p_n_lin);
+        if (linea is null)
+            return new LineaDeValidacion(null, null, null, null, null);
+        var valida = DameDatosLinea(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_f_ofe, linea.Gaart_cod, linea.C_uni1);
+        return new LineaDeValidacion(valida.Descrip, valida.F_entrprev, valida.Gaalmnom_cod, valida.Gaalmnom_des, valida.Pr_precio);
     }
 
     // ---- Chapters ----

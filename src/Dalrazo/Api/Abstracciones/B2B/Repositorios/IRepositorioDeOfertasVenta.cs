@@ -50,6 +50,10 @@ public partial interface IRepositorioDeOfertasVenta
 
     void RechazaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_motivo_cod, string p_comentario);
 
+    /// <summary>Makes the sales order of the revision and marks the revision confirmed.</summary>
+    PedidoDeOferta ConfirmaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_Rsocdir_cod,
+        string p_comentario, string p_su_ref_ped);
+
     IEnumerable<CapituloDeOferta> DameListaCapitulos(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision,
         Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos);
 
@@ -95,6 +99,16 @@ public partial interface IRepositorioDeOfertasVenta
     IEnumerable<DescuentoDeOferta> DameListaRecargos(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision,
         Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos);
 
+    /// <summary>An offer line as it would be for the customer on that date: description, warehouse,
+    /// price and expected date; no article when it can no longer be offered.</summary>
+    IRepositorioDeDocumentos.LineaValida DameDatosLinea(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_ofe, string p_gaart_cod, decimal p_c_uni1);
+
+    /// <summary>The customer's price of the article on that date for the quantity.</summary>
+    decimal? DamePrecioLinea(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_ofe, string p_gaart_cod, decimal p_c_uni1);
+
+    /// <summary>A line of the customer's last open offer, by chapter and line, as it would be on that date.</summary>
+    LineaDeValidacion DameLineaDeValidacion(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_f_ofe, int? p_capitulo, int? p_n_lin);
+
     /// <summary>What the callers ask the check for.</summary>
     public enum Permite { Ninguno, Lectura, Consulta, Edicion, Modificar, Borrar, Copia, Rechazo, CambioDeEstado }
 
@@ -114,6 +128,8 @@ public partial interface IRepositorioDeOfertasVenta
         decimal Importe_rec, decimal Importe_impu, string Monedas_iso, string Portpag);
 
     public record ResultadoValidacion(bool Ok, string Descrip);
+
+    public record LineaDeValidacion(string Descrip, DateTime? F_entrprev, string Gaalmnom_cod, string Gaalmnom_des, decimal? Pr_precio);
 
     public record PedidoDeOferta(string Ggpedtip_cod, int N_pedido);
 

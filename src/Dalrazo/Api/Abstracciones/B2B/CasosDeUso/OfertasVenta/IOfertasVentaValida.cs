@@ -23,6 +23,11 @@ public interface IOfertasVentaValida
     public record ValidacionOferta(string Ggofetip_cod, int? N_ofe, int? N_revision, int Ggclipr_cod, DateTime F_ofe, string Ggestado_cod,
         string Su_ref_ofe, string Comentario, ValidacionOferta.ValidacionOfertaCapitulo[] Capitulos)
     {
+        /// <summary>Read-only fields the validation fills in (an operation on them is refused).</summary>
+        public string Ggofetip_des { get; init; }
+        public string Ggclipr_nom { get; init; }
+        public string Ggestado_des { get; init; }
+
         public record ValidacionOfertaCapitulo(int? Capitulo, string Descrip, ValidacionOfertaCapitulo.ValidacionOfertaCapituloLinea[] Lineas)
         {
             /// <summary>A line as sent; also filled property by property from a JSON Patch value.</summary>
