@@ -228,6 +228,17 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Theory]
+    [InlineData("/OV/1/revisiones/9")]
+    [InlineData("/OV/1/revisiones/2/capitulos/9")]
+    [InlineData("/OV/1/revisiones/2/capitulos/9/lineas")]
+    [InlineData("/OV/1/revisiones/2/capitulos/1/lineas/9")]
+    [InlineData("/OV/2/revisiones/1/direcciones/ENV")]
+    public async Task LoQueNoExisteEs404(string p_ruta)
+    {
+        await Agente.GetAsync(Ofertas + p_ruta).Json(404);
+    }
+
+    [Theory]
     [InlineData(Servidor.Cliente, "/OV/3/revisiones/1")]
     [InlineData(Servidor.Cliente, "/OV/3/revisiones/1/capitulos")]
     [InlineData(Servidor.Agente, "/OV/3/revisiones/1/capitulos/1/lineas")]

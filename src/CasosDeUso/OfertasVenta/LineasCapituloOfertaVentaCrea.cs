@@ -42,8 +42,8 @@ public class LineasCapituloOfertaVentaCrea : ILineasCapituloOfertaVentaCrea
                 default:
                     throw new NotSupportedException();
             }
-            if (repositorio.DameFichaCapitulo(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo) is null)
-                throw new NoExisteException(string.Format(RecursosOfertasVenta.LineasCapituloOfertaVentaCrea.CapituloNoExiste, p_capitulo, p_n_revision, p_n_ofe));
+            // The chapter exists (NoExisteException otherwise).
+            repositorio.DameFichaCapitulo(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo);
             if (p_c_uni1 <= 0)
                 throw new ParametrosIncorrectosException(RecursosOfertasVenta.LineasCapituloOfertaVentaCrea.CantidadNoValida);
             switch (repositorioArticulos.VerificaArticulo(p_empgrupo_cod, p_emp_cod, p_gaart_cod))

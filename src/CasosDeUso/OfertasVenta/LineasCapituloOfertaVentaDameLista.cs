@@ -34,8 +34,8 @@ public class LineasCapituloOfertaVentaDameLista : ILineasCapituloOfertaVentaDame
                 case IRepositorioDeOfertasVenta.VerificacionOferta.NoExiste:
                     throw new NoExisteException(string.Format(RecursosOfertasVenta.LineasCapituloOfertaVentaDameLista.NoExiste, p_n_revision, p_n_ofe));
                 case IRepositorioDeOfertasVenta.VerificacionOferta.Ok:
-                    if (repositorio.DameFichaCapitulo(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo) is null)
-                        throw new NoExisteException(string.Format(RecursosOfertasVenta.LineasCapituloOfertaVentaDameLista.CapituloNoExiste, p_capitulo, p_n_revision, p_n_ofe));
+                    // The chapter exists (NoExisteException otherwise).
+                    repositorio.DameFichaCapitulo(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo);
                     return repositorio.DameListaLineas(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo, p_filtros, p_orden, p_pagina, p_elementos).ToArray();
                 case IRepositorioDeOfertasVenta.VerificacionOferta.No:
                     throw new NoPermitidoException(string.Format(RecursosOfertasVenta.LineasCapituloOfertaVentaDameLista.NoPermitidoLectura, p_n_revision, p_n_ofe));

@@ -385,7 +385,8 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         Consulta.Aplica(CapitulosDe(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision), p_filtros, p_orden, p_pagina, p_elementos);
 
     public CapituloDeOferta DameFichaCapitulo(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, int p_capitulo) =>
-        CapitulosDe(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision).FirstOrDefault(c => c.Capitulo == p_capitulo);
+        CapitulosDe(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision).FirstOrDefault(c => c.Capitulo == p_capitulo)
+        ?? throw new NoExisteException($"No existe el capítulo {p_capitulo} de la revisión {p_n_revision} de la oferta {p_n_ofe}.");
 
     private CapituloOfertaVenta FilaCapitulo(string g, string e, string t, int n, int r, int c) =>
         Capitulos.FirstOrDefault(f => Es(f, g, e, t, n, r) && f.Capitulo == c)

@@ -57,7 +57,7 @@ public partial interface IRepositorioDeOfertasVenta
     IEnumerable<CapituloDeOferta> DameListaCapitulos(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision,
         Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos);
 
-    /// <summary>The chapter; null when the revision has no such chapter.</summary>
+    /// <summary>The chapter; NoExisteException when the revision has no such chapter.</summary>
     CapituloDeOferta DameFichaCapitulo(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, int p_capitulo);
 
     /// <summary>Returns the new chapter's number.</summary>
