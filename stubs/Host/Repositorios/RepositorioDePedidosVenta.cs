@@ -34,7 +34,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
     private List<IRepositorioDeMonedas.Moneda> Monedas => p_bd.Tabla<IRepositorioDeMonedas.Moneda>("monedas");
     private List<Rsocial> Rsociales => p_bd.Tabla<Rsocial>("rsociales");
 
-    private UsuarioDePeticion? Usuario => p_http.HttpContext?.RequestServices.GetService<UsuarioDePeticion>();
+    private UsuarioDePeticion? Usuario => p_http.Usuario();
 
     // Checks
 
@@ -86,7 +86,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
         string? Direccion(string p_tipo) => ultimo is null ? null
             : DireccionesDe(ultimo).FirstOrDefault(d => d.Tipo == p_tipo)?.Rsocdir_cod;
         var moneda = Moneda(ultimo?.Monedas_cod ?? "EUR");
-        return new PedidosCargaInicial(tipo.Cod, tipo.Descrip, cliente.Ggclipr_nom, DateTime.Today,
+        return new PedidosCargaInicial(tipo.Cod, tipo.Descrip, cliente.Ggclipr_nom ?? "", DateTime.Today,
             Direccion("ENV"), Direccion("FAC"), estado.Cod, estado.Descrip, moneda.Cod, moneda.Descrip, moneda.Cod);
     }
 
