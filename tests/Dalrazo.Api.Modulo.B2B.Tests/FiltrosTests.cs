@@ -18,6 +18,7 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData("/filtros-factura-compra/DAL/01", Servidor.Proveedor, "n_factura")]
     [InlineData("/filtros-factura-venta/DAL/01", Servidor.Agente, "contabilizada")]
     [InlineData("/filtros-factura-venta/DAL/01/vencimientos", Servidor.Cliente, "f_vcto")]
+    [InlineData("/filtros-oferta-venta/DAL/01", Servidor.Cliente, "ggofetip_cod")]
     [InlineData("/filtros-pedido-compra/DAL/01", Servidor.Proveedor, "ggestado_cod")]
     [InlineData("/filtros-pedido-venta/DAL/01", Servidor.Agente, "gvagente_cod")]
     public async Task CadaListaDaSusGruposDeFiltros(string p_ruta, string p_usuario, string p_campo)
@@ -37,6 +38,7 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData("/filtros-factura-compra/DAL/01/clasifPro1/valores", Servidor.Proveedor, "FERR")]
     [InlineData("/filtros-factura-venta/DAL/01/gvagente_cod/valores", Servidor.Agente, "2")]
     [InlineData("/filtros-factura-venta/DAL/01/vencimientos/cfestado_cod/valores", Servidor.Cliente, "COB")]
+    [InlineData("/filtros-oferta-venta/DAL/01/ggestado_cod/valores", Servidor.Agente, "REC")]
     [InlineData("/filtros-pedido-compra/DAL/01/n_pedido/valores", Servidor.Proveedor, "2")]
     [InlineData("/filtros-pedido-venta/DAL/01/ggestado_cod/valores", Servidor.Cliente, "PEN")]
     public async Task CadaFiltroDaSusValores(string p_ruta, string p_usuario, string p_cod)
@@ -71,6 +73,7 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData(Servidor.Proveedor, "/filtros-factura-compra/DAL/01/n_factura/valores", "n_factura", "1", "/facturas-compra/DAL/01", "n_factura")]
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/ggclipr_cod/valores", "ggclipr_cod", "101", "/facturas-venta/DAL/01", "n_factura")]
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/vencimientos/cfestado_cod/valores", "cfestado_cod", "COB", "/facturas-venta/DAL/01/vencimientos", "n_factura")]
+    [InlineData(Servidor.Agente, "/filtros-oferta-venta/DAL/01/ggclipr_cod/valores", "ggclipr_cod", "100", "/ofertas-venta/DAL/01", "n_ofe")]
     [InlineData(Servidor.Proveedor, "/filtros-pedido-compra/DAL/01/ggpedtip_cod/valores", "ggpedtip_cod", "PU", "/pedidos-compra/DAL/01", "n_pedido")]
     [InlineData(Servidor.Agente, "/filtros-pedido-venta/DAL/01/ggestado_cod/valores", "ggestado_cod", "PEN", "/pedidos-venta/DAL/01", "n_pedido")]
     public async Task UnValorDelFiltroEstrechaSuLista(string p_usuario, string p_valores, string p_campo, string p_valor, string p_lista, string p_clave)

@@ -382,7 +382,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
             {
                 // The order type and number, for example "PV-123", are passed alongside the PDF; a
                 // send failure affects only this recipient.
-                envioDeEmails.Envia(v_informacion_email.Email_usuario, v_asunto, v_cuerpo, $"{p_pedido.Ggpedtip_cod}-{p_pedido.N_pedido}", p_pdf);
+                envioDeEmails.Envia((Email)v_informacion_email.Email_usuario, v_asunto, v_cuerpo, $"{p_pedido.Ggpedtip_cod}-{p_pedido.N_pedido}", p_pdf);
             } catch (Exception ex)
             {
                 Trace.WriteLine($"EnviaEmail => Error en el envío [{ex.GetType().Name}] {ex.Message} ");

@@ -1,11 +1,6 @@
 using Macross.Json.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta;
-using Dalrazo.Api.Controladores;
-using Dalrazo.Filtros.AceptarContenido;
-using Dalrazo.Filtros.ExcepcionesACodigo;
-using Dalrazo.Filtros.GestionarValidacionConRespuesta;
-using Dalrazo.Mvc.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 
@@ -15,10 +10,12 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.OfertasVenta;
 /// Address kind for fetching a single address; separate from the create enum even though the
 /// members match, so each endpoint can change on its own.
 /// </summary>
+[ModelBinder(typeof(Dalrazo.Mvc.Binders.EnumBinder<DireccionesOfertaVentaDameFichaTipo>))]
+[System.Text.Json.Serialization.JsonConverter(typeof(System.Text.Json.Serialization.JsonStringEnumMemberConverter))]
 public enum DireccionesOfertaVentaDameFichaTipo
 {
-    Fac,
-    Env
+    [EnumMember(Value = "FAC")] Fac,
+    [EnumMember(Value = "ENV")] Env
 }
 
 public class DireccionesOfertaVentaDameFichaTipoExtensiones
@@ -35,7 +32,7 @@ public class DireccionesOfertaVentaDameFichaTipoExtensiones
                 => IDireccionesOfertaVentaDameFicha.Tipo.Fac,
             DireccionesOfertaVentaDameFichaTipo.Env
                 => IDireccionesOfertaVentaDameFicha.Tipo.Env,
-            _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+            _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
         };
     }
 
@@ -57,7 +54,7 @@ public class DireccionesOfertaVentaDameFichaTipoExtensiones
                 => IDireccionesOfertaVentaDameFicha.Tipo.Fac,
             DireccionesOfertaVentaDameFichaTipo.Env
                 => IDireccionesOfertaVentaDameFicha.Tipo.Env,
-            _ => throw new CasosDeUso.Excepciones.ParametrosIncorrectosException(),
+            _ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException(),
         };
     }
 }
