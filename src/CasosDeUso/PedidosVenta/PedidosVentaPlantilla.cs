@@ -68,8 +68,7 @@ public class PedidosVentaPlantilla: IPedidosVentaPlantilla
         // Placeholders idiomaCultura and idiomaCod in the configured path are filled from the
         // user's culture and language code, giving one file per language.
         ruta = InterpolacionDeCadenas.Interpola(ruta, new { idiomaCultura=datosUsuario.Culture_info, idiomaCod= datosUsuario.Idiomas_cod });
-        // A relative path is read from the program's folder, where the templates ship. A missing
-        // file for that language makes ReadAllBytes throw.
-        return File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, ruta));
+        // A missing file for that language makes ReadAllBytes throw.
+        return File.ReadAllBytes(ruta);
     }
 }
