@@ -61,7 +61,7 @@ public class RepositorioDeAlbaranesVenta(ContextoSPYROVA p_bd, IHttpContextAcces
     {
         var albaran = Busca(p_empgrupo_cod, p_emp_cod, p_ggalbtip_cod, p_n_albaran);
         if (albaran is null) return VerificacionAlbaran.NoExiste;
-        return Visibilidad.Ve(Usuario, albaran.Ggclipr_cod, albaran.Gvagente_cod) ? VerificacionAlbaran.Correcto : VerificacionAlbaran.NoPermitido;
+        return Usuario.Ve(albaran.Ggclipr_cod, albaran.Gvagente_cod) ? VerificacionAlbaran.Correcto : VerificacionAlbaran.NoPermitido;
     }
 
     public VerificacionAlbaran VerificaLinea(string p_empgrupo_cod, string p_emp_cod, string p_ggalbtip_cod, int p_n_albaran, int p_n_lin, Permite p_permite)
@@ -77,7 +77,7 @@ public class RepositorioDeAlbaranesVenta(ContextoSPYROVA p_bd, IHttpContextAcces
     {
         var usuario = Usuario;
         return Consulta.Pagina(
-            Albaranes.Where(a => a.Empgrupo_cod == p_empgrupo_cod && a.Emp_cod == p_emp_cod && Visibilidad.Ve(usuario, a.Ggclipr_cod, a.Gvagente_cod))
+            Albaranes.Where(a => a.Empgrupo_cod == p_empgrupo_cod && a.Emp_cod == p_emp_cod && usuario.Ve(a.Ggclipr_cod, a.Gvagente_cod))
                 .OrderByDescending(a => a.F_albaran).ThenBy(a => a.Ggalbtip_cod).ThenByDescending(a => a.N_albaran)
                 .Select(AAlbaran).ToArray(),
             p_filtros, p_orden, p_pagina, p_elementos);
@@ -118,16 +118,6 @@ public class RepositorioDeAlbaranesVenta(ContextoSPYROVA p_bd, IHttpContextAcces
 }
 
 /// <summary>Who sees a sales document: AD all, C those of its customer code, A those of its agent code.</summary>
-public static class Visibilidad
-{
-    public static bool Ve(UsuarioDePeticion? p_usuario, int p_ggclipr_cod, int? p_gvagente_cod) => p_usuario?.Perfil switch
-    {
-        "AD" => true,
-        "C" => p_usuario.Xxx_cod == p_ggclipr_cod,
-        "A" => p_usuario.Xxx_cod is not null && p_usuario.Xxx_cod == p_gvagente_cod,
-        _ => false,
-    };
-}
 
 /// <summary>The amounts of sales documents, to the cent.</summary>
 public static class Importes

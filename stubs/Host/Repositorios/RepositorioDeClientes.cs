@@ -28,16 +28,11 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
     private List<Articulo> Articulos => p_bd.Tabla<Articulo>("articulos");
 
     /// <summary>The signed-in user of the current request.</summary>
-    private UsuarioDePeticion Usuario => p_peticion.HttpContext!.RequestServices.GetRequiredService<UsuarioDePeticion>();
+    private UsuarioDePeticion Usuario => p_peticion.Usuario()!;
 
     /// <summary>Whether a user of the profile and code may see the customer.</summary>
-    private static bool Ve(Cliente p_cliente, string? p_perfil, int? p_xxx_cod) => p_perfil switch
-    {
-        "AD" => true,
-        "A" => p_cliente.Gvagente_cod == p_xxx_cod,
-        "C" => p_cliente.Ggclipr_cod == p_xxx_cod,
-        _ => false,
-    };
+    private static bool Ve(Cliente p_cliente, string? p_perfil, int? p_xxx_cod) =>
+        SesionDeUsuario.Ve(p_perfil, p_xxx_cod, p_cliente.Ggclipr_cod, p_cliente.Gvagente_cod);
 
     private Cliente? Fila(string p_empgrupo_cod, int p_ggclipr_cod) =>
         Clientes.FirstOrDefault(c => c.Empgrupo_cod == p_empgrupo_cod && c.Ggclipr_cod == p_ggclipr_cod);

@@ -25,7 +25,7 @@ public class RepositorioDeFacturasVenta(ContextoSPYROVA p_bd, IHttpContextAccess
     private IEnumerable<FacturaVenta> Visibles(string p_empgrupo_cod, string p_emp_cod)
     {
         var usuario = Usuario;
-        return Facturas.Where(f => f.Empgrupo_cod == p_empgrupo_cod && f.Emp_cod == p_emp_cod && Visibilidad.Ve(usuario, f.Ggclipr_cod, f.Gvagente_cod));
+        return Facturas.Where(f => f.Empgrupo_cod == p_empgrupo_cod && f.Emp_cod == p_emp_cod && usuario.Ve(f.Ggclipr_cod, f.Gvagente_cod));
     }
 
     private IEnumerable<LineaFacturaVenta> FilasLineas(FacturaVenta p_factura) =>
@@ -67,7 +67,7 @@ public class RepositorioDeFacturasVenta(ContextoSPYROVA p_bd, IHttpContextAccess
     {
         var factura = Busca(p_empgrupo_cod, p_emp_cod, p_factutipo_cod, p_n_factura);
         if (factura is null) return VerificacionFactura.NoExiste;
-        return Visibilidad.Ve(Usuario, factura.Ggclipr_cod, factura.Gvagente_cod) ? VerificacionFactura.Correcto : VerificacionFactura.NoPermitido;
+        return Usuario.Ve(factura.Ggclipr_cod, factura.Gvagente_cod) ? VerificacionFactura.Correcto : VerificacionFactura.NoPermitido;
     }
 
     public ListadoPaginado<Factura> DameListaFacturas(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) =>

@@ -48,17 +48,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         Revisiones.FirstOrDefault(f => Es(f, g, e, t, n) && f.N_revision == r);
 
     /// <summary>The profile rule: AD all, A its customers' offers, C its own.</summary>
-    private bool Ve(OfertaVenta f)
-    {
-        var usuario = Usuario;
-        return usuario?.Perfil switch
-        {
-            "AD" => true,
-            "A" => f.Gvagente_cod == usuario.Xxx_cod,
-            "C" => f.Ggclipr_cod == usuario.Xxx_cod,
-            _ => false,
-        };
-    }
+    private bool Ve(OfertaVenta f) => Usuario.Ve(f.Ggclipr_cod, f.Gvagente_cod);
 
     private static bool Lee(Permite p) => p is Permite.Ninguno or Permite.Lectura or Permite.Consulta or Permite.Copia;
 

@@ -273,13 +273,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
             ? VeCliente(cliente)
             : Usuario?.Perfil == "AD";
 
-    private bool VeCliente(Cliente p_cliente) => Usuario switch
-    {
-        { Perfil: "AD" } => true,
-        { Perfil: "C" } u => u.Xxx_cod == p_cliente.Ggclipr_cod,
-        { Perfil: "A" } u => u.Xxx_cod == p_cliente.Gvagente_cod,
-        _ => false,
-    };
+    private bool VeCliente(Cliente p_cliente) => Usuario.Ve(p_cliente.Ggclipr_cod, p_cliente.Gvagente_cod);
 
     /// <summary>An order may be changed while it is in the state its type gives to new orders.</summary>
     private bool Modificable(PedidoVenta p_pedido) =>
