@@ -33,4 +33,10 @@ public partial interface IRepositorioDeArticulos
     public record Relacionado(string Gaart_cod, string Gaart_des, string Gaartdes_des, string Gaartdes_des_md, decimal? Pr_precio, decimal? Descuento, decimal? CantidadDisponible, string Disponibilidad, DateTime? F_disponible, string Imagen, decimal? Pr_neto);
 
     public record Imagen(string Url, string Descripcion, string Observacion);
+
+    public enum VerificacionArticuloDocum { Permitido, NoExiste, NoPermitido, ArticuloHistorico, NoPermitidaArticuloDocum, NoPermitidaArticuloLote }
+
+    /// <summary>Whether the customer may order the quantity of the article at the date; with the
+    /// warehouse at fault when a lot check fails.</summary>
+    (VerificacionArticuloDocum, string) VerificaArticuloDocumCli(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string p_gaart_cod, decimal p_c_uni1, DateTime p_f_documento);
 }

@@ -108,4 +108,7 @@ public partial interface IRepositorioDeClientes
 
     /// <summary>Mes is the first day of the month.</summary>
     public record VentaMensual(DateTime Mes, decimal Cantidad, decimal Importe);
+
+    /// <summary>Whether the customer may have documents of the class (e.g. "PED").</summary>
+    VerificacionCliente VerificaClienteDoc(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string p_clase);
 }
