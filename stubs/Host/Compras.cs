@@ -37,7 +37,7 @@ public static class Compras
     public static IEnumerable<(DescuentoCompra Fila, decimal Base, decimal Importe)> DescuentosORecargos(ContextoSPYROVA p_bd, string p_tabla, string p_clase, DocumentoCompra p_doc)
     {
         var lineas = p_bd.Tabla<LineaCompra>(p_tabla + "_lineas").De(p_doc).Sum(l => l.Importe);
-        return p_bd.Tabla<DescuentoCompra>(p_tabla + "_" + p_clase).De(p_doc).Select(d => (d, lineas, Math.Round(lineas * d.Pj_dto / 100, 2))).ToArray();
+        return p_bd.Tabla<DescuentoCompra>(p_tabla + "_" + p_clase).De(p_doc).Select(d => (d, lineas, Host.Importes.Porcentaje(lineas, d.Pj_dto))).ToArray();
     }
 
     public record Importes(decimal Lineas, decimal Dto, decimal Rec, decimal Impu, decimal Total);
@@ -52,7 +52,7 @@ public static class Compras
         var lineas = p_bd.Tabla<LineaCompra>(p_tabla + "_lineas").De(p_doc).Sum(l => l.Importe);
         var dto = DescuentosORecargos(p_bd, p_tabla, "descuentos", p_doc).Sum(d => d.Importe);
         var rec = DescuentosORecargos(p_bd, p_tabla, "recargos", p_doc).Sum(d => d.Importe);
-        var impu = Math.Round((lineas - dto + rec) * p_doc.Pj_impu / 100, 2);
+        var impu = Host.Importes.Porcentaje(lineas - dto + rec, p_doc.Pj_impu);
         return new Importes(lineas, dto, rec, impu, lineas - dto + rec + impu);
     }
 

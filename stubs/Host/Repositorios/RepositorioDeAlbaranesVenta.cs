@@ -116,14 +116,3 @@ public class RepositorioDeAlbaranesVenta(ContextoSPYROVA p_bd, IHttpContextAcces
             .Where(d => d.Empgrupo_cod == p_empgrupo_cod && d.Emp_cod == p_emp_cod && d.Ggalbtip_cod == p_ggalbtip_cod && d.N_albaran == p_n_albaran && d.Tipo == p_tipo)
             .Select(ADireccion).FirstOrDefault();
 }
-
-/// <summary>Who sees a sales document: AD all, C those of its customer code, A those of its agent code.</summary>
-
-/// <summary>The amounts of sales documents, to the cent.</summary>
-public static class Importes
-{
-    public static decimal DeLinea(decimal p_unidades, decimal p_precio, decimal? p_pj_dto) =>
-        Math.Round(p_unidades * p_precio * (1 - (p_pj_dto ?? 0) / 100), 2, MidpointRounding.AwayFromZero);
-
-    public static decimal Porcentaje(decimal p_base, decimal p_pj) => Math.Round(p_base * p_pj / 100, 2, MidpointRounding.AwayFromZero);
-}

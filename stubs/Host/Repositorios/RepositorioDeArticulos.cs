@@ -81,7 +81,7 @@ public partial class RepositorioDeArticulos(ContextoSPYROVA p_bd, IHttpContextAc
             return new IRepositorioDeArticulos.Articulo(a.Gaart_cod, a.Gaart_des, a.Gaartdes_des, a.Gaartdes_des_md,
                 precio.Pr_precio, precio.Descuento, cantidad, cantidad >= 10 ? "D" : cantidad > 0 ? "L" : "N", existencia?.F_disponible,
                 Imagen(a.Imagen, p_formatoImagen), null, null, null, null, a.ClasifProd1, a.ClasifProd2, a.ClasifProd3, null, null,
-                precio.Monedas_cod, moneda?.Descrip, moneda?.Cod, Math.Round(precio.Pr_precio * (1 - precio.Descuento / 100), 2));
+                precio.Monedas_cod, moneda?.Descrip, moneda?.Cod, Importes.DeLinea(1, precio.Pr_precio, precio.Descuento));
         }).ToArray();
     }
 

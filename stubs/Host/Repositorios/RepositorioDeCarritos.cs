@@ -32,7 +32,7 @@ public partial class RepositorioDeCarritos(ContextoSPYROVA p_bd, IRepositorioDeS
         var moneda = Moneda(items.FirstOrDefault()?.Monedas_cod
             ?? Precios.FirstOrDefault(p => p.Empgrupo_cod == p_empgrupo_cod && p.Emp_cod == p_emp_cod && p.Ggclipr_cod == null)?.Monedas_cod);
         var lineas = items.Sum(Importe);
-        var impuesto = Math.Round(lineas * PorcentajeImpuesto / 100, 2);
+        var impuesto = Importes.Porcentaje(lineas, PorcentajeImpuesto);
         return new IRepositorioDeCarritos.Carrito(moneda?.Cod, moneda?.Descrip, moneda?.Cod, lineas, 0m, impuesto, 0m, lineas + impuesto);
     }
 
@@ -129,9 +129,9 @@ public partial class RepositorioDeCarritos(ContextoSPYROVA p_bd, IRepositorioDeS
 
     private IRepositorioDeMonedas.Moneda? Moneda(string? p_monedas_cod) => Monedas.FirstOrDefault(m => m.Cod == p_monedas_cod);
 
-    private static decimal PrecioNeto(ItemCarrito p_item) => Math.Round(p_item.Pr_precio * (1 - (p_item.Pj_dtomed ?? 0) / 100), 2);
+    private static decimal PrecioNeto(ItemCarrito p_item) => Importes.DeLinea(1, p_item.Pr_precio, p_item.Pj_dtomed);
 
-    private static decimal Importe(ItemCarrito p_item) => Math.Round(p_item.C_uni1 * p_item.Pr_precio * (1 - (p_item.Pj_dtomed ?? 0) / 100), 2);
+    private static decimal Importe(ItemCarrito p_item) => Importes.DeLinea(p_item.C_uni1, p_item.Pr_precio, p_item.Pj_dtomed);
 
     private static ItemCarrito Copia(ItemCarrito p_item) => new()
     {

@@ -113,9 +113,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
 
     // ---- Revisions ----
 
-    private static decimal Redondea(decimal p) => Math.Round(p, 2, MidpointRounding.AwayFromZero);
-
-    private static decimal ImporteLinea(LineaOfertaVenta l) => Redondea(l.C_uni1 * l.Pr_precio * (1 - (l.Pj_dtomed ?? 0) / 100));
+    private static decimal ImporteLinea(LineaOfertaVenta l) => Importes.DeLinea(l.C_uni1, l.Pr_precio, l.Pj_dtomed);
 
     private LineaOfertaVenta[] LineasDe(OfertaVenta f) =>
         Lineas.Where(l => Es(l, f.Empgrupo_cod, f.Emp_cod, f.Ggofetip_cod, f.N_ofe, f.N_revision)).ToArray();
@@ -129,9 +127,9 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     private Revision Revision(OfertaVenta f)
     {
         var lineas = LineasDe(f).Sum(ImporteLinea);
-        var dto = DescuentosDe(f, "DTO").Sum(d => Redondea(lineas * d.Pj_dto / 100));
-        var rec = DescuentosDe(f, "REC").Sum(d => Redondea(lineas * d.Pj_dto / 100));
-        var impu = Redondea((lineas - dto + rec) * f.Pj_impu / 100);
+        var dto = DescuentosDe(f, "DTO").Sum(d => Importes.Porcentaje(lineas, d.Pj_dto));
+        var rec = DescuentosDe(f, "REC").Sum(d => Importes.Porcentaje(lineas, d.Pj_dto));
+        var impu = Importes.Porcentaje(lineas - dto + rec, f.Pj_impu);
         var ultima = RevisionesDe(f.Empgrupo_cod, f.Emp_cod, f.Ggofetip_cod, f.N_ofe)[^1].N_revision;
         return new Revision(f.Ggofetip_cod, DameDatosTipoDocum(f.Empgrupo_cod, f.Emp_cod, "OFE", f.Ggofetip_cod).Descrip, f.N_ofe, f.N_revision,
             f.Ggclipr_cod, f.Ggclipr_nom, f.Gvagente_cod, f.Gvagente_nom, f.F_ofe, f.Ggestado_cod,
@@ -499,7 +497,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
     {
         var fila = Fila(g, e, t, n, r);
         var lineas = LineasDe(fila).Sum(ImporteLinea);
-        return DescuentosDe(fila, p_clase).Select(d => new DescuentoDeOferta(d.Ggdtotip_cod, d.Ggdtotip_des, lineas, d.Pj_dto, Redondea(lineas * d.Pj_dto / 100),
+        return DescuentosDe(fila, p_clase).Select(d => new DescuentoDeOferta(d.Ggdtotip_cod, d.Ggdtotip_des, lineas, d.Pj_dto, Importes.Porcentaje(lineas, d.Pj_dto),
             fila.Monedas_cod, Moneda(fila.Monedas_cod), fila.Monedas_cod)).ToArray();
     }
 

@@ -302,23 +302,22 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
     /// <summary>Delivery a week after the order date.</summary>
     private static DateTime Entrega(DateTime p_fecha) => p_fecha.Date.AddDays(7);
 
-    private static decimal Importe(LineaPedidoVenta p_linea) =>
-        Math.Round(p_linea.C_uni1 * p_linea.Pr_precio * (1 - (p_linea.Pj_dtomed ?? 0) / 100), 2);
+    private static decimal Importe(LineaPedidoVenta p_linea) => Host.Importes.DeLinea(p_linea.C_uni1, p_linea.Pr_precio, p_linea.Pj_dtomed);
 
     private (decimal Lineas, decimal Dto, decimal Base, decimal Rec, decimal Impu, decimal Total) Importes(PedidoVenta p_pedido)
     {
         var lineas = LineasDe(p_pedido).Sum(Importe);
-        var dto = Descuentos.Where(d => DelPedido(d.Empgrupo_cod, d.Emp_cod, d.Ggpedtip_cod, d.N_pedido, p_pedido)).Sum(d => Math.Round(lineas * d.Pj_dto / 100, 2));
+        var dto = Descuentos.Where(d => DelPedido(d.Empgrupo_cod, d.Emp_cod, d.Ggpedtip_cod, d.N_pedido, p_pedido)).Sum(d => Host.Importes.Porcentaje(lineas, d.Pj_dto));
         var baseImponible = lineas - dto;
-        var rec = Recargos.Where(d => DelPedido(d.Empgrupo_cod, d.Emp_cod, d.Ggpedtip_cod, d.N_pedido, p_pedido)).Sum(d => Math.Round(baseImponible * d.Pj_dto / 100, 2));
-        var impu = Math.Round(baseImponible * PorcentajeImpuesto / 100, 2);
+        var rec = Recargos.Where(d => DelPedido(d.Empgrupo_cod, d.Emp_cod, d.Ggpedtip_cod, d.N_pedido, p_pedido)).Sum(d => Host.Importes.Porcentaje(baseImponible, d.Pj_dto));
+        var impu = Host.Importes.Porcentaje(baseImponible, PorcentajeImpuesto);
         return (lineas, dto, baseImponible, rec, impu, baseImponible + impu + rec);
     }
 
     private Descuento Porcentaje(PedidoVenta p_pedido, string p_cod, string p_des, decimal p_pj, decimal p_base)
     {
         var moneda = Moneda(p_pedido.Monedas_cod);
-        return new Descuento(p_cod, p_des, p_base, p_pj, Math.Round(p_base * p_pj / 100, 2), moneda.Cod, moneda.Descrip, moneda.Cod);
+        return new Descuento(p_cod, p_des, p_base, p_pj, Host.Importes.Porcentaje(p_base, p_pj), moneda.Cod, moneda.Descrip, moneda.Cod);
     }
 
     private IRepositorioDeMonedas.Moneda Moneda(string p_monedas_cod) =>

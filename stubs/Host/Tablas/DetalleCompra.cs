@@ -60,7 +60,7 @@ public class LineaCompra : DetalleCompra
 
     public int? N_albaran { get; set; }
 
-    public decimal Importe => Math.Round(C_uni1 * Pr_precio * (1 - (Pj_dtomed ?? 0) / 100), 2);
+    public decimal Importe => Importes.DeLinea(C_uni1, Pr_precio, Pj_dtomed);
 }
 
 /// <summary>A discount or surcharge: a rate on the lines' amount.</summary>
