@@ -48,6 +48,14 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
         Assert.Contains(p_cod, valores.Valores("cod"));
     }
 
+    [Fact]
+    public async Task ElFiltroDePrecioLlevaElMaximoDeLosAjustes()
+    {
+        var grupos = await p_servidor.Como(Servidor.Cliente).GetAsync("/filtros-articulo/DAL/01").Json();
+
+        Assert.Equal(100, Filtros(grupos).Single(f => f.GetProperty("campo").GetString() == "pr_precio").GetProperty("valorMaximo").GetDecimal());
+    }
+
     [Theory]
     [InlineData("/filtros-articulo/DAL/01/nocampo/valores", Servidor.Agente)]
     [InlineData("/filtros-factura-compra/DAL/01/ggestado_cod/valores", Servidor.Proveedor)]
@@ -69,6 +77,10 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData(Servidor.Proveedor, "/filtros-albaran-compra/DAL/01/ggestado_cod/valores", "ggestado_cod", "P", "/albaranes-compra/DAL/01", "n_albaran")]
     [InlineData(Servidor.Agente, "/filtros-albaran-venta/DAL/01/ggestado_cod/valores", "ggestado_cod", "PEN", "/albaranes-venta/DAL/01", "n_albaran")]
     [InlineData(Servidor.Agente, "/filtros-articulo/DAL/01/clasifProd1/valores", "clasifProd1", "FIJ", "/articulos/DAL?emp_cod=01", "gaart_cod")]
+    [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/provi_cod/valores", "provi_cod", "15", "/clientes/DAL?emp_cod=01", "ggclipr_cod")]
+    [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/poblac_cod/valores", "poblac_cod", "15030", "/clientes/DAL?emp_cod=01", "ggclipr_cod")]
+    [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/rsocial_cod/valores", "rsocial_cod", "RS100", "/clientes/DAL?emp_cod=01", "ggclipr_cod")]
+    [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/clasifCli1/valores", "clasifCli1", "FERR", "/clientes/DAL?emp_cod=01", "ggclipr_cod")]
     [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/consumos/clasifProd2/valores", "clasifProd2", "TORN", "/clientes/DAL/100/consumos?emp_cod=01", "gaart_cod")]
     [InlineData(Servidor.Proveedor, "/filtros-factura-compra/DAL/01/n_factura/valores", "n_factura", "1", "/facturas-compra/DAL/01", "n_factura")]
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/ggclipr_cod/valores", "ggclipr_cod", "101", "/facturas-venta/DAL/01", "n_factura")]

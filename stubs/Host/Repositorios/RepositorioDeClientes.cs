@@ -51,8 +51,22 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
         FilaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre) is null ? VerificacionCliente.NoExiste : VerificacionCliente.Ok;
 
     public ListadoPaginado<IRepositorioDeClientes.Cliente> DameLista(string p_empgrupo_cod, string p_emp_cod, string? p_usrnom_cod, string p_perfil, int? p_xxx_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) =>
-        Consulta.Pagina(Clientes.Where(c => c.Empgrupo_cod == p_empgrupo_cod && c.Empresas.Contains(p_emp_cod) && Ve(c, p_perfil, p_xxx_cod)).Select(Modelo).ToArray(),
-            p_filtros, p_orden, p_pagina, p_elementos);
+        Consulta.Pagina<IRepositorioDeClientes.Cliente>(Clientes.Where(c => c.Empgrupo_cod == p_empgrupo_cod && c.Empresas.Contains(p_emp_cod) && Ve(c, p_perfil, p_xxx_cod))
+            .Select(c => new ClienteClasificado(Modelo(c), c)).ToArray(), p_filtros, p_orden, p_pagina, p_elementos);
+
+    /// <summary>The customer's model with the classifications of its row, which the list's filters
+    /// name (clasifCli1..3) and the model does not carry.</summary>
+    private record ClienteClasificado : IRepositorioDeClientes.Cliente
+    {
+        public ClienteClasificado(IRepositorioDeClientes.Cliente p_modelo, Cliente p_fila) : base(p_modelo) =>
+            (ClasifCli1, ClasifCli2, ClasifCli3) = (p_fila.ClasifCli1, p_fila.ClasifCli2, p_fila.ClasifCli3);
+
+        public string? ClasifCli1 { get; }
+
+        public string? ClasifCli2 { get; }
+
+        public string? ClasifCli3 { get; }
+    }
 
     public IRepositorioDeClientes.Cliente DameCliente(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_usrnom_cod, string p_perfil, int? p_xxx_cod) =>
         Fila(p_empgrupo_cod, p_ggclipr_cod) is { } cliente && Ve(cliente, p_perfil, p_xxx_cod) ? Modelo(cliente) : null!;

@@ -201,7 +201,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
             Ggclipr_cod = cliente.Ggclipr_cod, Ggclipr_nom = cliente.Ggclipr_nom, Gvagente_cod = cliente.Gvagente_cod, Gvagente_nom = cliente.Gvagente_nom,
             Rsocial_cod = cliente.Rsocial_cod ?? ultima?.Rsocial_cod, Monedas_cod = cliente.Monedas_cod ?? ultima?.Monedas_cod ?? "EUR",
             Portpag = ultima?.Portpag ?? "PAGADOS", Pj_impu = ultima?.Pj_impu ?? 21,
-            ClasifCli1 = ultima?.ClasifCli1, ClasifCli2 = ultima?.ClasifCli2, ClasifCli3 = ultima?.ClasifCli3,
+            ClasifCli1 = cliente.ClasifCli1 ?? ultima?.ClasifCli1, ClasifCli2 = cliente.ClasifCli2 ?? ultima?.ClasifCli2, ClasifCli3 = cliente.ClasifCli3 ?? ultima?.ClasifCli3,
         };
     }
 

@@ -73,4 +73,12 @@ public class Cliente
     public int? Diapag4 { get; set; }
 
     public string? Fin_mes_sn { get; set; }
+
+    /// <summary>The customer's values of the classification types (filtros_clasificaciones,
+    /// clase CLIENTE) that the lists name clasifCli1..3.</summary>
+    public string? ClasifCli1 { get; set; }
+
+    public string? ClasifCli2 { get; set; }
+
+    public string? ClasifCli3 { get; set; }
 }
