@@ -19,7 +19,16 @@ public class IdUsuario
 
     public IdUsuario(string p_hash) => Hash = p_hash;
 
-    public Email Email => new(Encoding.UTF8.GetString(Convert.FromBase64String(Rellena(Hash.Replace('-', '+').Replace('_', '/')))));
+    /// <summary>The e-mail the hash encodes; a hash that encodes none gives an empty e-mail, which
+    /// no user has.</summary>
+    public Email Email
+    {
+        get
+        {
+            var bytes = new byte[Hash.Length];
+            return new(Convert.TryFromBase64String(Rellena(Hash.Replace('-', '+').Replace('_', '/')), bytes, out var n) ? Encoding.UTF8.GetString(bytes, 0, n) : "");
+        }
+    }
 
     public static IdUsuario CreaParaEmail(string p_email) =>
         new(Convert.ToBase64String(Encoding.UTF8.GetBytes(p_email.Trim().ToLowerInvariant())).TrimEnd('=').Replace('+', '-').Replace('/', '_'));
