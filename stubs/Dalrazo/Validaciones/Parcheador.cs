@@ -13,8 +13,9 @@ namespace Dalrazo.Validaciones;
 /// operations it derives.</summary>
 public delegate IEnumerable<JsonPatchOperacion> Manejador<in T>(T p_modelo, JsonPatchOperacion p_operacion);
 
-/// <summary>A rule: its path from the model's root, and its handlers of the whole model.</summary>
-internal sealed record ReglaDeParcheo(string[] Patron, Manejador<object>? Modifica, Manejador<object>? Crea);
+/// <summary>A rule: its path from the model's root, and its handlers of the whole model; a check
+/// (Comprobacion) sees only the operations the client sends, not the ones the rules derive.</summary>
+internal sealed record ReglaDeParcheo(string[] Patron, Manejador<object>? Modifica, Manejador<object>? Crea, bool Comprobacion = false);
 
 public static class Parcheador
 {
@@ -104,11 +105,13 @@ public partial class CreadorDeParcheador<TRaiz, TElemento>
     /// <summary>As Trata, where the change only needs a check on the part (a read-only field
     /// throws) and derives nothing.</summary>
     public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, Func<TElemento, object?> p_modifica, Manejador<TRaiz>? p_crea = null) =>
-        Trata(p_campo, Comprueba(p_modifica), p_crea);
+        p_crea is null
+            ? Agrega(Campo(p_campo), Comprueba(p_modifica), Comprueba(p_modifica), true)
+            : Agrega(Campo(p_campo), Comprueba(p_modifica), null, true).Agrega(Campo(p_campo), null, p_crea);
 
     /// <summary>As Trata, where adding the field only needs a check on the part.</summary>
     public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, Manejador<TRaiz> p_modifica, Func<TElemento, object?> p_crea) =>
-        Trata(p_campo, p_modifica, Comprueba(p_crea));
+        Agrega(Campo(p_campo), p_modifica, null).Agrega(Campo(p_campo), null, Comprueba(p_crea), true);
 
     /// <summary>As Trata by field, at an explicit path below the part.</summary>
     public CreadorDeParcheador<TRaiz, TElemento> Trata<TCampo>(Expression<Func<TElemento, TCampo>> p_campo, string p_ruta, Manejador<TRaiz> p_modifica, Manejador<TRaiz>? p_crea = null)
@@ -150,7 +153,8 @@ public partial class CreadorDeParcheador<TRaiz, TElemento>
                 TipoDeOperacion.replace => v_regla.Modifica,
                 _ => null,
             };
-            if (v_manejador is null || !Coincide(v_regla.Patron, v_ruta))
+            // A derived operation is the rules' own: it goes back through the handlers, not the checks.
+            if (v_manejador is null || (v_regla.Comprobacion && p_profundidad > 0) || !Coincide(v_regla.Patron, v_ruta))
             {
                 continue;
             }
@@ -165,12 +169,13 @@ public partial class CreadorDeParcheador<TRaiz, TElemento>
         }
     }
 
-    private CreadorDeParcheador<TRaiz, TElemento> Agrega(string[] p_relativa, Manejador<TRaiz>? p_modifica, Manejador<TRaiz>? p_crea)
+    private CreadorDeParcheador<TRaiz, TElemento> Agrega(string[] p_relativa, Manejador<TRaiz>? p_modifica, Manejador<TRaiz>? p_crea, bool p_comprobacion = false)
     {
         reglas.Add(new ReglaDeParcheo(
             [.. prefijo, .. p_relativa],
             p_modifica is null ? null : (m, o) => p_modifica((TRaiz)m, o),
-            p_crea is null ? null : (m, o) => p_crea((TRaiz)m, o)));
+            p_crea is null ? null : (m, o) => p_crea((TRaiz)m, o),
+            p_comprobacion));
         return this;
     }
 
