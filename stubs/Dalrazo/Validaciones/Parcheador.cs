@@ -260,9 +260,3 @@ public partial class CreadorDeParcheador<TRaiz, TElemento>
         return EsColeccion(typeof(TCampo)) ? [.. v_ruta, "?"] : v_ruta;
     }
 }
-
-public static class ExtensionesDeParcheador
-{
-    /// <summary>For a check on the model: the change is taken as it comes, with nothing derived.</summary>
-    public static object? IgnorarSiSamePatchValue<T>(this T p_modelo) => null;
-}
