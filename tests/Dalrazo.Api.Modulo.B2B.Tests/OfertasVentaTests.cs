@@ -302,3 +302,18 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         Assert.Equal(0.20m, oferta.GetProperty("capitulos")[0].GetProperty("lineas")[0].GetProperty("pr_precio").GetDecimal());
     }
 }
+
+/// <summary>Confirming the seeded offer 1 (on a host of its own, as it changes that offer).</summary>
+public class OfertaConfirmadaTests(Servidor p_servidor) : IClassFixture<Servidor>
+{
+    [Fact]
+    public async Task ElPedidoConfirmadoLlevaLosDescuentosYRecargosDeLaOferta()
+    {
+        var respuesta = await p_servidor.Como(Servidor.Cliente).PostAsJsonAsync($"/ofertas-venta/DAL/01/OV/1/revisiones/2/confirmaciones", new { comentario = "Conforme" });
+        await Task.FromResult(respuesta).Json(201);
+
+        var ruta = respuesta.Headers.Location!.AbsolutePath;
+        Assert.Equal(["PP"], (await p_servidor.Como(Servidor.Agente).GetAsync($"{ruta}/descuentos").Json()).Valores("ggdtotip_cod"));
+        Assert.Equal(["RE"], (await p_servidor.Como(Servidor.Agente).GetAsync($"{ruta}/recargos").Json()).Valores("ggdtotip_cod"));
+    }
+}

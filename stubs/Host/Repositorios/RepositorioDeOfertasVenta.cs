@@ -297,7 +297,7 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
         fila.Comentario_rechazo = p_comentario;
     }
 
-    /// <summary>The sales order of the revision: its lines, and its addresses (delivery to the
+    /// <summary>The sales order of the revision: its lines, discounts and surcharges, and its addresses (delivery to the
     /// customer's address p_Rsocdir_cod when given); the revision is then confirmed (ACE).</summary>
     public PedidoDeOferta ConfirmaOferta(string p_empgrupo_cod, string p_emp_cod, string p_ggofetip_cod, int p_n_ofe, int p_n_revision, string p_Rsocdir_cod,
         string p_comentario, string p_su_ref_ped)
@@ -309,6 +309,11 @@ public partial class RepositorioDeOfertasVenta(ContextoSPYROVA p_bd, IHttpContex
             p_su_ref_ped ?? fila.Su_ref_ofe, p_comentario ?? fila.Comentario);
         foreach (var l in LineasDe(fila).OrderBy(l => l.Capitulo).ThenBy(l => l.N_lin))
             p_pedidos.CreaLinea(p_empgrupo_cod, p_emp_cod, tipo, n_pedido, l.Gaart_cod, l.Descrip, l.Gaalmnom_cod, l.C_uni1, l.Pr_precio, l.Pj_dtomed, l.F_entrprev, l.Motivo);
+        // The offer's discounts and surcharges go with it, into the order's own tables.
+        foreach (var d in DescuentosDe(fila, "DTO"))
+            p_bd.Tabla<DescuentoPedidoVenta>("descuentos_pedidos_venta").Add(new() { Empgrupo_cod = p_empgrupo_cod, Emp_cod = p_emp_cod, Ggpedtip_cod = tipo, N_pedido = n_pedido, Ggdtotip_cod = d.Ggdtotip_cod, Ggdtotip_des = d.Ggdtotip_des ?? "", Pj_dto = d.Pj_dto });
+        foreach (var d in DescuentosDe(fila, "REC"))
+            p_bd.Tabla<RecargoPedidoVenta>("recargos_pedidos_venta").Add(new() { Empgrupo_cod = p_empgrupo_cod, Emp_cod = p_emp_cod, Ggpedtip_cod = tipo, N_pedido = n_pedido, Ggdtotip_cod = d.Ggdtotip_cod, Ggdtotip_des = d.Ggdtotip_des ?? "", Pj_dto = d.Pj_dto });
         var direcciones = Direcciones.Where(d => Es(d, p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision)).ToList();
         var envio = p_Rsocdir_cod is null ? null : p_bd.Tabla<DireccionCliente>("direcciones_cliente")
             .FirstOrDefault(d => d.Empgrupo_cod == p_empgrupo_cod && d.Ggclipr_cod == fila.Ggclipr_cod && d.Rsocdir_cod == p_Rsocdir_cod);
