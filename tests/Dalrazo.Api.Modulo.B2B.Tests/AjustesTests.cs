@@ -93,7 +93,7 @@ public class AjustesTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var seccion = await p_servidor.Como(Servidor.Agente).GetAsync("/secciones-ajustes/DAL/02/catalogo").Json();
 
-        Assert.Empty(seccion.GetProperty("Menu").GetProperty("ClasificacionCatalogo").EnumerateArray());
+        Assert.Equal("", seccion.GetProperty("Menu").GetProperty("ClasificacionCatalogo")[0].GetProperty("ClatipCat").GetString());
     }
 
     [Fact]

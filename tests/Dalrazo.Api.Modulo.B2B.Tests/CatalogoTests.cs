@@ -8,6 +8,7 @@ public class CatalogoTests(Servidor p_servidor) : IClassFixture<Servidor>
     public async Task LasClasificacionesSonLasDelPrimerNivel()
     {
         var lista = await p_servidor.Como(Servidor.Agente).GetAsync("/catalogo/DAL/clasificaciones?emp_cod=01").Json();
+        await p_servidor.Como(Servidor.Agente).GetAsync("/catalogo/DAL/clasificaciones?emp_cod=02").Json(403);
 
         Assert.Equal(["FIJ", "HER"], lista.Valores("gaclasif_cod"));
     }

@@ -72,6 +72,7 @@ public class ComprasTests(Servidor p_servidor) : IClassFixture<Servidor>
     public async Task LaListaDeFacturasSoloTieneLasDelProveedor()
     {
         Assert.Equal(["1", "3"], (await Lee("/facturas-compra/DAL/01?orden=n_factura")).Valores("n_factura"));
+        Assert.Equal(["1", "3"], (await Lee("/facturas-compra/DAL/01?orden=n_factura&filtros=clasifPro1=FERR")).Valores("n_factura"));
     }
 
     [Fact]
@@ -178,6 +179,7 @@ public class ComprasTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData("/facturas-compra/DAL/01/FC/99/recargos")]
     [InlineData("/pedidos-compra/DAL/01/XX/1")]
     [InlineData("/pedidos-compra/DAL/01/PC/2/lineas/9")]
+    [InlineData("/pedidos-compra/DAL/01/PU/1/direcciones/FAC")]
     [InlineData("/pedidos-compra/DAL/09")]
     public async Task UnDocumentoQueNoExisteEs404(string p_ruta)
     {

@@ -16,6 +16,7 @@ public class EmpresasTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData("/paises/ES/provincias/28/poblaciones", "cod_postal", "28801,28001")]
     [InlineData("/provincias", "provi_nom", "Barcelona,A Coruña,Madrid,Sevilla,Valencia,Lisboa")]
     [InlineData("/poblaciones?paises_cod=PT&provi_cod=11", "poblac_nom", "Lisboa")]
+    [InlineData("/paises/ES/provincias/28/poblaciones?filtros=nombre<N&orden=-nombre", "cod_postal", "28001,28801")]
     public async Task CadaListaDevuelveSusFilas(string p_ruta, string p_campo, string p_valores)
     {
         var lista = await p_servidor.Como(Servidor.Admin).GetAsync(p_ruta).Json();

@@ -24,6 +24,7 @@ public class FacturasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         Assert.Equal(["501"], vencimientos.Valores("n_factura"));
         Assert.Equal(["COBRADO"], vencimientos.Valores("situacion"));
+        Assert.Empty((await p_servidor.Como(Servidor.Cliente).GetAsync($"{Facturas}/vencimientos?filtros=i_pdtmonemp>=1").Json()).EnumerateArray());
     }
 
     [Fact]

@@ -83,11 +83,13 @@ public class FiltrosTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/clasifCli1/valores", "clasifCli1", "FERR", "/clientes/DAL?emp_cod=01", "ggclipr_cod")]
     [InlineData(Servidor.Agente, "/filtros-cliente/DAL/01/consumos/clasifProd2/valores", "clasifProd2", "TORN", "/clientes/DAL/100/consumos?emp_cod=01", "gaart_cod")]
     [InlineData(Servidor.Proveedor, "/filtros-factura-compra/DAL/01/n_factura/valores", "n_factura", "1", "/facturas-compra/DAL/01", "n_factura")]
+    [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/clasifCli1/valores", "clasifCli1", "FERR", "/facturas-venta/DAL/01", "ggclipr_cod")]
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/ggclipr_cod/valores", "ggclipr_cod", "101", "/facturas-venta/DAL/01", "n_factura")]
     [InlineData(Servidor.Agente, "/filtros-factura-venta/DAL/01/vencimientos/cfestado_cod/valores", "cfestado_cod", "COB", "/facturas-venta/DAL/01/vencimientos", "n_factura")]
     [InlineData(Servidor.Agente, "/filtros-oferta-venta/DAL/01/ggclipr_cod/valores", "ggclipr_cod", "100", "/ofertas-venta/DAL/01", "n_ofe")]
     [InlineData(Servidor.Proveedor, "/filtros-pedido-compra/DAL/01/ggpedtip_cod/valores", "ggpedtip_cod", "PU", "/pedidos-compra/DAL/01", "n_pedido")]
     [InlineData(Servidor.Agente, "/filtros-pedido-venta/DAL/01/ggestado_cod/valores", "ggestado_cod", "PEN", "/pedidos-venta/DAL/01", "n_pedido")]
+    [InlineData(Servidor.Agente, "/filtros-pedido-venta/DAL/01/clasifCli1/valores", "clasifCli1", "FERR", "/pedidos-venta/DAL/01", "ggclipr_cod")]
     public async Task UnValorDelFiltroEstrechaSuLista(string p_usuario, string p_valores, string p_campo, string p_valor, string p_lista, string p_clave)
     {
         var cliente = p_servidor.Como(p_usuario);

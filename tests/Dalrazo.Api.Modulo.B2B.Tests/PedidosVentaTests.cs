@@ -99,10 +99,12 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     [Fact]
     public async Task LaCopiaRecalculaLosPreciosParaElOtroCliente()
     {
-        var copia = await p_servidor.Como(Servidor.Agente)
-            .PostAsJsonAsync($"{Ruta}/PV/1/copias", new { ggclipr_cod = 101, f_ped = "2026-12-05", recalcula = "RECALCULA" }).Json(201);
+        var respuesta = await p_servidor.Como(Servidor.Agente)
+            .PostAsJsonAsync($"{Ruta}/PV/1/copias", new { ggclipr_cod = 101, f_ped = "2026-12-05", recalcula = "RECALCULA" });
+        var copia = await Task.FromResult(respuesta).Json(201);
 
         var n_pedido = copia.GetProperty("n_pedido").GetInt32();
+        Assert.EndsWith($"{Ruta}/PV/{n_pedido}", respuesta.Headers.Location!.AbsolutePath);
         var lineas = await p_servidor.Como(Servidor.Agente).GetAsync($"{Ruta}/PV/{n_pedido}/lineas").Json();
         // TOR-M8 at the general price (0,25) instead of customer 100's (0,20).
         Assert.Equal(["0.25", "0.10"], lineas.Valores("pr_precio"));

@@ -85,6 +85,7 @@ public class UsuariosTests(Servidor p_servidor) : IClassFixture<Servidor>
         Assert.Equal(["AD", "MLOPEZ", "María López Ruiz", "Dalrazo Industrial"],
             new[] { "tip_user", "xxx_cod", "nombre", "emp_nom" }.Select(c => usuario.GetProperty(c).ToString()));
         Assert.Equal("María López Ruiz", (await cliente.GetAsync("/usuarios/" + Id("mlopez@dalrazo.test")).Json()).GetProperty("nombre").GetString());
+        await cliente.PatchAsync("/usuarios/" + Id("mlopez@dalrazo.test"), Parche("application/json", """[{"op":"replace","path":"/email","value":"otra@dalrazo.test"}]""")).Json(400);
     }
 
     [Fact]

@@ -1316,7 +1316,7 @@ public class PedidosVentaController : ControllerBase
                         empgrupo_cod = p_empgrupo_cod,
                         emp_cod = p_emp_cod,
                         ggpedtip_cod = p_ggpedtip_cod,
-                        n_pedido = p_n_pedido
+                        n_pedido = v_resultado.N_pedido
                 },
                 PedidosVentaCopiaCreadoPedido.DeModeloDeCasoDeUso(
                         v_resultado));

@@ -27,7 +27,22 @@ public class RepositorioDeFacturasCompra(ContextoSPYROVA p_bd, IHttpContextAcces
         };
 
     public IEnumerable<R.Factura> DameListaFacturas(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) =>
-        Consulta.Aplica(Facturas.Visibles(p_empgrupo_cod, p_emp_cod, p_http.Usuario()).Select(Modelo), p_filtros, p_orden, p_pagina, p_elementos);
+        Consulta.Aplica(Facturas.Visibles(p_empgrupo_cod, p_emp_cod, p_http.Usuario())
+            .Select(f => new FacturaClasificada(Modelo(f), Compras.Proveedor(p_bd, f.Empgrupo_cod, f.Ggclipr_cod))), p_filtros, p_orden, p_pagina, p_elementos);
+
+    /// <summary>The invoice's model with its supplier's classifications, which the list's filters
+    /// name (clasifPro1..3) and the model does not carry.</summary>
+    private record FacturaClasificada : R.Factura
+    {
+        public FacturaClasificada(R.Factura p_modelo, Proveedor? p_proveedor) : base(p_modelo) =>
+            (ClasifPro1, ClasifPro2, ClasifPro3) = (p_proveedor?.ClasifPro1, p_proveedor?.ClasifPro2, p_proveedor?.ClasifPro3);
+
+        public string? ClasifPro1 { get; }
+
+        public string? ClasifPro2 { get; }
+
+        public string? ClasifPro3 { get; }
+    }
 
     public R.Factura DameFichaFactura(string p_empgrupo_cod, string p_emp_cod, string p_factutipo_cod, int p_n_factura) =>
         Busca(p_empgrupo_cod, p_emp_cod, p_factutipo_cod, p_n_factura) is { } f ? Modelo(f) : null;

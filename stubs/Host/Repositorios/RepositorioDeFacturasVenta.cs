@@ -72,8 +72,42 @@ public class RepositorioDeFacturasVenta(ContextoSPYROVA p_bd, IHttpContextAccess
 
     public ListadoPaginado<Factura> DameListaFacturas(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) =>
         Consulta.Pagina(
-            Visibles(p_empgrupo_cod, p_emp_cod).OrderByDescending(f => f.F_factura).ThenBy(f => f.Factutipo_cod).ThenByDescending(f => f.N_factura).Select(AFactura).ToArray(),
+            Visibles(p_empgrupo_cod, p_emp_cod).OrderByDescending(f => f.F_factura).ThenBy(f => f.Factutipo_cod).ThenByDescending(f => f.N_factura)
+                .Select(f => new FacturaClasificada(AFactura(f), ClienteDe(f))).ToArray<Factura>(),
             p_filtros, p_orden, p_pagina, p_elementos);
+
+    private Cliente? ClienteDe(FacturaVenta p_factura) =>
+        p_bd.Tabla<Cliente>("clientes").FirstOrDefault(c => c.Empgrupo_cod == p_factura.Empgrupo_cod && c.Ggclipr_cod == p_factura.Ggclipr_cod);
+
+    /// <summary>The invoice's model with its customer's classifications, which the list's filters
+    /// name (clasifCli1..3) and the model does not carry.</summary>
+    private record FacturaClasificada : Factura
+    {
+        public FacturaClasificada(Factura p_modelo, Cliente? p_cliente) : base(p_modelo) =>
+            (ClasifCli1, ClasifCli2, ClasifCli3) = (p_cliente?.ClasifCli1, p_cliente?.ClasifCli2, p_cliente?.ClasifCli3);
+
+        public string? ClasifCli1 { get; }
+
+        public string? ClasifCli2 { get; }
+
+        public string? ClasifCli3 { get; }
+    }
+
+    /// <summary>A due date with its customer's classifications and its pending amount (the amount
+    /// while not collected), which the list's filters name and the model does not carry.</summary>
+    private record VencimientoClasificado : Vencimiento
+    {
+        public VencimientoClasificado(Vencimiento p_modelo, Cliente? p_cliente) : base(p_modelo) =>
+            (ClasifCli1, ClasifCli2, ClasifCli3, I_pdtmonemp) = (p_cliente?.ClasifCli1, p_cliente?.ClasifCli2, p_cliente?.ClasifCli3, p_modelo.Situacion == Pendiente ? p_modelo.I_monemp : 0);
+
+        public string? ClasifCli1 { get; }
+
+        public string? ClasifCli2 { get; }
+
+        public string? ClasifCli3 { get; }
+
+        public decimal I_pdtmonemp { get; }
+    }
 
     public Factura DameFichaFactura(string p_empgrupo_cod, string p_emp_cod, string p_factutipo_cod, int p_n_factura) =>
         AFactura(Busca(p_empgrupo_cod, p_emp_cod, p_factutipo_cod, p_n_factura)!);
@@ -96,8 +130,8 @@ public class RepositorioDeFacturasVenta(ContextoSPYROVA p_bd, IHttpContextAccess
     public ListadoPaginado<Vencimiento> DameListaVcto(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) =>
         Consulta.Pagina(
             Visibles(p_empgrupo_cod, p_emp_cod)
-                .SelectMany(f => FilasVencimientos(f).Select(v => new Vencimiento(v.N_sec, v.F_vcto, v.I_monemp, v.Tefect_cod, v.Tefect_des, v.Cfestado_cod, v.Cfestado_des,
-                    f.Factutipo_cod, f.Factutipo_des, f.N_factura, f.F_factura, f.S_factura, f.Ggclipr_cod, f.Ggclipr_nom, f.Rsocial_cod, f.Rsocial_nom, v.Situacion, f.Monedas_cod, f.Monedas_des)))
-                .OrderBy(v => v.F_vcto).ThenBy(v => v.Factutipo_cod).ThenBy(v => v.N_factura).ThenBy(v => v.N_sec).ToArray(),
+                .SelectMany(f => FilasVencimientos(f).Select(v => new VencimientoClasificado(new Vencimiento(v.N_sec, v.F_vcto, v.I_monemp, v.Tefect_cod, v.Tefect_des, v.Cfestado_cod, v.Cfestado_des,
+                    f.Factutipo_cod, f.Factutipo_des, f.N_factura, f.F_factura, f.S_factura, f.Ggclipr_cod, f.Ggclipr_nom, f.Rsocial_cod, f.Rsocial_nom, v.Situacion, f.Monedas_cod, f.Monedas_des), ClienteDe(f))))
+                .OrderBy(v => v.F_vcto).ThenBy(v => v.Factutipo_cod).ThenBy(v => v.N_factura).ThenBy(v => v.N_sec).ToArray<Vencimiento>(),
             p_filtros, p_orden, p_pagina, p_elementos);
 }

@@ -3,6 +3,7 @@
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.Api.Host.Tablas;
 using Dalrazo.Api.Procesos.B2B.Contextos;
+using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;
 using R = Dalrazo.Api.Abstracciones.B2B.Repositorios.IRepositorioDePedidosCompra;
 
@@ -55,7 +56,8 @@ public class RepositorioDePedidosCompra(ContextoSPYROVA p_bd, IHttpContextAccess
         Consulta.Aplica(Direcciones(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido), p_filtros, p_orden, p_pagina, p_elementos);
 
     public R.Direccion DameFichaDeDireccion(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod, int p_n_pedido, string p_tipo) =>
-        Direcciones(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido).FirstOrDefault(d => d.Tipo == p_tipo);
+        Direcciones(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido).FirstOrDefault(d => d.Tipo == p_tipo)
+            ?? throw new NoExisteException($"No existe la dirección {p_tipo} del pedido {p_n_pedido}");
 
     private IEnumerable<R.Linea> Lineas(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod, int p_n_pedido) =>
         Busca(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido) is not { } p ? [] :

@@ -338,7 +338,7 @@ public partial class RepositorioDePedidosVenta(ContextoSPYROVA p_bd, IHttpContex
             moneda.Cod, moneda.Descrip, p.Ggmenvio_cod ?? "",
             ModosEnvio.FirstOrDefault(m => m.Empgrupo_cod == p.Empgrupo_cod && m.Emp_cod == p.Emp_cod && m.Ggmenvio_cod == p.Ggmenvio_cod)?.Ggmenvio_des ?? "",
             p.Portpag, p.Atte, importes.Lineas, importes.Dto, importes.Impu, importes.Total, p.Hist_sn, p.Su_ref_ped,
-            null, null, null, p.Comentario, importes.Rec, moneda.Cod);
+            cliente?.ClasifCli1, cliente?.ClasifCli2, cliente?.ClasifCli3, p.Comentario, importes.Rec, moneda.Cod);
     }
 
     private Linea AModelo(LineaPedidoVenta l)

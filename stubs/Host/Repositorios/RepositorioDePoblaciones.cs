@@ -10,7 +10,11 @@ public class RepositorioDePoblaciones(ContextoSPYROVA p_bd) : IRepositorioDePobl
 {
     // Filters and order use the columns' names (paises_cod, paises_nom, provi_cod, provi_nom,
     // poblac_cod, poblac_nom, cod_postal).
-    private record Fila(string Paises_cod, string? Paises_nom, string Provi_cod, string? Provi_nom, string Poblac_cod, string Poblac_nom, string Cod_postal);
+    private record Fila(string Paises_cod, string? Paises_nom, string Provi_cod, string? Provi_nom, string Poblac_cod, string Poblac_nom, string Cod_postal)
+    {
+        /// <summary>The name as the towns' use case names it.</summary>
+        public string Nombre => Poblac_nom;
+    }
 
     public IEnumerable<IRepositorioDePoblaciones.Poblacion> DameLista(string? p_paises_cod, string? p_provi_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos)
     {

@@ -89,7 +89,7 @@ public partial class RepositorioDeUsuarios(ContextoSPYROVA p_bd) : IRepositorioD
     private Usuario? Fila(string p_email) =>
         Usuarios.FirstOrDefault(u => string.Equals(u.Email, p_email?.Trim(), StringComparison.OrdinalIgnoreCase));
 
-    /// <summary>Applies the patch to the stored row; the result must still be a valid user of the
+    /// <summary>Applies the patch to a copy of the stored row; the result must still be a valid user of the
     /// same e-mail, of a company and language that exist.</summary>
     private void Actualiza(string p_email, JsonPatchOperacion[] p_operaciones)
     {
@@ -97,7 +97,7 @@ public partial class RepositorioDeUsuarios(ContextoSPYROVA p_bd) : IRepositorioD
         Usuario nueva;
         try
         {
-            nueva = p_operaciones.Aplica(fila);
+            nueva = p_operaciones.Aplica(fila with { });
         }
         catch (Exception e) when (e is InvalidOperationException or InvalidCastException or FormatException or ArgumentException)
         {

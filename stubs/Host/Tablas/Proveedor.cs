@@ -57,4 +57,12 @@ public class Proveedor
     public int? Diapag4 { get; set; }
 
     public string Fin_mes_sn { get; set; } = "N";
+
+    /// <summary>The supplier's values of the classification types (filtros_clasificaciones,
+    /// clase PROVEEDOR) that the lists name clasifPro1..3.</summary>
+    public string? ClasifPro1 { get; set; }
+
+    public string? ClasifPro2 { get; set; }
+
+    public string? ClasifPro3 { get; set; }
 }

@@ -1,7 +1,7 @@
 // Stand-in of the ERP's users table ("usuarios"): one row per user of the web platform.
 namespace Dalrazo.Api.Host.Tablas;
 
-public class Usuario
+public record Usuario
 {
     public string Email { get; set; } = "";
 
