@@ -3,7 +3,8 @@ using System.Text;
 namespace Dalrazo.Api.Modulo.B2B.Tests;
 
 /// <summary>Sales delivery notes of DAL/01: notes 1001, 1002 and 1005 of customer 100, 1003 of
-/// customer 101 (both of agent 1) and 1004 of customer 200 (agent 2).</summary>
+/// customer 101 (both of agent 1) and 1004 of customer 200 (agent 2); 901 to 933, their invoiced
+/// history, of customers 100 and 200.</summary>
 public class AlbaranesVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
 {
     private const string Albaranes = "/albaranes-venta/DAL/01";
@@ -13,7 +14,8 @@ public class AlbaranesVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var lista = await p_servidor.Como(Servidor.Agente).GetAsync(Albaranes).Json();
 
-        Assert.Equal(["1005", "1003", "1002", "1001"], lista.Valores("n_albaran"));
+        Assert.Equal(["1005", "932", "1003", "1002", "930", "1001", "928", "926", "924", "922", "920", "918", "916", "914", "913", "912", "911", "910", "909", "908", "907", "906", "905", "904", "903", "902", "901"],
+            lista.Valores("n_albaran"));
     }
 
     [Fact]
@@ -130,10 +132,10 @@ public class AlbaranesVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         var respuesta = await p_servidor.Como(Servidor.Cliente).GetAsync($"{Albaranes}?elementos=1&pagina=2");
         var lista = await Task.FromResult(respuesta).Json();
 
-        Assert.Equal(["1002"], lista.Valores("n_albaran"));
+        Assert.Equal(["932"], lista.Valores("n_albaran"));
         Assert.EndsWith("?elementos=1&pagina=1", respuesta.Headers.GetValues("pagina-primera").Single());
         Assert.EndsWith("?elementos=1&pagina=1", respuesta.Headers.GetValues("pagina-anterior").Single());
         Assert.EndsWith("?elementos=1&pagina=3", respuesta.Headers.GetValues("pagina-siguiente").Single());
-        Assert.EndsWith("?elementos=1&pagina=3", respuesta.Headers.GetValues("pagina-ultima").Single());
+        Assert.EndsWith("?elementos=1&pagina=26", respuesta.Headers.GetValues("pagina-ultima").Single());
     }
 }

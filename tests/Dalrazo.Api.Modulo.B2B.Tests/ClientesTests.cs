@@ -56,6 +56,7 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
         var cliente = p_servidor.Como(Servidor.Agente);
 
         await cliente.PatchAsync("/clientes/DAL/101?emp_cod=01", Parche("/web", "https://ria.test")).Json();
+        await cliente.PatchAsync("/clientes/DAL/101?emp_cod=01", Parche("/ggclipr_cod", 999)).Json(400);
 
         Assert.Equal("https://ria.test", (await cliente.GetAsync("/clientes/DAL/101?emp_cod=01").Json()).GetProperty("web").GetString());
     }
@@ -69,7 +70,7 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
     [InlineData(Servidor.Proveedor, "/clientes/DAL/100/observaciones?emp_cod=01", 403)]
     [InlineData(Servidor.Cliente, "/clientes/DAL/999/indicadores/PEDIDOS-PDTES?emp_cod=01", 404)]
     [InlineData(Servidor.Agente, "/clientes/DAL/200/consumos?emp_cod=01", 403)]
-    [InlineData(Servidor.Cliente, "/clientes/DAL/100/consumos/TAL-500?emp_cod=01", 404)]
+    [InlineData(Servidor.Cliente, "/clientes/DAL/100/consumos/TAL-500?emp_cod=01&f_consumo_has=2026-09-30", 404)]
     [InlineData(Servidor.Cliente, "/clientes/DAL/100/contactos/COMPRAS/Nadie", 404)]
     public async Task UnClienteAjenoEs403YUnoDesconocido404(string p_email, string p_ruta, int p_estado)
     {
@@ -163,6 +164,8 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
 
         Assert.Equal("2", creada.GetProperty("rsocdir_cod").GetString());
         Assert.Equal("Rúa Nova 1", (await cliente.GetAsync("/clientes/DAL/101/direcciones/ENV").Json()).GetProperty("dir").GetString());
+        var leida = await cliente.GetAsync("/clientes/DAL/101/direcciones/ENV").Json();
+        Assert.Equal("A Coruña/España", $"{leida.GetProperty("provi_nom")}/{leida.GetProperty("paises_nom")}");
     }
 
     [Fact]
@@ -204,10 +207,10 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Theory]
-    [InlineData("OFERTAS-PDTES", 2)]
+    [InlineData("OFERTAS-PDTES", 1)]
     [InlineData("PEDIDOS-PDTES", 1)]
-    [InlineData("ALBARANES-PDTES", 2)]
-    [InlineData("FACTURAS-PDTES", 1)]
+    [InlineData("ALBARANES-PDTES", 1)]
+    [InlineData("FACTURAS-PDTES", 0)]
     public async Task LosIndicadoresCuentanLosDocumentosPendientes(string p_indicador, int p_valor)
     {
         var valor = await p_servidor.Como(Servidor.Cliente).GetAsync($"/clientes/DAL/100/indicadores/{p_indicador}?emp_cod=01").Json();
@@ -220,7 +223,7 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
     {
         var lista = await p_servidor.Como(Servidor.Cliente).GetAsync("/clientes/DAL/100/consumos?emp_cod=01&f_consumo_des=2026-01-01&orden=gaart_cod").Json();
 
-        Assert.Equal(["ARA-8", "TOR-M8", "TUE-M8"], lista.Valores("gaart_cod"));
+        Assert.Equal(["ARA-8", "TAL-500", "TOR-M8", "TUE-M8"], lista.Valores("gaart_cod"));
     }
 
     [Fact]
@@ -229,6 +232,6 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
         var consumo = await p_servidor.Como(Servidor.Cliente).GetAsync("/clientes/DAL/100/consumos/TUE-M8?emp_cod=01&f_consumo_has=2025-03-31").Json();
 
         Assert.Equal(330, consumo.GetProperty("cantidad_total").GetDecimal());
-        Assert.Equal(1002, consumo.GetProperty("n_albaran_ult_consumo").GetInt32());
+        Assert.Equal(903, consumo.GetProperty("n_albaran_ult_consumo").GetInt32());
     }
 }

@@ -41,12 +41,14 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     [Fact]
     public async Task CrearUnaOfertaLaNumeraYSumaSusLineas()
     {
+        var pendientes = (await Agente.GetAsync("/clientes/DAL/100/indicadores/OFERTAS-PDTES?emp_cod=01").Json()).GetInt32();
         var n_ofe = await NuevaOferta();
 
         var oferta = await Agente.GetAsync($"{Ofertas}/OV/{n_ofe}/revisiones/1").Json();
         Assert.Equal(1, oferta.GetProperty("n_revision").GetInt32());
         Assert.Equal("Ferretería Norte", oferta.GetProperty("ggclipr_nom").GetString());
         Assert.Equal(28m, oferta.GetProperty("importe_lineas").GetDecimal()); // 100 x 0.20 (its own price) + 100 x 0.08
+        Assert.Equal(pendientes + 1, (await Agente.GetAsync("/clientes/DAL/100/indicadores/OFERTAS-PDTES?emp_cod=01").Json()).GetInt32());
     }
 
     [Fact]

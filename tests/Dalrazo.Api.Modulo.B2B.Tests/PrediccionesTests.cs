@@ -37,7 +37,7 @@ public class PrediccionesTests(ServidorConMotores p_servidor) : IClassFixture<Se
     [Fact]
     public async Task UnClienteSinHistoriaNoTienePrediccion()
     {
-        var prediccion = await p_servidor.Como(Servidor.Agente).GetAsync("/clientes/DAL/101/predicciones?emp_cod=01").Json();
+        var prediccion = await p_servidor.Como(Servidor.Agente).GetAsync("/clientes/DAL/101/predicciones?emp_cod=02").Json();
 
         Assert.Empty(prediccion.GetProperty("prediccionesMensuales").EnumerateArray());
         Assert.Equal(0, prediccion.GetProperty("porcentajeIncremento").GetDecimal());
@@ -48,9 +48,9 @@ public class PrediccionesTests(ServidorConMotores p_servidor) : IClassFixture<Se
     {
         var prediccion = await p_servidor.Como(Servidor.Agente).GetAsync("/clientes/DAL/100/consumos/TOR-M8/predicciones?emp_cod=01").Json();
 
-        Assert.Equal(381.60m, prediccion.GetProperty("ventaAnual").GetDecimal());
-        Assert.InRange(prediccion.GetProperty("porcentajeVtaCliente").GetDecimal(), 66, 67);
-        Assert.True(prediccion.GetProperty("prediccionAnual").GetDecimal() > 381.60m);
+        Assert.Equal(569.10m, prediccion.GetProperty("ventaAnual").GetDecimal());
+        Assert.InRange(prediccion.GetProperty("porcentajeVtaCliente").GetDecimal(), 51, 52);
+        Assert.True(prediccion.GetProperty("prediccionAnual").GetDecimal() > 569.10m);
         Assert.Equal(35, prediccion.GetProperty("prediccionesMensuales").GetArrayLength());
     }
 
@@ -64,11 +64,11 @@ public class PrediccionesTests(ServidorConMotores p_servidor) : IClassFixture<Se
     }
 
     [Fact]
-    public async Task UnArticuloQueNuncaSeCompraConOtroNoTienePropuestos()
+    public async Task UnArticuloSoloProponeLosQueSeCompranConEl()
     {
         var propuestos = await p_servidor.Como(Servidor.Cliente).GetAsync("/articulos/DAL/TAL-500/propuestos?emp_cod=01").Json();
 
-        Assert.Empty(propuestos.EnumerateArray());
+        Assert.Equal(["ARA-8"], propuestos.Valores("gaart_cod")); // only AV 1004 holds TAL-500 with another article
     }
 
     [Theory]
@@ -77,7 +77,7 @@ public class PrediccionesTests(ServidorConMotores p_servidor) : IClassFixture<Se
     [InlineData(Servidor.Cliente, "/clientes/DAL/100/predicciones?emp_cod=01", 403)]
     [InlineData(Servidor.Agente, "/clientes/DAL/200/predicciones?emp_cod=01", 403)]
     [InlineData(Servidor.Agente, "/clientes/DAL/999/consumos/TOR-M8/predicciones?emp_cod=01", 404)]
-    [InlineData(Servidor.Agente, "/clientes/DAL/100/consumos/TAL-500/predicciones?emp_cod=01", 404)]
+    [InlineData(Servidor.Agente, "/clientes/DAL/101/consumos/TAL-500/predicciones?emp_cod=01", 404)]
     public async Task UnClienteAjenoEs403YUnoDesconocido404(string p_email, string p_ruta, int p_estado)
     {
         await p_servidor.Como(p_email).GetAsync(p_ruta).Json(p_estado);

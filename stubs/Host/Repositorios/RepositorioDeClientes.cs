@@ -23,7 +23,9 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
 
     private List<ObservacionCliente> Observaciones => p_bd.Tabla<ObservacionCliente>("observaciones_cliente");
 
-    private List<VentaCliente> Ventas => p_bd.Tabla<VentaCliente>("ventas_cliente");
+    private List<AlbaranVenta> Albaranes => p_bd.Tabla<AlbaranVenta>("albaranes_venta");
+
+    private List<LineaAlbaranVenta> LineasAlbaran => p_bd.Tabla<LineaAlbaranVenta>("lineas_albaranes_venta");
 
     private List<Articulo> Articulos => p_bd.Tabla<Articulo>("articulos");
 
@@ -105,8 +107,14 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
         return codigo;
     }
 
-    public void Actualiza(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, JsonPatchOperacion[] p_peticion) =>
-        Parchea(Fila(p_empgrupo_cod, p_ggclipr_cod)!, p_peticion);
+    /// <summary>Patches the customer; a patch that changes its key is a bad request (the unit of work drops its writes).</summary>
+    public void Actualiza(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, JsonPatchOperacion[] p_peticion)
+    {
+        var cliente = Fila(p_empgrupo_cod, p_ggclipr_cod)!;
+        Parchea(cliente, p_peticion);
+        if ((cliente.Empgrupo_cod, cliente.Ggclipr_cod) != (p_empgrupo_cod, p_ggclipr_cod))
+            throw new ParametrosIncorrectosException($"No se puede cambiar el código del cliente {p_ggclipr_cod}");
+    }
 
     // Contacts.
     private ContactoCliente? FilaContacto(string p_empgrupo_cod, int p_ggclipr_cod, string p_contactip_cod, string p_nombre) =>
@@ -164,6 +172,8 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
         {
             Empgrupo_cod = p_empgrupo_cod, Ggclipr_cod = p_ggclipr_cod, Tipo = p_tipo, Rsocdir_cod = codigo.ToString(), Rsocdir_nom = p_rsocdir_nom,
             Dir = p_dir, Cod_postal = p_cod_postal, Poblac_cod = p_poblac_cod, Poblac_nom = p_poblac_nom, Provi_cod = p_provi_cod, Paises_cod = p_paises_cod,
+            Provi_nom = p_bd.Tabla<Provincia>("provincias").FirstOrDefault(p => p.Paises_cod == p_paises_cod && p.Provi_cod == p_provi_cod)?.Provi_nom,
+            Paises_nom = p_bd.Tabla<Pais>("paises").FirstOrDefault(p => p.Paises_cod == p_paises_cod)?.Paises_nom,
             Telefono = p_telefono, Email = p_email ?? "", Telefax = p_telefax,
         });
     }
@@ -205,30 +215,39 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
         }
     }
 
-    // Indicators: the customer's pending documents of each kind.
+    // Indicators: the customer's pending documents of each kind, as their own routes show them:
+    // offers whose last revision is open, orders and delivery notes pending, invoices with due dates
+    // still to collect.
     public object DameIndicador(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string p_indicador)
     {
-        var documento = p_indicador switch
+        bool DelCliente(string p_grupo, string p_empresa, int p_cliente) => p_grupo == p_empgrupo_cod && p_empresa == p_emp_cod && p_cliente == p_ggclipr_cod;
+        return p_indicador switch
         {
-            "OFERTAS-PDTES" => "OFE",
-            "PEDIDOS-PDTES" => "PED",
-            "ALBARANES-PDTES" => "ALB",
-            "FACTURAS-PDTES" => "FAC",
+            "OFERTAS-PDTES" => p_bd.Tabla<OfertaVenta>("ofertas_venta").Where(o => DelCliente(o.Empgrupo_cod, o.Emp_cod, o.Ggclipr_cod))
+                .GroupBy(o => (o.Ggofetip_cod, o.N_ofe)).Count(g => g.MaxBy(o => o.N_revision)!.Ggestado_cod == "PEN"),
+            "PEDIDOS-PDTES" => p_bd.Tabla<PedidoVenta>("pedidos_venta").Count(p => DelCliente(p.Empgrupo_cod, p.Emp_cod, p.Ggclipr_cod) && p.Ggestado_cod == "PEN"),
+            "ALBARANES-PDTES" => Albaranes.Count(a => DelCliente(a.Empgrupo_cod, a.Emp_cod, a.Ggclipr_cod) && a.Ggestado_cod == "PEN"),
+            "FACTURAS-PDTES" => p_bd.Tabla<FacturaVenta>("facturas_venta").Count(f => DelCliente(f.Empgrupo_cod, f.Emp_cod, f.Ggclipr_cod)
+                && p_bd.Tabla<VencimientoFacturaVenta>("vencimientos_facturas_venta").Any(v => v.Empgrupo_cod == f.Empgrupo_cod && v.Emp_cod == f.Emp_cod
+                    && v.Factutipo_cod == f.Factutipo_cod && v.N_factura == f.N_factura && v.Situacion == "PENDIENTE")),
             _ => throw new ParametrosIncorrectosException($"No existe el indicador {p_indicador}"),
         };
-        return VentasDe(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod).Where(v => v.Documento == documento && v.Pendiente)
-            .Select(v => (v.Tipo, v.Numero)).Distinct().Count();
     }
 
     // Consumption: the articles delivered to the customer (delivery note lines).
-    private IEnumerable<VentaCliente> VentasDe(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod) =>
-        Ventas.Where(v => v.Empgrupo_cod == p_empgrupo_cod && v.Emp_cod == p_emp_cod && v.Ggclipr_cod == p_ggclipr_cod);
+    private record Venta(string Tipo, int Numero, DateTime Fecha, string Gaart_cod, decimal Cantidad, decimal Precio, decimal Importe, string Monedas_cod);
+
+    /// <summary>The lines of the company's delivery notes, of the customer when one is given.</summary>
+    private IEnumerable<Venta> VentasDe(string p_empgrupo_cod, string p_emp_cod, int? p_ggclipr_cod) =>
+        Albaranes.Where(a => a.Empgrupo_cod == p_empgrupo_cod && a.Emp_cod == p_emp_cod && (p_ggclipr_cod is null || a.Ggclipr_cod == p_ggclipr_cod))
+            .Join(LineasAlbaran, a => (a.Empgrupo_cod, a.Emp_cod, a.Ggalbtip_cod, a.N_albaran), l => (l.Empgrupo_cod, l.Emp_cod, l.Ggalbtip_cod, l.N_albaran),
+                (a, l) => new Venta(a.Ggalbtip_cod, a.N_albaran, a.F_albaran, l.Gaart_cod, l.C_uni1, l.Pr_precio, Importes.DeLinea(l.C_uni1, l.Pr_precio, l.Pj_dtomed), a.Monedas_cod));
 
     private IEnumerable<IRepositorioDeClientes.Consumo> Consumos(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime p_des, DateTime p_has, string p_formatoImagen)
     {
         var monedas = p_bd.Tabla<IRepositorioDeMonedas.Moneda>("monedas");
         return VentasDe(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod)
-            .Where(v => v.Documento == "ALB" && v.Fecha >= p_des && v.Fecha <= p_has)
+            .Where(v => v.Fecha >= p_des && v.Fecha <= p_has)
             .GroupBy(v => v.Gaart_cod)
             .Select(g =>
             {
@@ -255,14 +274,14 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
 
     public IEnumerable<IRepositorioDeClientes.VentaMensual> DameListaVentasMensuales(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, string? p_gaart_cod) =>
         VentasDe(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod)
-            .Where(v => v.Documento == "ALB" && (p_gaart_cod is null || v.Gaart_cod == p_gaart_cod))
+            .Where(v => p_gaart_cod is null || v.Gaart_cod == p_gaart_cod)
             .GroupBy(v => new DateTime(v.Fecha.Year, v.Fecha.Month, 1))
             .OrderBy(g => g.Key)
-            .Select(g => new IRepositorioDeClientes.VentaMensual(g.Key, g.Sum(v => v.Cantidad), g.Sum(v => v.Cantidad * v.Precio)))
+            .Select(g => new IRepositorioDeClientes.VentaMensual(g.Key, g.Sum(v => v.Cantidad), g.Sum(v => v.Importe)))
             .ToArray();
 
     public IEnumerable<string[]> DameListaArticulosPorAlbaran(string p_empgrupo_cod, string p_emp_cod) =>
-        Ventas.Where(v => v.Empgrupo_cod == p_empgrupo_cod && v.Emp_cod == p_emp_cod && v.Documento == "ALB")
+        VentasDe(p_empgrupo_cod, p_emp_cod, null)
             .GroupBy(v => (v.Tipo, v.Numero))
             .Select(g => g.Select(v => v.Gaart_cod).Distinct().ToArray())
             .ToArray();
