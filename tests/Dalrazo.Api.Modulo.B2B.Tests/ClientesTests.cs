@@ -163,8 +163,8 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
         var creada = await cliente.PostAsJsonAsync("/clientes/DAL/101/direcciones/ENV?emp_cod=01", new { rsocdir_nom = "Obra", dir = "Rúa Nova 1", cod_postal = "15002", poblac_cod = "15030", poblac_nom = "A Coruña", provi_cod = "15", paises_cod = "ES", telefono = "981000102", email = "obra@construccionesria.test" }).Json(201);
 
         Assert.Equal("2", creada.GetProperty("rsocdir_cod").GetString());
-        Assert.Equal("Rúa Nova 1", (await cliente.GetAsync("/clientes/DAL/101/direcciones/ENV").Json()).GetProperty("dir").GetString());
         var leida = await cliente.GetAsync("/clientes/DAL/101/direcciones/ENV").Json();
+        Assert.Equal("Rúa Nova 1", leida.GetProperty("dir").GetString());
         Assert.Equal("A Coruña/España", $"{leida.GetProperty("provi_nom")}/{leida.GetProperty("paises_nom")}");
     }
 
