@@ -55,11 +55,11 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Clientes
                 // runs only for a customer that exists and is permitted.
                 switch (verificacionCliente)
                 {
-                    case IVerificacionCliente.NoExiste:
+                    case IVerificacionCliente.ClienteNoExiste:
                         // The messages come from the ConsumosDameFicha resources, so both use
                         // cases show the same wording for a missing or forbidden customer.
                         throw new NoExisteException(string.Format(RCLC_ConsumosDameFicha.ClienteNoExiste, p_ggclipr_cod));
-                    case IVerificacionCliente.NoPermitido:
+                    case IVerificacionCliente.EmpresaNoPermitida:
                         throw new NoPermitidoException(string.Format(RCLC_ConsumosDameFicha.ClienteNoPermitido, p_ggclipr_cod));
                     case IVerificacionCliente.Ok:
                         // Open dates become unbounded: a missing start uses DateTime.MinValue and
