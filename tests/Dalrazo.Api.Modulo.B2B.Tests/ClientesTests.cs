@@ -130,6 +130,17 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Fact]
+    public async Task RenombrarUnContactoDevuelveElNombreNuevo()
+    {
+        var cliente = p_servidor.Como(Servidor.Cliente);
+        await cliente.PostAsJsonAsync("/clientes/DAL/100/contactos", new { contactip_cod = "LOGISTICA", nombre = "Noa", telefono = "981000114", email = "noa@ferreterianorte.test" }).Json(201);
+
+        var contacto = await cliente.PatchAsync("/clientes/DAL/100/contactos/LOGISTICA/Noa", Parche("/nombre", "Noa Rey")).Json();
+
+        Assert.Equal("Noa Rey", contacto.GetProperty("nombre").GetString());
+    }
+
+    [Fact]
     public async Task BorrarUnContactoLoQuita()
     {
         var cliente = p_servidor.Como(Servidor.Cliente);

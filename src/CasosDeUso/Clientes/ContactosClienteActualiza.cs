@@ -45,9 +45,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Clientes
                         // may have changed it.
                         string nombre = repositorio.ActualizaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre, p_valores);
                         IRepositorioDeClientes.Contacto contacto = repositorio.DameContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, nombre);
-                        // The returned code and name are the ones passed in, while phone and email
-                        // come from the stored row.
-                        return new IContactosClienteActualiza.Contacto(p_contactip_cod, p_nombre, contacto.Telefono, (Email)contacto.Email);
+                        // The returned code is the one passed in and the name is the updated one,
+                        // while phone and email come from the stored row.
+                        return new IContactosClienteActualiza.Contacto(p_contactip_cod, nombre, contacto.Telefono, (Email)contacto.Email);
                     case IRepositorioDeClientes.VerificacionCliente.ClienteNoExiste:
                         // Thrown inside the unit of work, so nothing done in it is kept.
                         throw new NoExisteException(string.Format(Recursos.CasosDeUso.Clientes.ContactosClienteActualiza.NoExiste, p_ggclipr_cod));
