@@ -40,12 +40,12 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Clientes
 				// The customer check uses only the group code and customer code; the company code
 				// is used only for the indicator read.
 				VerificacionCliente verificacionCliente = repositorio.VerificaClienteCompleto(p_empgrupo_cod, p_ggclipr_cod);
-				if (verificacionCliente != VerificacionCliente.OK)
+				if (verificacionCliente != VerificacionCliente.Correcto)
 				{
-					if (verificacionCliente == VerificacionCliente.NO_EXISTE) throw new NoExisteException(string.Format(Recursos.CasosDeUso.Clientes.IndicadoresClienteDameValor.NoExiste, p_ggclipr_cod));
-					if (verificacionCliente == VerificacionCliente.NO_PERMITIDO) throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.Clientes.IndicadoresClienteDameValor.NoPermitido, p_ggclipr_cod));
+					if (verificacionCliente == VerificacionCliente.NoExiste) throw new NoExisteException(string.Format(Recursos.CasosDeUso.Clientes.IndicadoresClienteDameValor.NoExiste, p_ggclipr_cod));
+					if (verificacionCliente == VerificacionCliente.NoPermitido) throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.Clientes.IndicadoresClienteDameValor.NoPermitido, p_ggclipr_cod));
 
-					// Any check result other than OK, NO_EXISTE or NO_PERMITIDO raises
+					// Any check result other than Correcto, NoExiste or NoPermitido raises
 					// NotSupportedException.
 					throw new NotSupportedException();
 				}
