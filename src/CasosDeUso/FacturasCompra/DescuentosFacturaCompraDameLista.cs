@@ -37,7 +37,7 @@ public class DescuentosFacturaCompraDameLista : IDescuentosFacturaCompraDameList
             {
                 IRepositorioDeFacturasCompra.VerificacionFactura.NoExiste => throw new NoExisteException(string.Format(Recursos.CasosDeUso.FacturasCompra.DescuentosFacturaCompraDameLista.NoExiste, p_n_factura)),
                 IRepositorioDeFacturasCompra.VerificacionFactura.NoPermitido => throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.FacturasCompra.DescuentosFacturaCompraDameLista.NoPermitido, p_n_factura)),
-                IRepositorioDeFacturasCompra.VerificacionFactura.Existe => repositorio.DameListaDescuentosFacturas(p_empgrupo_cod, p_emp_cod, p_factutipo_cod, p_n_factura, p_filtros, p_orden, p_pagina, p_elementos).ToArray(),
+                IRepositorioDeFacturasCompra.VerificacionFactura.Correcta => repositorio.DameListaDescuentosFacturas(p_empgrupo_cod, p_emp_cod, p_factutipo_cod, p_n_factura, p_filtros, p_orden, p_pagina, p_elementos).ToArray(),
                 _ => throw new NotSupportedException()
             };
         });
