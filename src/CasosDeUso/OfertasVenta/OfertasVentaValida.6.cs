@@ -108,14 +108,14 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
 					)
 				.ToArray()
 			);
-			foreach ((_, int v_capitulo, LineaValida v_lineaValidada, int v_linea) in v_lineaValidadaArticulo)
+			foreach ((_, int v_capitulo, LineaValida v_lineaValidada, int v_linea) in v_lineaValidadaArticulo.Reverse())
 			{
 				// An empty article code means the article no longer exists, so the whole line is
 				// removed and its other fields are not checked.
 				if (string.IsNullOrEmpty(v_lineaValidada.Gaart_cod))
 				{
-					// Chapter and line positions come from the model as received, not from the
-					// model after earlier patches.
+					// Chapter and line positions come from the model as received; lines are visited
+					// last to first so earlier removes never shift a later patch's position.
 					yield return JsonPatchOperacion.Remove($"/capitulos/{v_capitulo}/lineas/{v_linea}");
 					continue;
 				}
@@ -138,7 +138,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
 
 				if (p_modelo.Capitulos[v_capitulo].Lineas[v_linea].F_entrprev != v_lineaValidada.F_entrprev)
 					yield return
-						JsonPatchOperacion.Replace($"/capitulos/{v_capitulo}/lineas/{v_linea}/F_entrprev", v_lineaValidada.F_entrprev)
+						JsonPatchOperacion.Replace($"/capitulos/{v_capitulo}/lineas/{v_linea}/f_entrprev", v_lineaValidada.F_entrprev)
 					;
 			}
 		}
