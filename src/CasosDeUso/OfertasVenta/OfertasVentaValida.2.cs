@@ -107,7 +107,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
 
                 if (p_modelo.Capitulos[v_indiceCapitulo].Lineas[v_indiceLinea].F_entrprev != v_linea.F_entrprev)
                 {
-                    yield return JsonPatchOperacion.Replace($"/capitulos/{v_indiceCapitulo}/lineas/{v_indiceLinea}/F_entrprev", v_linea.F_entrprev);
+                    yield return JsonPatchOperacion.Replace($"/capitulos/{v_indiceCapitulo}/lineas/{v_indiceLinea}/f_entrprev", v_linea.F_entrprev);
                 }
             }
         }

@@ -99,35 +99,38 @@ public partial class OfertasVentaValida : IOfertasVentaValida
             return repositorio.DameLineasOfertaValida(p_empgrupo_cod, p_emp_cod,p_modelo.Ggofetip_cod, p_modelo.N_ofe, p_modelo.N_revision, v_f_ofePeticion);
         });
         
+        var v_removidas = new List<(int, int)>();
         for (int i = 0; i < v_lineas.Length; i++)
         {
             var linea = v_lineas[i];
-            // Item2 and Item4 are the chapter and line positions inside the model, used both to
-            // read the current line and to build the patch path.
+            // Item2 and Item4 are the chapter and line positions inside the model, used to read
+            // the current line and, shifted by earlier removes, to build the patch path.
             var v_gcap = linea.Item2;
             var v_linNuevo = linea.Item3;
             var v_glin = linea.Item4;
+            int v_glinPatch = v_glin - v_removidas.Count(r => r.Item1 == v_gcap && r.Item2 < v_glin);
 
             if (string.IsNullOrEmpty(v_linNuevo.Gaart_cod))
             {
                 // After a remove step, the price and date checks for that line are skipped, since
                 // the line no longer exists in the patched document.
-                operacion = JsonPatchOperacion.Remove($"/capitulos/{v_gcap}/lineas/{v_glin}");
+                operacion = JsonPatchOperacion.Remove($"/capitulos/{v_gcap}/lineas/{v_glinPatch}");
+                v_removidas.Add((v_gcap, v_glin));
                 yield return operacion;
                 continue;
             }
 
             if (p_modelo.Capitulos[v_gcap].Lineas[v_glin].Pr_precio != v_linNuevo.Pr_precio)
             {
-                operacion = JsonPatchOperacion.Replace($"/capitulos/{v_gcap}/lineas/{v_glin}/pr_precio",v_linNuevo.Pr_precio);
+                operacion = JsonPatchOperacion.Replace($"/capitulos/{v_gcap}/lineas/{v_glinPatch}/pr_precio",v_linNuevo.Pr_precio);
                 yield return operacion;
             }
 
             if (p_modelo.Capitulos[v_gcap].Lineas[v_glin].F_entrprev != v_linNuevo.F_entrprev)
             {
-                // This path ends in "F_entrprev", while the article check writes "/f_entrprev" for
+                // This path ends in "f_entrprev", as the article check writes "/f_entrprev" for
                 // the same field.
-                operacion = JsonPatchOperacion.Replace($"/capitulos/{v_gcap}/lineas/{v_glin}/F_entrprev",v_linNuevo.F_entrprev);
+                operacion = JsonPatchOperacion.Replace($"/capitulos/{v_gcap}/lineas/{v_glinPatch}/f_entrprev",v_linNuevo.F_entrprev);
                 yield return operacion;
             }
         }
