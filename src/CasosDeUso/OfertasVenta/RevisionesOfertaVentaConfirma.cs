@@ -127,9 +127,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
                         {
                             // Si han realizado la oferta un usuario de tipo cliente o agente, solo obtenemos los datos del usuario registrado
                             IRepositorioDeUsuarios.Usuario v_ficha_usuario = repositorioUsuarios.DameUsuario(usuario.Email);
-                            // This list always has one entry, even if the user lookup returns
+                            // This list has one entry, or none if the user lookup returns
                             // nothing for the email.
-                            v_usuarios = new[] { v_ficha_usuario };
+                            v_usuarios = v_ficha_usuario == null ? Array.Empty<IRepositorioDeUsuarios.Usuario>() : new[] { v_ficha_usuario };
                         }
 
                         // Recipients are resolved inside the unit of work but emailed only after
