@@ -79,7 +79,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
 
       // Patch paths use the position of each line in p_modelo.Lineas, so lineas must stay in the
       // same order and length as the request lines; the Select that built it keeps both.
-      foreach ((IRepositorioDeDocumentos.LineaValida p_linea, int p_indice) in lineas.Select((p_linea, p_indice) => (p_linea, p_indice)))
+      foreach ((IRepositorioDeDocumentos.LineaValida p_linea, int p_indice) in lineas.Select((p_linea, p_indice) => (p_linea, p_indice)).Reverse())
       {
 
         IRepositorioDeDocumentos.LineaValida v_linea = p_linea;
@@ -90,8 +90,8 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
         if (string.IsNullOrEmpty (v_linea.Gaart_cod))
         {
 
-          // Later operations still use the original indexes, so after a removal the paths of
-          // following lines point one position earlier when the patch is applied in order.
+          // Lines are walked from last to first, so a removal never shifts the indexes of the
+          // lines still to be handled when the patch is applied in order.
           yield return JsonPatchOperacion.Remove($"/lineas/{v_indice}");
           continue;
 
@@ -117,7 +117,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
         if (p_modelo.Lineas![v_indice].F_entrprev != v_linea.F_entrprev)
         {
           
-          yield return JsonPatchOperacion.Replace($"/lineas/{v_indice}/F_entrprev", v_linea.F_entrprev);
+          yield return JsonPatchOperacion.Replace($"/lineas/{v_indice}/f_entrprev", v_linea.F_entrprev);
 
         }
 
@@ -337,7 +337,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
         if (p_modelo.Lineas![v_indice].F_entrprev != v_linea.F_entrprev)
         {
           
-          yield return JsonPatchOperacion.Replace($"/lineas/{v_indice}/F_entrprev", v_linea.F_entrprev);
+          yield return JsonPatchOperacion.Replace($"/lineas/{v_indice}/f_entrprev", v_linea.F_entrprev);
 
         }
 
