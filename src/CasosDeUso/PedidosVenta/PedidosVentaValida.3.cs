@@ -166,7 +166,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
 
             // completa modifica precio
             var lineaDevuelta = unidadDeTrabajo.Ejecuta(() =>
-            repositorioDePedidosVenta.Verificapedido(p_empgrupo_cod, p_emp_cod, p_modelo.Ggpedtip_cod, p_modelo.N_pedido.Value, IRepositorioDePedidosVenta.Permite.Todos) switch
+            (v_n_lin != null
+                ? repositorioDePedidosVenta.VerificaLinea(p_empgrupo_cod, p_emp_cod, p_modelo.Ggpedtip_cod, p_modelo.N_pedido.Value, v_n_lin.Value, IRepositorioDePedidosVenta.Permite.Todos)
+                : repositorioDePedidosVenta.Verificapedido(p_empgrupo_cod, p_emp_cod, p_modelo.Ggpedtip_cod, p_modelo.N_pedido.Value, IRepositorioDePedidosVenta.Permite.Todos)) switch
             {
                 IRepositorioDePedidosVenta.VerificacionPedido.Correcto => repositorioDePedidosVenta.ActualizaLineaValidacion(p_empgrupo_cod, p_emp_cod, p_modelo.Ggpedtip_cod, p_modelo.N_pedido.Value,
                                                                 v_n_lin,
