@@ -480,8 +480,8 @@ public partial class PedidosVentaValida(
 
     /// <summary>
     /// The price path is the line path with its last segment replaced by aftarlit_pre. The lookup
-    /// receives both the old and the requested order type together with the current warehouse; the
-    /// warehouse recomputed above is accepted but not passed to it.
+    /// receives both the old and the requested order type together with the warehouse recomputed
+    /// above.
     /// </summary>
     private JsonPatchOperacion _buscaClientesExisteRemplaza(string                 p_ruta
                                                           , string                 p_ggpedtip_cod
@@ -495,7 +495,7 @@ public partial class PedidosVentaValida(
                () => unidadDeTrabajo.DaoBuscadorDeLineasDePedido.BuscaDetalleLineaPorTarifaTipoDePedido(
                                                                                                         p_ggpedtip_cod
                                                                                                       , p_ggpedtip_codPeticion
-                                                                                                      , p_gaalmnom_cod)));
+                                                                                                      , p_gaalmnom_codOperacion)));
 
     private JsonPatchOperacion _cambiaModoEnvio(string c_ruta, string v_ggmenvio_codPeticion)
     { return JsonPatchOperacion.Replace((new RutaJson(c_ruta)).SubePadre().Evalua("/gaalmnom_cod").ToString(),
@@ -523,10 +523,10 @@ public partial class PedidosVentaValida(
         // invoice fields are added.
         if (v_serie != 0)
         {
-            yield return JsonPatchOperacion.Add("serieDocumento"     , v_serie);
-            yield return JsonPatchOperacion.Add("nroFactura"         , v_nrofra);
-            yield return JsonPatchOperacion.Add("nroFacturaExternoMin", v_franexmin);
-            yield return JsonPatchOperacion.Add("nroFacturaExternoMax", v_franexmax);
+            yield return JsonPatchOperacion.Add("/serieDocumento"     , v_serie);
+            yield return JsonPatchOperacion.Add("/nroFactura"         , v_nrofra);
+            yield return JsonPatchOperacion.Add("/nroFacturaExternoMin", v_franexmin);
+            yield return JsonPatchOperacion.Add("/nroFacturaExternoMax", v_franexmax);
         }
 
         (int v_albaran
@@ -540,9 +540,9 @@ public partial class PedidosVentaValida(
         // whatever happened with the invoice.
         if (v_serieAlbaran != 0)
         {
-            yield return JsonPatchOperacion.Add("serieAlbaran"  , v_serieAlbaran);
-            yield return JsonPatchOperacion.Add("nroAlbaranCom" , v_nroAlbaranCom);
-            yield return JsonPatchOperacion.Add("nroAlbaranEnv" , v_nroAlbaranEnv);
+            yield return JsonPatchOperacion.Add("/serieAlbaran"  , v_serieAlbaran);
+            yield return JsonPatchOperacion.Add("/nroAlbaranCom" , v_nroAlbaranCom);
+            yield return JsonPatchOperacion.Add("/nroAlbaranEnv" , v_nroAlbaranEnv);
         }
 
         string v_dirclifac =  unidadDeTrabajo.Ejecuta(() => unidadDeTrabajo.DaoBuscadorEstadosFactura.BuscaDireccionPorEstado(v_ggestado_codPeticion));
