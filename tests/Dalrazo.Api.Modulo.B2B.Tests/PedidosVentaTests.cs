@@ -255,6 +255,26 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Theory]
+    [InlineData(null)]
+    [InlineData(1)]
+    public async Task UnaFechaNuevaQuitaLaLineaSinArticuloYReprecioLaSiguiente(int? p_n_pedido)
+    {
+        var pedido = await p_servidor.Como(Servidor.Agente).PostAsJsonAsync($"{Ruta}/validaciones", new
+        {
+            pedido = new
+            {
+                ggpedtip_cod = "PV", n_pedido = p_n_pedido, ggclipr_cod = 100, f_pedido = "2026-12-01", portpag = "PAGADOS",
+                lineas = new object[] { new { n_lin = 1, gaart_cod = "NOPE", c_uni1 = 5 }, new { n_lin = 2, gaart_cod = "TOR-M8", c_uni1 = 10, pr_precio = 9.99 } },
+            },
+            operaciones = new object[] { new { op = "replace", path = "/f_pedido", value = "2026-12-02" } },
+        }).Json();
+
+        var lineas = pedido.GetProperty("lineas");
+        Assert.Equal(["TOR-M8"], lineas.Valores("gaart_cod"));
+        Assert.Equal(0.20m, lineas[0].GetProperty("pr_precio").GetDecimal());
+    }
+
+    [Theory]
     [InlineData("NOPE", 5, 404)]
     [InlineData("TOR-M8", 0, 400)]
     public async Task UnaLineaNoValidaNoCreaElPedido(string p_gaart_cod, int p_c_uni1, int p_estado)

@@ -425,7 +425,7 @@ public partial class PedidosVentaValida : IPedidosVentaValida
 
         // Each result is paired with its position so the generated paths point at the same line in
         // p_modelo.Lines.
-        foreach (var (v_linea, v_indice) in v_lineasPedidos.Select((p_linea, p_indice) => (p_linea, p_indice)))
+        foreach (var (v_linea, v_indice) in v_lineasPedidos.Select((p_linea, p_indice) => (p_linea, p_indice)).Reverse())
         {
             if (string.IsNullOrEmpty(v_linea.Gaart_cod))
             {
@@ -451,7 +451,7 @@ public partial class PedidosVentaValida : IPedidosVentaValida
                 if (p_modelo.Lineas![v_indice].F_entrprev != v_linea.F_entrprev)
                 {
                     yield return JsonPatchOperacion
-                        .Replace($"/lineas/{v_indice}/F_entrprev", v_linea.F_entrprev);
+                        .Replace($"/lineas/{v_indice}/f_entrprev", v_linea.F_entrprev);
                 }
             }
         }
