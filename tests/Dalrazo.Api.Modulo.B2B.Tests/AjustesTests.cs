@@ -128,11 +128,12 @@ public class AjustesTests(Servidor p_servidor) : IClassFixture<Servidor>
     }
 
     [Theory]
-    [InlineData("CW", "OV,XX", "El tipo de oferta 'XX' no existe.")]
-    [InlineData("OV", "OV", "El tipo de oferta del carrito 'OV' no puede estar en la lista de tipos de oferta.")]
-    public async Task UnosAjustesIncoherentesSon400(string p_carrito, string p_tiposOferta, string p_mensaje)
+    [InlineData("DOCUMENTOS", "CW", "OV,XX", "El tipo de oferta 'XX' no existe.")]
+    [InlineData("DOCUMENTOS", "OV", "OV", "El tipo de oferta del carrito 'OV' no puede estar en la lista de tipos de oferta.")]
+    [InlineData("documentos", "OV", "OV", "El tipo de oferta del carrito 'OV' no puede estar en la lista de tipos de oferta.")]
+    public async Task UnosAjustesIncoherentesSon400(string p_seccion, string p_carrito, string p_tiposOferta, string p_mensaje)
     {
-        var problema = await p_servidor.Como(Servidor.Admin).PutAsync("/secciones-ajustes/DAL/01/DOCUMENTOS", Documentos(p_carrito, p_tiposOferta.Split(','))).Json(400);
+        var problema = await p_servidor.Como(Servidor.Admin).PutAsync($"/secciones-ajustes/DAL/01/{p_seccion}", Documentos(p_carrito, p_tiposOferta.Split(','))).Json(400);
 
         Assert.Equal(p_mensaje, problema.GetProperty("detail").GetString());
     }

@@ -109,9 +109,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.SeccionesAjuste
                 throw new ParametrosIncorrectosException();
             }
 
-            // This comparison is case-sensitive, unlike the schema lookup: a request for
-            // "documentos" passes the schema but skips the cross-checks.
-            if (p_id == "DOCUMENTOS")
+            // This comparison ignores case, like the schema lookup, so any casing of
+            // "documentos" runs the cross-checks.
+            if (string.Equals(p_id, "DOCUMENTOS", StringComparison.OrdinalIgnoreCase))
             {
                 ValidaDatosDocumentos(p_empgrupo_cod, p_emp_cod, peticionJson);
             }
