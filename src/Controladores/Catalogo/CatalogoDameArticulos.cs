@@ -20,7 +20,7 @@ public class CatalogoDameArticulosFormatoImagenExtensiones
     /// </summary>
     public static Abstracciones.B2B.CasosDeUso.Catalogo.ICatalogoDameArticulos.FormatoImagen? AModeloDeCasoDeUso (CatalogoDameArticulosFormatoImagen? p_valor)
     {
-        return (p_valor.HasValue ? AModeloDeCasoDeUso (p_valor.Value) : default);
+        return (p_valor.HasValue ? AModeloDeCasoDeUso (p_valor.Value) : (Abstracciones.B2B.CasosDeUso.Catalogo.ICatalogoDameArticulos.FormatoImagen?) null);
     }
     
     /// <summary>
