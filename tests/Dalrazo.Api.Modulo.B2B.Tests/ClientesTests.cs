@@ -177,6 +177,11 @@ public class ClientesTests(Servidor p_servidor) : IClassFixture<Servidor>
         var leida = await cliente.GetAsync("/clientes/DAL/101/direcciones/ENV").Json();
         Assert.Equal("Rúa Nova 1", leida.GetProperty("dir").GetString());
         Assert.Equal("A Coruña/España", $"{leida.GetProperty("provi_nom")}/{leida.GetProperty("paises_nom")}");
+
+        var sinEmail = await cliente.PostAsJsonAsync("/clientes/DAL/101/direcciones/FAC?emp_cod=01", new { rsocdir_nom = "Oficina", dir = "Rúa Nova 2", cod_postal = "15002", poblac_cod = "15030", poblac_nom = "A Coruña", provi_cod = "15", paises_cod = "ES", telefono = "981000103" }).Json(201);
+        Assert.Equal(System.Text.Json.JsonValueKind.Null, sinEmail.GetProperty("email").ValueKind);
+        Assert.Equal(System.Text.Json.JsonValueKind.Null, (await cliente.GetAsync("/clientes/DAL/101/direcciones/FAC").Json()).GetProperty("email").ValueKind);
+        Assert.Equal(["SOC", "ENV", "FAC"], (await cliente.GetAsync("/clientes/DAL/101/direcciones").Json()).Valores("tipo"));
     }
 
     [Fact]

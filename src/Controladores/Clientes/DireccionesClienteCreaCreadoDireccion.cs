@@ -88,8 +88,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
             // address.
             if (p_valor is null) return default;
 
-            // Email is passed through ToString() while every other field is copied as it stands. A
-            // null Email would therefore throw here rather than reach the reply.
+            // Email goes through ToString(); a null Email is copied as null like the other fields.
             return new DireccionesClienteCreaCreadoDireccion(
                 p_rsocdir_cod: p_valor.Rsocdir_cod,
                 p_rsocdir_nom: p_valor.Rsocdir_nom,
@@ -100,7 +99,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
                 p_provi_cod: p_valor.Provi_cod,
                 p_paises_cod: p_valor.Paises_cod,
                 p_telefono: p_valor.Telefono,
-                p_email: p_valor.Email.ToString(),
+                p_email: p_valor.Email?.ToString(),
                 p_telefax: p_valor.Telefax);
         }
 

@@ -108,8 +108,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
             // A null business address gives a null reply rather than an empty object.
             if (p_valor is null) return default;
 
-            // Email is passed through ToString(). A null Email in the business address would throw
-            // here instead of producing a reply with no email.
+            // Email goes through ToString(); a null Email is copied as null like the other fields.
             return new DireccionesClienteDameFichaOkDireccion(
                 p_tipo: p_valor.Tipo,
                 p_rsocdir_cod: p_valor.Rsocdir_cod,
@@ -123,7 +122,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
                 p_paises_cod: p_valor.Paises_cod,
                 p_paises_nom: p_valor.Paises_nom,
                 p_telefono: p_valor.Telefono,
-                p_email: p_valor.Email.ToString(),
+                p_email: p_valor.Email?.ToString(),
                 p_telefax: p_valor.Telefax);
         }
 

@@ -106,8 +106,8 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
             // business layer sends any.
             if (p_valor is null) return default;
 
-            // Email goes through ToString(), so a null Email throws here while other null fields
-            // are copied as null.
+            // Email goes through ToString(); a null Email is copied as null like the other
+            // fields.
             return new DireccionesClienteDameListaOkDireccion(
                 p_tipo: p_valor.Tipo,
                 p_rsocdir_cod: p_valor.Rsocdir_cod,
@@ -121,7 +121,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Clientes
                 p_paises_cod: p_valor.Paises_cod,
                 p_paises_nom: p_valor.Paises_nom,
                 p_telefono: p_valor.Telefono,
-                p_email: p_valor.Email.ToString(),
+                p_email: p_valor.Email?.ToString(),
                 p_telefax: p_valor.Telefax);
         }
 

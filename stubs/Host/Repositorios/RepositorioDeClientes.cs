@@ -174,7 +174,7 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
             Dir = p_dir, Cod_postal = p_cod_postal, Poblac_cod = p_poblac_cod, Poblac_nom = p_poblac_nom, Provi_cod = p_provi_cod, Paises_cod = p_paises_cod,
             Provi_nom = p_bd.Tabla<Provincia>("provincias").FirstOrDefault(p => p.Paises_cod == p_paises_cod && p.Provi_cod == p_provi_cod)?.Provi_nom,
             Paises_nom = p_bd.Tabla<Pais>("paises").FirstOrDefault(p => p.Paises_cod == p_paises_cod)?.Paises_nom,
-            Telefono = p_telefono, Email = p_email ?? "", Telefax = p_telefax,
+            Telefono = p_telefono, Email = p_email, Telefax = p_telefax,
         });
     }
 
@@ -183,7 +183,7 @@ public partial class RepositorioDeClientes(ContextoSPYROVA p_bd, IHttpContextAcc
         var direccion = FilaDireccion(p_empgrupo_cod, p_ggclipr_cod, p_tipo)
             ?? throw new NoExisteException($"No existe la dirección {p_tipo} del cliente {p_ggclipr_cod}");
         Parchea(direccion, p_valores);
-        (direccion.Empgrupo_cod, direccion.Ggclipr_cod, direccion.Tipo, direccion.Email) = (p_empgrupo_cod, p_ggclipr_cod, p_tipo, direccion.Email ?? "");
+        (direccion.Empgrupo_cod, direccion.Ggclipr_cod, direccion.Tipo) = (p_empgrupo_cod, p_ggclipr_cod, p_tipo);
     }
 
     public void BorraDireccion(string p_empgrupo_cod, int p_ggclipr_cod, string p_tipo)

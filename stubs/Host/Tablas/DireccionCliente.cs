@@ -32,7 +32,7 @@ public class DireccionCliente
 
     public string? Telefono { get; set; }
 
-    public string Email { get; set; } = "";
+    public string? Email { get; set; }
 
     public string? Telefax { get; set; }
 }
