@@ -128,7 +128,10 @@ public class ComprasTests(Servidor p_servidor) : IClassFixture<Servidor>
     [Fact]
     public async Task UnaLineaDelPedido()
     {
-        Assert.Equal(95.00m, (await Lee("/pedidos-compra/DAL/01/PC/2/lineas/1")).GetProperty("importe").GetDecimal());
+        var linea = await Lee("/pedidos-compra/DAL/01/PC/2/lineas/1");
+
+        Assert.Equal(95.00m, linea.GetProperty("importe").GetDecimal());
+        Assert.Equal("2026-12-20", linea.GetProperty("f_entrprev").GetString());
     }
 
     [Fact]

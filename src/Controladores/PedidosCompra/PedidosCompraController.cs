@@ -445,7 +445,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.PedidosCompra
             // Whatever the use case does for a line that is not found decides the response,
             // because no not-found handling is added here.
             ILineasPedidoCompraDameFicha.Linea ficha = p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido, p_n_lin);
-            return this.Ok(ficha);
+            return this.Ok(LineasPedidoCompraDameFichaOkLinea.DeModeloDeCasoDeUso(ficha));
         }
     }
 }
