@@ -174,7 +174,8 @@ public class Buscador: IBuscador, IDisposable
         var query = parser.Parse(p_textoBusca);
         // The reader is taken from the writer with deletes applied, so a search made during a
         // rebuild sees its uncommitted state.
-        var busqueda = new IndexSearcher(indexWriter.GetReader(true));
+        using var lector = indexWriter.GetReader(true);
+        var busqueda = new IndexSearcher(lector);
         // At most 300 hits are ever gathered, so pages beyond that are empty; with 100 per page
         // only pages 1 to 3 can return results.
         var resultados = busqueda.Search(query, 300).ScoreDocs;
