@@ -30,7 +30,7 @@ public class Buscador: IBuscador, IDisposable
     private readonly IUnidadDeTrabajo unidadDeTrabajo;
     private readonly string empgrupo_cod;
     private readonly string emp_cod;
-    private readonly string cutureInfo;
+    private readonly string cultureInfo;
     private readonly IMarkdown markdown;
 
     public Buscador(
@@ -46,7 +46,7 @@ public class Buscador: IBuscador, IDisposable
         unidadDeTrabajo = p_unidadDeTrabajo;
         empgrupo_cod = p_empgrupo_cod;
         emp_cod = p_emp_cod;
-        cutureInfo = p_cultureInfo;
+        cultureInfo = p_cultureInfo;
 
         version = LuceneVersion.LUCENE_48;
         var analyzer = new SpanishAnalyzer(version);
@@ -74,7 +74,7 @@ public class Buscador: IBuscador, IDisposable
     public void Indexar()
     {
         // One rebuild at a time: the start-up rebuild and a requested one share this writer.
-        lock (indexWriter) IndexarArticulos(empgrupo_cod, emp_cod, cutureInfo);
+        lock (indexWriter) IndexarArticulos(empgrupo_cod, emp_cod, cultureInfo);
     }
 
     private void IndexarArticulos(
