@@ -39,7 +39,7 @@ public class TiposAlbaranVentaController : ControllerBase
 
 		// The group code is passed through unchanged; only filters and order are parsed before the
 		// call.
-		var iActionResult = 
+		return
 			TiposAlbaranVentaDameListaOld(
 				p_empgrupo_cod: p_empgrupo_cod,
 				p_filtros: Condicion.Crea(p_filtros),
@@ -47,8 +47,6 @@ public class TiposAlbaranVentaController : ControllerBase
 				p_pagina: p_pagina,
 				p_elementos: p_elementos,
 				p_casoDeUso: p_casoDeUso);
-
-		return iActionResult;
 	}
 
 	private IActionResult TiposAlbaranVentaDameListaOld(

@@ -39,15 +39,13 @@ public class TiposClasificacionArticuloController : ControllerBase
 
 		// The raw query strings are turned into Condicion and Ordenacion here, so the private
 		// method and the use case only ever see parsed values.
-		var iActionResult = 
+		return
 			TiposClasificacionArticuloDameListaOld(
 				p_filtros: Condicion.Crea(p_filtros),
 				p_orden: Ordenacion.Crea(p_orden),
 				p_pagina: p_pagina,
 				p_elementos: p_elementos,
 				p_casoDeUso: p_casoDeUso);
-
-		return iActionResult;
 	}
 
 	private IActionResult TiposClasificacionArticuloDameListaOld(

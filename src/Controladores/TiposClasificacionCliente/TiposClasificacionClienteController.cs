@@ -55,9 +55,7 @@ public class TiposClasificacionClienteController: ControllerBase
         if (!this.ModelState.IsValid) return this.BadRequest(this.ModelState);
 
         // Missing query values still produce Condicion and Ordenacion objects built from null.
-        var respuesta = this.TiposClasificacionClienteDameListaOld(Condicion.Crea(p_filtros!), Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
-
-        return respuesta;
+        return this.TiposClasificacionClienteDameListaOld(Condicion.Crea(p_filtros!), Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
     }
 
     /// <summary>

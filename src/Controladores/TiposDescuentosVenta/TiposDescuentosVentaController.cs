@@ -57,10 +57,8 @@ public class TiposDescuentosVentaController: ControllerBase
         if (!this.ModelState.IsValid) return this.BadRequest(this.ModelState);
 
         // Condicion and Ordenacion are built even when their query values are absent.
-        var respuesta = this.TiposDescuentosVentaDameListaOld(Condicion.Crea(p_filtros!),
+        return this.TiposDescuentosVentaDameListaOld(Condicion.Crea(p_filtros!),
             Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
-
-        return respuesta;
     }
 
     /// <summary>

@@ -57,9 +57,7 @@ public class TiposEstadoClienteController: ControllerBase
 
         // Null filtros and orden still reach Crea; the ! operator does not change the value at
         // runtime.
-        var respuesta = this.TiposEstadoClienteDameListaOld(Condicion.Crea(p_filtros!), Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
-
-        return respuesta;
+        return this.TiposEstadoClienteDameListaOld(Condicion.Crea(p_filtros!), Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
     }
 
     /// <summary>

@@ -59,10 +59,8 @@ public class TiposFacturaVentaController: ControllerBase
         if (!this.ModelState.IsValid) return this.BadRequest(this.ModelState);
 
         // The group company code goes first, matching the parameter order Ejecuta expects.
-        var respuesta = this.TiposFacturaVentaDameListaOld(p_empgrupo_cod, Condicion.Crea(p_filtros!),
+        return this.TiposFacturaVentaDameListaOld(p_empgrupo_cod, Condicion.Crea(p_filtros!),
             Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
-
-        return respuesta;
     }
 
     /// <summary>

@@ -57,9 +57,7 @@ public class TiposObservacionArticuloController: ControllerBase
 
         // The null-forgiving operators only silence nullable warnings: a request without filtros
         // or orden still passes null to Condicion.Crea and Ordenacion.Crea.
-        var respuesta = this.TiposObservacionArticuloDameListaOld(Condicion.Crea(p_filtros!), Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
-
-        return respuesta;
+        return this.TiposObservacionArticuloDameListaOld(Condicion.Crea(p_filtros!), Ordenacion.Crea(p_orden!), p_pagina, p_elementos, p_casoDeUso!);
     }
 
     /// <summary>

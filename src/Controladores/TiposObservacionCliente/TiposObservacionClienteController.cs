@@ -43,13 +43,12 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.TiposObservacionCliente
 
 			// There is no route key here, so only filtering, sorting and paging reach the use
 			// case. pagina defaults to 1 and a missing elementos stays null.
-			var realizado = this.TiposObservacionClienteDameListaOld(
+			return this.TiposObservacionClienteDameListaOld(
 				Condicion.Crea(p_filtros),
 				Ordenacion.Crea(p_orden),
 				p_pagina,
 				p_elementos,
 				p_casoDeUso);
-			return realizado;
 		}
 
 		private IActionResult TiposObservacionClienteDameListaOld(

@@ -45,13 +45,12 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.TiposObservacionOferta
 
 			// Filtros and orden are parsed into Condicion and Ordenacion. pagina falls back to 1
 			// when omitted, and elementos stays null.
-			var realizado = this.TiposObservacionOfertaDameListaOld(
+			return this.TiposObservacionOfertaDameListaOld(
 				Condicion.Crea(p_filtros),
 				Ordenacion.Crea(p_orden),
 				p_pagina,
 				p_elementos,
 				p_casoDeUso);
-			return realizado;
 		}
 
 		private IActionResult TiposObservacionOfertaDameListaOld(

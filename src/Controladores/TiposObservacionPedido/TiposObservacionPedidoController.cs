@@ -43,13 +43,12 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.TiposObservacionPedido
 
 			// This lookup is not scoped by a route code, so only filter, sort and paging reach the
 			// use case. pagina defaults to 1 and elementos to null.
-			var realizado = this.TiposObservacionPedidoDameListaOld(
+			return this.TiposObservacionPedidoDameListaOld(
 				Condicion.Crea(p_filtros),
 				Ordenacion.Crea(p_orden),
 				p_pagina,
 				p_elementos,
 				p_casoDeUso);
-			return realizado;
 		}
 
 		private IActionResult TiposObservacionPedidoDameListaOld(

@@ -49,14 +49,13 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.ValoresClasificacionArticulo
 
 			// Filtros and orden are parsed before the call. A missing pagina becomes 1, while
 			// elementos stays null unless the client sends it.
-			var realizado = this.ValoresClasificacionArticuloDameListaOld(
+			return this.ValoresClasificacionArticuloDameListaOld(
 				p_gaclatip_cod,
 				Condicion.Crea(p_filtros),
 				Ordenacion.Crea(p_orden),
 				p_pagina,
 				p_elementos,
 				p_casoDeUso);
-			return realizado;
 		}
 
 		private IActionResult ValoresClasificacionArticuloDameListaOld(

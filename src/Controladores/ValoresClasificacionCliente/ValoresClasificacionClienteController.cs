@@ -50,14 +50,13 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.ValoresClasificacionCliente
 			// Raw filtros and orden strings become Condicion and Ordenacion here, so the use case
 			// never sees query text. pagina defaults to 1 when absent, and a missing elementos is
 			// passed on as null.
-			var realizado = this.ValoresClasificacionClienteDameListaOld(
+			return this.ValoresClasificacionClienteDameListaOld(
 				p_ggclatip_cod,
 				Condicion.Crea(p_filtros),
 				Ordenacion.Crea(p_orden),
 				p_pagina,
 				p_elementos,
 				p_casoDeUso);
-			return realizado;
 		}
 
 		private IActionResult ValoresClasificacionClienteDameListaOld(
