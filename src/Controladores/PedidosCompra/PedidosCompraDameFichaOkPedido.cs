@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Conversores;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra;
-using CasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra.IPedidosCompraDameFicha.Pedido;
+using ModeloDeCasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra.IPedidosCompraDameFicha.Pedido;
 
 /// <summary>
 /// PedidosCompraDameFichaOkPedido
@@ -299,7 +299,7 @@ public class PedidosCompraDameFichaOkPedido
     /// <param name="p_valor">Valor.</param>
     /// <returns>Valor restablecido.</returns>
     /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-    public static PedidosCompraDameFichaOkPedido? AModeloDeRespuesta (CasoDeUso? p_valor)
+    public static PedidosCompraDameFichaOkPedido? AModeloDeRespuesta (ModeloDeCasoDeUso? p_valor)
     {
         // A null use-case order yields a null response rather than an exception, so callers must
         // handle a null result.
@@ -349,7 +349,7 @@ public class PedidosCompraDameFichaOkPedido
     /// <param name="p_valor">Valor.</param>
     /// <returns>Valor restablecido.</returns>
     /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-    public static PedidosCompraDameFichaOkPedido? DeModeloDeCasoDeUso (CasoDeUso? p_valor)
+    public static PedidosCompraDameFichaOkPedido? DeModeloDeCasoDeUso (ModeloDeCasoDeUso? p_valor)
     {
         // This is only an alias for AModeloDeRespuesta, so both entry points give the same result,
         // including the same null and exception behaviour.
@@ -367,19 +367,19 @@ public class PedidosCompraDameFichaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoPortPag AModeloDeRespuesta (CasoDeUso.PedidoPortPag p_valor)
+        public static PedidoPortPag AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoPortPag p_valor)
         {
             // The switch works on the value by name, not by number, so the two enums may be
             // reordered independently without changing the result.
             switch (p_valor)
             {
-                case CasoDeUso.PedidoPortPag.Pagados:
+                case ModeloDeCasoDeUso.PedidoPortPag.Pagados:
                     return PedidoPortPag.Pagados;
-                case CasoDeUso.PedidoPortPag.Debidos:
+                case ModeloDeCasoDeUso.PedidoPortPag.Debidos:
                     return PedidoPortPag.Debidos;
-                case CasoDeUso.PedidoPortPag.Cargados:
+                case ModeloDeCasoDeUso.PedidoPortPag.Cargados:
                     return PedidoPortPag.Cargados;
-                case CasoDeUso.PedidoPortPag.Sin_determinar:
+                case ModeloDeCasoDeUso.PedidoPortPag.Sin_determinar:
                     return PedidoPortPag.Sin_determinar;
                 // An undefined value, such as a number cast into the enum, or a case added on the
                 // use-case side but not mapped here, ends up in this branch and is reported as a
@@ -395,7 +395,7 @@ public class PedidosCompraDameFichaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoPortPag? AModeloDeRespuesta (CasoDeUso.PedidoPortPag? p_valor)
+        public static PedidoPortPag? AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoPortPag? p_valor)
         {
             // In the nullable overload, null maps to null. Only a non-null value without a mapping
             // throws.
@@ -405,13 +405,13 @@ public class PedidosCompraDameFichaOkPedido
                 // the two overloads would translate the same value differently.
                 switch (p_valor.Value)
                 {
-                    case CasoDeUso.PedidoPortPag.Pagados:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Pagados:
                         return PedidoPortPag.Pagados;
-                    case CasoDeUso.PedidoPortPag.Debidos:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Debidos:
                         return PedidoPortPag.Debidos;
-                    case CasoDeUso.PedidoPortPag.Cargados:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Cargados:
                         return PedidoPortPag.Cargados;
-                    case CasoDeUso.PedidoPortPag.Sin_determinar:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Sin_determinar:
                         return PedidoPortPag.Sin_determinar;
                     default:
                         throw new ParametrosIncorrectosException ();
@@ -432,15 +432,15 @@ public class PedidosCompraDameFichaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoHistorico AModeloDeRespuesta (CasoDeUso.PedidoHistorico p_valor)
+        public static PedidoHistorico AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoHistorico p_valor)
         {
             // Only S and N are accepted. Any other underlying value is rejected rather than being
             // given a default.
             switch (p_valor)
             {
-                case CasoDeUso.PedidoHistorico.S:
+                case ModeloDeCasoDeUso.PedidoHistorico.S:
                     return PedidoHistorico.S;
-                case CasoDeUso.PedidoHistorico.N:
+                case ModeloDeCasoDeUso.PedidoHistorico.N:
                     return PedidoHistorico.N;
                 default:
                     throw new ParametrosIncorrectosException ();
@@ -453,7 +453,7 @@ public class PedidosCompraDameFichaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoHistorico? AModeloDeRespuesta (CasoDeUso.PedidoHistorico? p_valor)
+        public static PedidoHistorico? AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoHistorico? p_valor)
         {
             // Null passes through as null. A present value follows the same S and N rule as the
             // non-nullable overload.
@@ -461,9 +461,9 @@ public class PedidosCompraDameFichaOkPedido
             {
                 switch (p_valor.Value)
                 {
-                    case CasoDeUso.PedidoHistorico.S:
+                    case ModeloDeCasoDeUso.PedidoHistorico.S:
                         return PedidoHistorico.S;
-                    case CasoDeUso.PedidoHistorico.N:
+                    case ModeloDeCasoDeUso.PedidoHistorico.N:
                         return PedidoHistorico.N;
                     default:
                         throw new ParametrosIncorrectosException ();

@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Conversores;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra;
-using CasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra.IPedidosCompraDameLista.Pedido;
+using ModeloDeCasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra.IPedidosCompraDameLista.Pedido;
 
 /// <summary>
 /// PedidosCompraDameListaOkPedido
@@ -299,7 +299,7 @@ public class PedidosCompraDameListaOkPedido
     /// <param name="p_valor">Valor.</param>
     /// <returns>Valor restablecido.</returns>
     /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-    public static PedidosCompraDameListaOkPedido? AModeloDeRespuesta (CasoDeUso? p_valor)
+    public static PedidosCompraDameListaOkPedido? AModeloDeRespuesta (ModeloDeCasoDeUso? p_valor)
     {
         // A null list entry yields a null response item rather than an exception.
         if (p_valor is not null)
@@ -348,7 +348,7 @@ public class PedidosCompraDameListaOkPedido
     /// <param name="p_valor">Valor.</param>
     /// <returns>Valor restablecido.</returns>
     /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-    public static PedidosCompraDameListaOkPedido? DeModeloDeCasoDeUso (CasoDeUso? p_valor)
+    public static PedidosCompraDameListaOkPedido? DeModeloDeCasoDeUso (ModeloDeCasoDeUso? p_valor)
     {
         // This is only an alias for AModeloDeRespuesta, with the same null and exception
         // behaviour.
@@ -366,19 +366,19 @@ public class PedidosCompraDameListaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoPortPag AModeloDeRespuesta (CasoDeUso.PedidoPortPag p_valor)
+        public static PedidoPortPag AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoPortPag p_valor)
         {
             // The switch works on the value by name, not by number, so the two enums may be
             // reordered independently without changing the result.
             switch (p_valor)
             {
-                case CasoDeUso.PedidoPortPag.Pagados:
+                case ModeloDeCasoDeUso.PedidoPortPag.Pagados:
                     return PedidoPortPag.Pagados;
-                case CasoDeUso.PedidoPortPag.Debidos:
+                case ModeloDeCasoDeUso.PedidoPortPag.Debidos:
                     return PedidoPortPag.Debidos;
-                case CasoDeUso.PedidoPortPag.Cargados:
+                case ModeloDeCasoDeUso.PedidoPortPag.Cargados:
                     return PedidoPortPag.Cargados;
-                case CasoDeUso.PedidoPortPag.Sin_determinar:
+                case ModeloDeCasoDeUso.PedidoPortPag.Sin_determinar:
                     return PedidoPortPag.Sin_determinar;
                 // An undefined value, or a case added on the use-case side but not mapped here,
                 // ends up in this branch and is reported as a model violation.
@@ -393,7 +393,7 @@ public class PedidosCompraDameListaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoPortPag? AModeloDeRespuesta (CasoDeUso.PedidoPortPag? p_valor)
+        public static PedidoPortPag? AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoPortPag? p_valor)
         {
             // In the nullable overload, null maps to null. Only a non-null value without a mapping
             // throws.
@@ -403,13 +403,13 @@ public class PedidosCompraDameListaOkPedido
                 // the two overloads would translate the same value differently.
                 switch (p_valor.Value)
                 {
-                    case CasoDeUso.PedidoPortPag.Pagados:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Pagados:
                         return PedidoPortPag.Pagados;
-                    case CasoDeUso.PedidoPortPag.Debidos:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Debidos:
                         return PedidoPortPag.Debidos;
-                    case CasoDeUso.PedidoPortPag.Cargados:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Cargados:
                         return PedidoPortPag.Cargados;
-                    case CasoDeUso.PedidoPortPag.Sin_determinar:
+                    case ModeloDeCasoDeUso.PedidoPortPag.Sin_determinar:
                         return PedidoPortPag.Sin_determinar;
                     default:
                         throw new ParametrosIncorrectosException ();
@@ -430,15 +430,15 @@ public class PedidosCompraDameListaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoHistorico AModeloDeRespuesta (CasoDeUso.PedidoHistorico p_valor)
+        public static PedidoHistorico AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoHistorico p_valor)
         {
             // Only S and N are accepted. Any other underlying value is rejected rather than being
             // given a default.
             switch (p_valor)
             {
-                case CasoDeUso.PedidoHistorico.S:
+                case ModeloDeCasoDeUso.PedidoHistorico.S:
                     return PedidoHistorico.S;
-                case CasoDeUso.PedidoHistorico.N:
+                case ModeloDeCasoDeUso.PedidoHistorico.N:
                     return PedidoHistorico.N;
                 default:
                     throw new ParametrosIncorrectosException ();
@@ -451,7 +451,7 @@ public class PedidosCompraDameListaOkPedido
         /// <param name="p_valor">Valor.</param>
         /// <returns>Valor restablecido.</returns>
         /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-        public static PedidoHistorico? AModeloDeRespuesta (CasoDeUso.PedidoHistorico? p_valor)
+        public static PedidoHistorico? AModeloDeRespuesta (ModeloDeCasoDeUso.PedidoHistorico? p_valor)
         {
             // Null passes through as null. A present value follows the same S and N rule as the
             // non-nullable overload.
@@ -459,9 +459,9 @@ public class PedidosCompraDameListaOkPedido
             {
                 switch (p_valor.Value)
                 {
-                    case CasoDeUso.PedidoHistorico.S:
+                    case ModeloDeCasoDeUso.PedidoHistorico.S:
                         return PedidoHistorico.S;
-                    case CasoDeUso.PedidoHistorico.N:
+                    case ModeloDeCasoDeUso.PedidoHistorico.N:
                         return PedidoHistorico.N;
                     default:
                         throw new ParametrosIncorrectosException ();

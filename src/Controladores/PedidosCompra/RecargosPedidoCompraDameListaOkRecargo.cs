@@ -1,7 +1,7 @@
 namespace Dalrazo.Api.Modulo.B2B.Controladores.PedidosCompra;
 
 using System.Runtime.Serialization;
-using CasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra.IRecargosPedidoCompraDameLista.Recargo;
+using ModeloDeCasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosCompra.IRecargosPedidoCompraDameLista.Recargo;
 
 /// <summary>
 /// RecargosPedidoCompraDameListaOkRecargo
@@ -80,7 +80,7 @@ public class RecargosPedidoCompraDameListaOkRecargo
     /// <param name="p_valor">Valor.</param>
     /// <returns>Valor restablecido.</returns>
     /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-    public static RecargosPedidoCompraDameListaOkRecargo? AModeloDeRespuesta (CasoDeUso? p_valor)
+    public static RecargosPedidoCompraDameListaOkRecargo? AModeloDeRespuesta (ModeloDeCasoDeUso? p_valor)
     {
         // A null surcharge yields a null result. This type has no enum fields, so no exception is
         // raised during the conversion itself.
@@ -107,7 +107,7 @@ public class RecargosPedidoCompraDameListaOkRecargo
     /// <param name="p_valor">Valor.</param>
     /// <returns>Valor restablecido.</returns>
     /// <exception cref="ParametrosIncorrectosException">Violación del modelo.</exception>
-    public static RecargosPedidoCompraDameListaOkRecargo? DeModeloDeCasoDeUso (CasoDeUso? p_valor)
+    public static RecargosPedidoCompraDameListaOkRecargo? DeModeloDeCasoDeUso (ModeloDeCasoDeUso? p_valor)
     {
         // This is only an alias for AModeloDeRespuesta, with the same null handling.
         return AModeloDeRespuesta (p_valor);
