@@ -62,7 +62,7 @@ public class AlbaranesVentaDameFicha : IAlbaranesVentaDameFicha
 
         // Fields are copied one by one so that the order of the constructor arguments below can be
         // checked against them.
-        string ggalbtcod = resultado.Ggalbtip_cod;
+        string ggalbtip_cod = resultado.Ggalbtip_cod;
         string ggalbtip_des = resultado.Ggalbtip_des;
         int n_albaran = resultado.N_albaran;        
         int ggclipr_cod = resultado.Ggclipr_cod;
@@ -108,7 +108,7 @@ public class AlbaranesVentaDameFicha : IAlbaranesVentaDameFicha
         // come before the shipping method here, which is not the order used in the list use case.
         return new IAlbaranesVentaDameFicha.Albaran
         (
-            ggalbtcod,
+            ggalbtip_cod,
             ggalbtip_des,
             n_albaran,
             ggclipr_cod,

@@ -68,7 +68,7 @@ public class AlbaranesVentaDameLista : IAlbaranesVentaDameLista
                     {
                         // Each field is copied into a local so that the long positional
                         // constructor call below can be checked against it.
-                        string ggalbtcod = p.Ggalbtip_cod;
+                        string ggalbtip_cod = p.Ggalbtip_cod;
                         string ggalbtip_des = p.Ggalbtip_des;
                         int n_albaran = p.N_albaran;
                         int ggclipr_cod = p.Ggclipr_cod;
@@ -115,7 +115,7 @@ public class AlbaranesVentaDameLista : IAlbaranesVentaDameLista
                         // constructors must not be kept in step by copying one into the other.
                         return new IAlbaranesVentaDameLista.Resultados.ResultadosAlbaran
                         (
-                            ggalbtcod,
+                            ggalbtip_cod,
                             ggalbtip_des,
                             n_albaran,
                             ggclipr_cod,
