@@ -47,7 +47,7 @@ public class AlbaranVentaImprime : IAlbaranVentaImprime
 
     public byte[] EjecutaStream(string p_empgrupo_cod, string p_emp_cod, string p_ggalbtip_cod, int p_n_albaran)
     {
-        (IRepositorioDeImpresiones.Plantilla plantilla, string codigoSerie) = unidadDeTrabajo.Ejecuta
+        (IRepositorioDeImpresiones.Plantilla plantilla, string opcionInforme) = unidadDeTrabajo.Ejecuta
         (
             () =>
             {
@@ -107,7 +107,7 @@ public class AlbaranVentaImprime : IAlbaranVentaImprime
 
         // Printing goes ahead only when the report code is not empty; an empty code makes the
         // method return null instead of bytes.
-        if (!string.IsNullOrEmpty(codigoSerie))
+        if (!string.IsNullOrEmpty(opcionInforme))
         {
             {
                 // "V" and the two flags are fixed arguments of the printing call; output goes only
@@ -115,7 +115,7 @@ public class AlbaranVentaImprime : IAlbaranVentaImprime
                 resultado = UtilidadesImpresion.ImprimeAlbaran
                 (
                     controladorImpresion,
-                    codigoSerie,
+                    opcionInforme,
                     plantilla.PlantillaInforme,
                     p_empgrupo_cod,
                     p_emp_cod,
