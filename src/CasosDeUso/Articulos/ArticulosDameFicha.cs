@@ -39,7 +39,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Articulos
         /// </summary>
         public IArticulosDameFicha.Articulo Ejecuta(string p_empgrupo_cod, string p_emp_cod, string p_gaart_cod, int? p_ggclipr_cod)
         {
-            var p = unidadDeTrabajo.Ejecuta(() =>
+            var articulo = unidadDeTrabajo.Ejecuta(() =>
             {
                 if (p_ggclipr_cod != null)
                 {
@@ -83,28 +83,28 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Articulos
             });
 
             return new IArticulosDameFicha.Articulo(
-                p.Gaart_cod,
-                p.Gaart_des,
-                p.Gaartdes_des_md != null ? markdown.DameTextoPlano(p.Gaartdes_des_md, false) : markdown.DameTextoPlano(p.Gaartdes_des, false),
-                p.Pr_precio,
-                p.Descuento,
-                p.CantidadDisponible,
-                p.Disponibilidad,
-                p.F_disponible,
-                p.Imagen,
-                p.CantidadVendida,
-                p.Color,
-                p.ColorRgb,
-                p.Talla,
-                p.ClasifProd1,
-                p.ClasifProd2,
-                p.ClasifProd3,
-                p.ClasifProd4,
-                p.ClasifProd5,
-                p.Monedas_cod,
-                p.Monedas_des,
-                p.Monedas_iso,
-                p.Pr_neto);
+                articulo.Gaart_cod,
+                articulo.Gaart_des,
+                articulo.Gaartdes_des_md != null ? markdown.DameTextoPlano(articulo.Gaartdes_des_md, false) : markdown.DameTextoPlano(articulo.Gaartdes_des, false),
+                articulo.Pr_precio,
+                articulo.Descuento,
+                articulo.CantidadDisponible,
+                articulo.Disponibilidad,
+                articulo.F_disponible,
+                articulo.Imagen,
+                articulo.CantidadVendida,
+                articulo.Color,
+                articulo.ColorRgb,
+                articulo.Talla,
+                articulo.ClasifProd1,
+                articulo.ClasifProd2,
+                articulo.ClasifProd3,
+                articulo.ClasifProd4,
+                articulo.ClasifProd5,
+                articulo.Monedas_cod,
+                articulo.Monedas_des,
+                articulo.Monedas_iso,
+                articulo.Pr_neto);
         }
     }
 }
