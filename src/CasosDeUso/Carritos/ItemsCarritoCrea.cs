@@ -40,7 +40,7 @@ public class ItemsCarritoCrea(IUnidadDeTrabajo p_unidadDeTrabajo
 
         // All checks and the insert share one unit of work, so the article cannot change status
         // between check and insert.
-        var v_articulo = this.unidadDeTrabajo.Ejecuta(() =>
+        var v_item = this.unidadDeTrabajo.Ejecuta(() =>
         {
             this.verificaciones.VerificaEmpresa(p_empgrupo_cod, p_emp_cod);
             // Unlike the other cart use cases this check has no unit of work of its own and relies
@@ -74,7 +74,7 @@ public class ItemsCarritoCrea(IUnidadDeTrabajo p_unidadDeTrabajo
             throw v_excepcion;
         }
          );
-        return new(v_articulo.N_item, v_articulo.Gaart_cod, v_articulo.Gaart_des, v_articulo.Descrip, v_articulo.C_uni1, v_articulo.Gaunitip_uni1, v_articulo.Gaunitip_uni1_des, v_articulo.Pr_precio, v_articulo.Pj_dtomed, v_articulo.Importe, v_articulo.F_entrprev);
+        return new(v_item.N_item, v_item.Gaart_cod, v_item.Gaart_des, v_item.Descrip, v_item.C_uni1, v_item.Gaunitip_uni1, v_item.Gaunitip_uni1_des, v_item.Pr_precio, v_item.Pj_dtomed, v_item.Importe, v_item.F_entrprev);
     }
 
     private void ControlCarrito(string p_empgrupo_cod, string p_emp_cod)
