@@ -28,7 +28,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Carritos;
 public class CarritosConfirma( IUnidadDeTrabajo p_unidadDeTrabajo
                                 , IRepositorioDeCarritos p_repositorio
                                 , IRepositorioDePedidosVenta p_repositorioPedidos
-                                , IRepositorioDeUsuarios p_repositorioYo
+                                , IRepositorioDeUsuarios p_repositorioUsuarios
                                 , IRepositorioDeImpresiones p_repositorioImpresiones
                                 , UsuarioDePeticion p_usuario
                                 , IServicioDeAjustes p_ajustes
@@ -41,7 +41,7 @@ public class CarritosConfirma( IUnidadDeTrabajo p_unidadDeTrabajo
     private readonly IRepositorioDeCarritos repositorio = p_repositorio;
     private readonly IRepositorioDePedidosVenta repositorioPedidos = p_repositorioPedidos;
     private readonly IRepositorioDeImpresiones repositorioImpresiones = p_repositorioImpresiones;
-    private readonly IRepositorioDeUsuarios repositorioUsuarios = p_repositorioYo;
+    private readonly IRepositorioDeUsuarios repositorioUsuarios = p_repositorioUsuarios;
     private readonly UsuarioDePeticion usuario = p_usuario;
     private readonly IServicioDeAjustes ajustes = p_ajustes;
     private readonly IControladorImpresion controladorImpresion = p_controladorImpresion;
@@ -73,13 +73,13 @@ public class CarritosConfirma( IUnidadDeTrabajo p_unidadDeTrabajo
 
         // Printing never throws for template or print errors; on those the PDF comes back null and
         // the email goes out without it.
-        this.ImpresionPedido(p_empgrupo_cod, p_emp_cod, v_pedido, out var v_usuario, out var p_pdf);
+        this.ImpresionPedido(p_empgrupo_cod, p_emp_cod, v_pedido, out var v_usuario, out var v_pdf);
 
         System.Diagnostics.Trace.WriteLine("Procesando Envio de Email");
 
         // EnviaEmail swallows its own failures, so a confirmed order is returned even when no
         // email was sent.
-        this.EnviaEmail(p_Comentario, v_pedido, v_direccionEnvio, v_usuario, p_pdf);
+        this.EnviaEmail(p_Comentario, v_pedido, v_direccionEnvio, v_usuario, v_pdf);
 
         // Extension point for subclasses; runs after the email attempt and sees the final order
         // and shipping address.
