@@ -39,7 +39,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Clientes
         public IConsumosDameFicha.Articulo Ejecuta(string p_empgrupo_cod, string p_emp_cod, int p_ggclipr_cod, DateTime? p_f_consumo_des, DateTime? p_f_consumo_has, string p_gaart_cod, IConsumosDameFicha.FormatoImagen p_formatoImagen)
         {
             // Buscamos y devolvemos
-            IRepositorioDeClientes.Consumo px = unidadDeTrabajo.Ejecuta(() =>
+            IRepositorioDeClientes.Consumo consumo = unidadDeTrabajo.Ejecuta(() =>
             {
                 verificaciones.VerificaEmpresa(p_empgrupo_cod, p_emp_cod);
                 IVerificacionCliente verificacionCliente = repositorio.VerificaClienteCompleto(p_empgrupo_cod, p_ggclipr_cod);
@@ -63,9 +63,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Clientes
 
             // Devolvemos el resultado
             return new IConsumosDameFicha.Articulo(
-                px.Gaart_cod, px.Gaart_des, px.Gaart_des_des,
-                px.Pr_precio_ult_consumo, px.Cantidad_ult_consumo, px.Cantidad_Total, px.Ggalbtip_cod_ult_consumo, (decimal)px.N_albaran_ult_consumo, px.F_ult_consumo,
-                px.CantidadDisponible, px.Disponibilidad, px.F_disponible, px.Imagen, px.Color, px.ColorRGB, px.Talla, px.ClasifProd1, px.ClasifProd2, px.ClasifProd3, px.ClasifProd4, px.ClasifProd5, px.Monedas_cod, px.Monedas_des, px.Monedas_iso, px.Mes_mov
+                consumo.Gaart_cod, consumo.Gaart_des, consumo.Gaart_des_des,
+                consumo.Pr_precio_ult_consumo, consumo.Cantidad_ult_consumo, consumo.Cantidad_Total, consumo.Ggalbtip_cod_ult_consumo, (decimal)consumo.N_albaran_ult_consumo, consumo.F_ult_consumo,
+                consumo.CantidadDisponible, consumo.Disponibilidad, consumo.F_disponible, consumo.Imagen, consumo.Color, consumo.ColorRGB, consumo.Talla, consumo.ClasifProd1, consumo.ClasifProd2, consumo.ClasifProd3, consumo.ClasifProd4, consumo.ClasifProd5, consumo.Monedas_cod, consumo.Monedas_des, consumo.Monedas_iso, consumo.Mes_mov
             );
         } // Ejecuta
     } // ConsumosDameFicha
