@@ -1,5 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using RDalrazoApi = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Clientes.ObservacionesClienteActualiza;
+using RecursosObservacionesClienteActualiza = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Clientes.ObservacionesClienteActualiza;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
@@ -57,9 +57,9 @@ public class ObservacionesClienteActualiza : IObservacionesClienteActualiza
         switch (v_verificaCliente)
         {
             case R.IRepositorioDeClientes.VerificacionCliente.NoExiste:
-                throw new NoExisteException(String.Format(RDalrazoApi.NoExiste, p_ggclipr_cod));
+                throw new NoExisteException(String.Format(RecursosObservacionesClienteActualiza.NoExiste, p_ggclipr_cod));
             case R.IRepositorioDeClientes.VerificacionCliente.NoPermitido:
-                throw new NoPermitidoException(String.Format(RDalrazoApi.NoPermitido, p_ggclipr_cod));
+                throw new NoPermitidoException(String.Format(RecursosObservacionesClienteActualiza.NoPermitido, p_ggclipr_cod));
             case R.IRepositorioDeClientes.VerificacionCliente.Correcto:
                 break;
             default:

@@ -1,5 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using RDalrazoApi = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Clientes.ObservacionesClienteDameLista;
+using RecursosObservacionesClienteDameLista = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Clientes.ObservacionesClienteDameLista;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
@@ -62,9 +62,9 @@ public class ObservacionesClienteDameLista : IObservacionesClienteDameLista
         switch (v_verificaCliente)
         {
             case R.IRepositorioDeClientes.VerificacionCliente.NoExiste:
-                throw new NoExisteException(String.Format(RDalrazoApi.NoExiste, p_ggclipr_cod));
+                throw new NoExisteException(String.Format(RecursosObservacionesClienteDameLista.NoExiste, p_ggclipr_cod));
             case R.IRepositorioDeClientes.VerificacionCliente.NoPermitido:
-                throw new NoPermitidoException(String.Format(RDalrazoApi.NoPermitido, p_ggclipr_cod));
+                throw new NoPermitidoException(String.Format(RecursosObservacionesClienteDameLista.NoPermitido, p_ggclipr_cod));
             case R.IRepositorioDeClientes.VerificacionCliente.Correcto:
                 break;
             default:
