@@ -35,14 +35,12 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Ajustes
         public Abstracciones.B2B.CasosDeUso.Ajustes.IAjustesDameLista.Ajuste[] Ejecuta()
         {
             // This takes no company or filter arguments, so every caller gets the same full list.
-            var entidad = this.unidadDeTrabajo.Ejecuta(() =>
+            return this.unidadDeTrabajo.Ejecuta(() =>
             {
                 // The projection and ToArray run inside the unit of work, so all settings are read
                 // before it ends.
                 return this.repositorio.DameLista().Select(p => new Abstracciones.B2B.CasosDeUso.Ajustes.IAjustesDameLista.Ajuste(p.Categoria, p.Seccion)).ToArray();
             });
-
-            return entidad;
         }
     }
 }

@@ -38,15 +38,12 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Ajustes
         {
             // Warehouses are listed per company group. Filters, order, page and page size are
             // passed through unchanged and are not checked here.
-            var entidad = unidadDeTrabajo.Ejecuta(() =>
+            return unidadDeTrabajo.Ejecuta(() =>
             {
                 // The projection and ToArray both run inside the unit of work, so the returned
                 // array no longer depends on the repository.
                 return repositorio.DameLista(p_empgrupo_cod, p_filtros, p_orden, p_pagina, p_elementos).Select(p => new Abstracciones.B2B.CasosDeUso.Ajustes.IAjustesDameListaAlmacenes.Almacen(p.Cod, p.Descrip)).ToArray();
             });
-
-
-            return entidad;
         }
     }
 }

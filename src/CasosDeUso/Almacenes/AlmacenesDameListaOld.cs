@@ -27,11 +27,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Almacenes {
 
         public IAlmacenesDameListaOld.Almacen[] Ejecuta(string p_empgrupo_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
             // Mapping to Almacen and ToArray both happen inside the unit of work, so the result is
-            // already a finished array of code and description. The LinqToSql in the variable name
-            // does not describe its type.
-            var almacenesLinqToSql = this.unidadDeTrabajo.Ejecuta(() => 
+            // already a finished array of code and description.
+            return this.unidadDeTrabajo.Ejecuta(() => 
                 this.casoUsoDelegado.DameLista(p_empgrupo_cod, p_filtros, p_orden, p_pagina, p_elementos).Select(p => new IAlmacenesDameListaOld.Almacen(p.Cod, p.Descrip)).ToArray());
-            return almacenesLinqToSql;
         }
     }
 

@@ -29,9 +29,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Clientes
             {
                 var ggclipr_cod = this.repositorio.Crea(p_empgrupo_cod, p_emp_cod, p_ggclipr_nom, p_rsocial_cod, p_rsocial_nom, p_web, p_monedas_cod, p_idiomas_cod);
 
-                var resultado = this.repositorio.DameCliente(p_empgrupo_cod, p_emp_cod, ggclipr_cod, this.usuario.Usrnom_cod, this.usuario.Perfil, this.usuario.Xxx_cod);
-
-                return resultado;
+                return this.repositorio.DameCliente(p_empgrupo_cod, p_emp_cod, ggclipr_cod, this.usuario.Usrnom_cod, this.usuario.Perfil, this.usuario.Xxx_cod);
             }));
         }
 

@@ -73,7 +73,9 @@ public class ObservacionesClienteDameLista : IObservacionesClienteDameLista
         }
 
         // Devolvemos el resultado
-        var v_lista = this.repositorio.DameListaObservaciones(
+        // The list leaves the unit of work as returned by the repository. The projection to the
+        // public record happens after the work completes, so it runs outside that scope.
+        return this.repositorio.DameListaObservaciones(
             p_empgrupo_cod,
             p_emp_cod,
             p_ggclipr_cod,
@@ -82,8 +84,5 @@ public class ObservacionesClienteDameLista : IObservacionesClienteDameLista
             p_pagina,
             p_elementos
         );
-        // The list leaves the unit of work as returned by the repository. The projection to the
-        // public record happens after the work completes, so it runs outside that scope.
-        return v_lista;
     }).Select(p => new IObservacionesClienteDameLista.Observacion(p.Ggobstip_cod, p.Descrip, p.Comentario)).ToArray();
 }
