@@ -1,5 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using RDalrazoApi = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Clientes.ObservacionesClienteDameLista;
+using RecursosObservacionesClienteDameLista = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Clientes.ObservacionesClienteDameLista;
 using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Clientes;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
@@ -62,9 +62,9 @@ public class ObservacionesClienteDameLista : IObservacionesClienteDameLista
         switch (v_verificaCliente)
         {
             case R.IRepositorioDeClientes.VerificacionCliente.NoExiste:
-                throw new NoExisteException(String.Format(RDalrazoApi.NoExiste, p_ggclipr_cod));
+                throw new NoExisteException(String.Format(RecursosObservacionesClienteDameLista.NoExiste, p_ggclipr_cod));
             case R.IRepositorioDeClientes.VerificacionCliente.NoPermitido:
-                throw new NoPermitidoException(String.Format(RDalrazoApi.NoPermitido, p_ggclipr_cod));
+                throw new NoPermitidoException(String.Format(RecursosObservacionesClienteDameLista.NoPermitido, p_ggclipr_cod));
             case R.IRepositorioDeClientes.VerificacionCliente.Correcto:
                 break;
             default:
@@ -73,7 +73,9 @@ public class ObservacionesClienteDameLista : IObservacionesClienteDameLista
         }
 
         // Devolvemos el resultado
-        var v_lista = this.repositorio.DameListaObservaciones(
+        // The list leaves the unit of work as returned by the repository. The projection to the
+        // public record happens after the work completes, so it runs outside that scope.
+        return this.repositorio.DameListaObservaciones(
             p_empgrupo_cod,
             p_emp_cod,
             p_ggclipr_cod,
@@ -82,8 +84,5 @@ public class ObservacionesClienteDameLista : IObservacionesClienteDameLista
             p_pagina,
             p_elementos
         );
-        // The list leaves the unit of work as returned by the repository. The projection to the
-        // public record happens after the work completes, so it runs outside that scope.
-        return v_lista;
     }).Select(p => new IObservacionesClienteDameLista.Observacion(p.Ggobstip_cod, p.Descrip, p.Comentario)).ToArray();
 }
