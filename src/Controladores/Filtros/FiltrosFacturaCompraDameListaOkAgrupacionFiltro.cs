@@ -1,5 +1,5 @@
-using cdu = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosFacturaCompraDameLista;
-using mr = Dalrazo.Api.Modulo.B2B.Controladores.Filtros.FiltrosFacturaCompraDameListaOkAgrupacionFiltro;
+using CasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosFacturaCompraDameLista;
+using ModeloDeRespuesta = Dalrazo.Api.Modulo.B2B.Controladores.Filtros.FiltrosFacturaCompraDameListaOkAgrupacionFiltro;
 using System.Linq;
 using System.Text.Json.Serialization;
 
@@ -39,14 +39,14 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 			/// A null input returns null instead of throwing, so a null entry in the source list
 			/// becomes a null entry in the response array.
 			/// </summary>
-			public static mr.Filtro.OtrosCamposLista AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.OtrosCamposLista p_valor)
+			public static ModeloDeRespuesta.Filtro.OtrosCamposLista AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista p_valor)
 			{
 				if (p_valor != null)
 				{
-					return new mr.Filtro.OtrosCamposLista(
+					return new ModeloDeRespuesta.Filtro.OtrosCamposLista(
 						p_campo: p_valor.Campo,
 						p_descripcion: p_valor.Descripcion,
-						p_tipo: mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtrosExtensiones.AModeloDeRespuesta(p_valor.Tipo),
+						p_tipo: ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtrosExtensiones.AModeloDeRespuesta(p_valor.Tipo),
 						p_n_digitos: p_valor.N_digitos,
 						p_n_decimales: p_valor.N_decimales
 					);
@@ -57,7 +57,7 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 			/// <summary>
 			/// This is an alias of AModeloDeRespuesta with the same null and exception behaviour.
 			/// </summary>
-			public static mr.Filtro.OtrosCamposLista DeModeloDeCasoDeUso(cdu.AgrupacionFiltro.Filtro.OtrosCamposLista p_valor)
+			public static ModeloDeRespuesta.Filtro.OtrosCamposLista DeModeloDeCasoDeUso(CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista p_valor)
 			{
 				return AModeloDeRespuesta(p_valor);
 			}
@@ -65,7 +65,7 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 			public static class FiltrosFacturasTipoOtrosExtensiones
 			{
 				/// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException"></exception>
-				public static mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros p_valor)
+				public static ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros p_valor)
 				{
 					// The business-layer value is mapped by name, not by numeric value, so
 					// reordering either enum does not change the result. An unmapped or undefined
@@ -73,17 +73,17 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 					// conversion.
 					return p_valor switch
 					{
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha,
 						_ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException()
 					};
 				}
 
 				/// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException"></exception>
-				public static mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros? AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros? p_valor)
+				public static ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros? AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros? p_valor)
 				{
 					// A missing type stays missing: null returns null before the switch. Only a
 					// present but unmapped value throws.
@@ -91,11 +91,11 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 
 					return p_valor.Value switch
 					{
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje,
-						cdu.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha => mr.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Texto,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Numero,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Importe,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Porcentaje,
+						CasoDeUso.AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha => ModeloDeRespuesta.Filtro.OtrosCamposLista.FiltrosFacturasTipoOtros.Fecha,
 						_ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException()
 					};
 				}
@@ -137,11 +137,11 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 			/// <summary>
 			/// A null value returns null. Cod and Descrip are copied as references without checks.
 			/// </summary>
-			public static mr.Filtro.Valor AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.Valor p_valor)
+			public static ModeloDeRespuesta.Filtro.Valor AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.Valor p_valor)
 			{
 				if (p_valor != null)
 				{
-					return new mr.Filtro.Valor(
+					return new ModeloDeRespuesta.Filtro.Valor(
 						p_cod: p_valor.Cod,
 						p_descrip: p_valor.Descrip
 					);
@@ -152,7 +152,7 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 			/// <summary>
 			/// This is an alias of AModeloDeRespuesta.
 			/// </summary>
-			public static mr.Filtro.Valor DeModeloDeCasoDeUso(cdu.AgrupacionFiltro.Filtro.Valor p_valor)
+			public static ModeloDeRespuesta.Filtro.Valor DeModeloDeCasoDeUso(CasoDeUso.AgrupacionFiltro.Filtro.Valor p_valor)
 			{
 				return AModeloDeRespuesta(p_valor);
 			}
@@ -160,7 +160,7 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 		public static class FiltrosFacturaTipoExtensiones
 		{
 			/// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException"></exception>
-			public static mr.Filtro.FiltrosFacturaTipo AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo p_valor)
+			public static ModeloDeRespuesta.Filtro.FiltrosFacturaTipo AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo p_valor)
 			{
 				// This is the same one-to-one mapping as in OtrosCamposLista, kept as a separate
 				// type. A member added to the business-layer enum falls through to the discard arm
@@ -168,17 +168,17 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 				// member are added here.
 				return p_valor switch
 				{
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Texto => mr.Filtro.FiltrosFacturaTipo.Texto,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Numero => mr.Filtro.FiltrosFacturaTipo.Numero,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Importe => mr.Filtro.FiltrosFacturaTipo.Importe,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Porcentaje => mr.Filtro.FiltrosFacturaTipo.Porcentaje,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Fecha => mr.Filtro.FiltrosFacturaTipo.Fecha,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Texto => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Texto,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Numero => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Numero,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Importe => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Importe,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Porcentaje => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Porcentaje,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Fecha => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Fecha,
 					_ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException()
 				};
 			}
 
 			/// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException"></exception>
-			public static mr.Filtro.FiltrosFacturaTipo? AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo? p_valor)
+			public static ModeloDeRespuesta.Filtro.FiltrosFacturaTipo? AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo? p_valor)
 			{
 				// A null input yields null. Any other value follows the same mapping and exception
 				// as the non-nullable overload.
@@ -186,11 +186,11 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 
 				return p_valor.Value switch
 				{
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Texto => mr.Filtro.FiltrosFacturaTipo.Texto,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Numero => mr.Filtro.FiltrosFacturaTipo.Numero,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Importe => mr.Filtro.FiltrosFacturaTipo.Importe,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Porcentaje => mr.Filtro.FiltrosFacturaTipo.Porcentaje,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Fecha => mr.Filtro.FiltrosFacturaTipo.Fecha,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Texto => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Texto,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Numero => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Numero,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Importe => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Importe,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Porcentaje => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Porcentaje,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaTipo.Fecha => ModeloDeRespuesta.Filtro.FiltrosFacturaTipo.Fecha,
 					_ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException()
 				};
 			}
@@ -198,45 +198,45 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 		public static class FiltrosFacturaFormatoExtensiones
 		{
 			/// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException"></exception>
-			public static mr.Filtro.FiltrosFacturaFormato AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato p_valor)
+			public static ModeloDeRespuesta.Filtro.FiltrosFacturaFormato AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato p_valor)
 			{
 				// Every business-layer format maps to the response member with the same name. Any
 				// value not listed, including an undefined cast integer, throws
 				// ParametrosIncorrectosException instead of being passed through.
 				return p_valor switch
 				{
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Desde_hasta => mr.Filtro.FiltrosFacturaFormato.Desde_hasta,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista => mr.Filtro.FiltrosFacturaFormato.Lista,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica => mr.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta => mr.Filtro.FiltrosFacturaFormato.Lista_compacta,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica => mr.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Libre => mr.Filtro.FiltrosFacturaFormato.Libre,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Desde_hasta => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Desde_hasta,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Libre => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Libre,
 					_ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException()
 				};
 			}
 
 			/// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException"></exception>
-			public static mr.Filtro.FiltrosFacturaFormato? AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato? p_valor)
+			public static ModeloDeRespuesta.Filtro.FiltrosFacturaFormato? AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato? p_valor)
 			{
 				// A null input yields null without reaching the switch.
 				if (!p_valor.HasValue) return null;
 
 				return p_valor.Value switch
 				{
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Desde_hasta => mr.Filtro.FiltrosFacturaFormato.Desde_hasta,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista => mr.Filtro.FiltrosFacturaFormato.Lista,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica => mr.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta => mr.Filtro.FiltrosFacturaFormato.Lista_compacta,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica => mr.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada => mr.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada,
-					cdu.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Libre => mr.Filtro.FiltrosFacturaFormato.Libre,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Desde_hasta => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Desde_hasta,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_seleccion_unica_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Lista_compacta_seleccion_unica_paginada,
+					CasoDeUso.AgrupacionFiltro.Filtro.FiltrosFacturaFormato.Libre => ModeloDeRespuesta.Filtro.FiltrosFacturaFormato.Libre,
 					_ => throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException()
 				};
 			}
@@ -295,9 +295,9 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 		}
 
 		public string Campo { get; init; }
-		public mr.Filtro.OtrosCamposLista[] OtrosCampos { get; init; }
+		public ModeloDeRespuesta.Filtro.OtrosCamposLista[] OtrosCampos { get; init; }
 		public string Descripcion { get; init; }
-		public mr.Filtro.FiltrosFacturaTipo Tipo { get; init; }
+		public ModeloDeRespuesta.Filtro.FiltrosFacturaTipo Tipo { get; init; }
 		/// <summary>
 		/// N_digitos, N_decim and ValorMaximo are nullable, unlike N_digitos and N_decimales in
 		/// OtrosCamposLista, which are always present as ints.
@@ -305,25 +305,25 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 		public int? N_digitos { get; init; }
 		public int? N_decim { get; init; }
 		public string Campo_pad { get; init; }
-		public mr.Filtro.FiltrosFacturaFormato Formato { get; init; }
+		public ModeloDeRespuesta.Filtro.FiltrosFacturaFormato Formato { get; init; }
 		/// <summary>
 		/// Float keeps about seven significant digits, so a large or finely fractional maximum may
 		/// not round-trip exactly.
 		/// </summary>
 		public float? ValorMaximo { get; init; }
-		public mr.Filtro.Valor[] Valores { get; init; }
+		public ModeloDeRespuesta.Filtro.Valor[] Valores { get; init; }
 
 		public Filtro(
 			string p_campo,
-			mr.Filtro.OtrosCamposLista[] p_otrosCampos,
+			ModeloDeRespuesta.Filtro.OtrosCamposLista[] p_otrosCampos,
 			string p_descripcion,
-			mr.Filtro.FiltrosFacturaTipo p_tipo,
+			ModeloDeRespuesta.Filtro.FiltrosFacturaTipo p_tipo,
 			int? p_n_digitos,
 			int? p_n_decim,
 			string p_campo_pad,
-			mr.Filtro.FiltrosFacturaFormato p_formato,
+			ModeloDeRespuesta.Filtro.FiltrosFacturaFormato p_formato,
 			float? p_valorMaximo,
-			mr.Filtro.Valor[] p_valores)
+			ModeloDeRespuesta.Filtro.Valor[] p_valores)
 		{
 			this.Campo = p_campo;
 			this.OtrosCampos = p_otrosCampos;
@@ -341,24 +341,24 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 		/// A null filter returns null. Tipo and Formato are non-nullable here, so the non-nullable
 		/// mapping overloads are chosen and cannot return null.
 		/// </summary>
-		public static mr.Filtro AModeloDeRespuesta(cdu.AgrupacionFiltro.Filtro p_valor)
+		public static ModeloDeRespuesta.Filtro AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro.Filtro p_valor)
 		{
 			if (p_valor != null)
 			{
 				// Nested lists are mapped element by element. A null list stays null rather than
 				// becoming empty, and a null element becomes a null entry, so the order and length
 				// of OtrosCampos and Valores match the business layer.
-				return new mr.Filtro(
+				return new ModeloDeRespuesta.Filtro(
 					p_campo: p_valor.Campo,
-					p_otrosCampos: p_valor.OtrosCampos?.Select(p_valor_OtrosCampos_sub => { return mr.Filtro.OtrosCamposLista.AModeloDeRespuesta(p_valor_OtrosCampos_sub); }).ToArray(),
+					p_otrosCampos: p_valor.OtrosCampos?.Select(p_valor_OtrosCampos_sub => { return ModeloDeRespuesta.Filtro.OtrosCamposLista.AModeloDeRespuesta(p_valor_OtrosCampos_sub); }).ToArray(),
 					p_descripcion: p_valor.Descripcion,
-					p_tipo: mr.Filtro.FiltrosFacturaTipoExtensiones.AModeloDeRespuesta(p_valor.Tipo),
+					p_tipo: ModeloDeRespuesta.Filtro.FiltrosFacturaTipoExtensiones.AModeloDeRespuesta(p_valor.Tipo),
 					p_n_digitos: p_valor.N_digitos,
 					p_n_decim: p_valor.N_decim,
 					p_campo_pad: p_valor.Campo_pad,
-					p_formato: mr.Filtro.FiltrosFacturaFormatoExtensiones.AModeloDeRespuesta(p_valor.Formato),
+					p_formato: ModeloDeRespuesta.Filtro.FiltrosFacturaFormatoExtensiones.AModeloDeRespuesta(p_valor.Formato),
 					p_valorMaximo: p_valor.ValorMaximo,
-					p_valores: p_valor.Valores?.Select(p_valor_Valores_sub => { return mr.Filtro.Valor.AModeloDeRespuesta(p_valor_Valores_sub); }).ToArray()
+					p_valores: p_valor.Valores?.Select(p_valor_Valores_sub => { return ModeloDeRespuesta.Filtro.Valor.AModeloDeRespuesta(p_valor_Valores_sub); }).ToArray()
 				);
 			}
 
@@ -367,16 +367,16 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 		/// <summary>
 		/// This is an alias of AModeloDeRespuesta.
 		/// </summary>
-		public static mr.Filtro DeModeloDeCasoDeUso(cdu.AgrupacionFiltro.Filtro p_valor)
+		public static ModeloDeRespuesta.Filtro DeModeloDeCasoDeUso(CasoDeUso.AgrupacionFiltro.Filtro p_valor)
 		{
 			return AModeloDeRespuesta(p_valor);
 		}
 	}
 
 	public string Agrupacion { get; init; }
-	public mr.Filtro[] Filtros { get; init; }
+	public ModeloDeRespuesta.Filtro[] Filtros { get; init; }
 
-	public FiltrosFacturaCompraDameListaOkAgrupacionFiltro(string p_agrupacion, mr.Filtro[] p_filtros)
+	public FiltrosFacturaCompraDameListaOkAgrupacionFiltro(string p_agrupacion, ModeloDeRespuesta.Filtro[] p_filtros)
 	{
 		this.Agrupacion = p_agrupacion;
 		this.Filtros = p_filtros;
@@ -386,13 +386,13 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 	/// A null group yields null. A null Filtros list stays null, and each filter is converted in
 	/// order, so an unmapped enum in any filter throws for the whole group.
 	/// </summary>
-	public static FiltrosFacturaCompraDameListaOkAgrupacionFiltro AModeloDeRespuesta(cdu.AgrupacionFiltro p_valor)
+	public static FiltrosFacturaCompraDameListaOkAgrupacionFiltro AModeloDeRespuesta(CasoDeUso.AgrupacionFiltro p_valor)
 	{
 		if (p_valor != null)
 		{
 			return new FiltrosFacturaCompraDameListaOkAgrupacionFiltro(
 				p_agrupacion: p_valor.Agrupacion,
-				p_filtros: p_valor.Filtros?.Select(p_valor_Filtros_sub => { return mr.Filtro.AModeloDeRespuesta(p_valor_Filtros_sub); }).ToArray()
+				p_filtros: p_valor.Filtros?.Select(p_valor_Filtros_sub => { return ModeloDeRespuesta.Filtro.AModeloDeRespuesta(p_valor_Filtros_sub); }).ToArray()
 			);
 		}
 
@@ -401,7 +401,7 @@ public class FiltrosFacturaCompraDameListaOkAgrupacionFiltro
 	/// <summary>
 	/// This is an alias of AModeloDeRespuesta with identical null handling and exceptions.
 	/// </summary>
-	public static FiltrosFacturaCompraDameListaOkAgrupacionFiltro DeModeloDeCasoDeUso(cdu.AgrupacionFiltro p_valor)
+	public static FiltrosFacturaCompraDameListaOkAgrupacionFiltro DeModeloDeCasoDeUso(CasoDeUso.AgrupacionFiltro p_valor)
 	{
 		return AModeloDeRespuesta(p_valor);
 	}

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
 using Dalrazo.CasosDeUso.Excepciones;
-using result = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosOfertaDameLista.AgrupacionFiltro;
+using ModeloDeCasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosOfertaDameLista.AgrupacionFiltro;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
 {
@@ -41,18 +41,18 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
 
         public static class FiltrosOfertaTipoOtrosExtensiones
         {
-          public static FiltrosOfertaTipoOtros AModeloDeRespuesta(result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros p_valor)
+          public static FiltrosOfertaTipoOtros AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros p_valor)
           {
             // Enums are matched by member name, not by numeric value, so the two sides may number
             // their members differently. A value outside the named members, such as an integer
             // cast to the enum, hits the default arm and throws.
             return p_valor switch
             {
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Texto => FiltrosOfertaTipoOtros.Texto,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Numero => FiltrosOfertaTipoOtros.Numero,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Importe => FiltrosOfertaTipoOtros.Importe,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Porcentaje => FiltrosOfertaTipoOtros.Porcentaje,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Fecha => FiltrosOfertaTipoOtros.Fecha,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Texto => FiltrosOfertaTipoOtros.Texto,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Numero => FiltrosOfertaTipoOtros.Numero,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Importe => FiltrosOfertaTipoOtros.Importe,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Porcentaje => FiltrosOfertaTipoOtros.Porcentaje,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Fecha => FiltrosOfertaTipoOtros.Fecha,
               _ => throw new ParametrosIncorrectosException(),
             };
           }
@@ -62,16 +62,16 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
           /// unknown value throws. Keep both arms lists in step with the non-nullable overload
           /// above.
           /// </summary>
-          public static FiltrosOfertaTipoOtros? AModeloDeRespuesta(result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros? p_valor)
+          public static FiltrosOfertaTipoOtros? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros? p_valor)
           {
             if (p_valor is null) return null;
             return p_valor.Value switch
             {
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Texto => FiltrosOfertaTipoOtros.Texto,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Numero => FiltrosOfertaTipoOtros.Numero,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Importe => FiltrosOfertaTipoOtros.Importe,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Porcentaje => FiltrosOfertaTipoOtros.Porcentaje,
-              result.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Fecha => FiltrosOfertaTipoOtros.Fecha,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Texto => FiltrosOfertaTipoOtros.Texto,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Numero => FiltrosOfertaTipoOtros.Numero,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Importe => FiltrosOfertaTipoOtros.Importe,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Porcentaje => FiltrosOfertaTipoOtros.Porcentaje,
+              ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosOfertaTipoOtros.Fecha => FiltrosOfertaTipoOtros.Fecha,
               _ => throw new ParametrosIncorrectosException(),
             };
           }
@@ -98,7 +98,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
         public int N_digitos { get; init; }
         public int N_decimales { get; init; }
 
-        public static OtrosCamposLista? AModeloDeRespuesta(result.Filtro.OtrosCamposLista? p_valor)
+        public static OtrosCamposLista? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.OtrosCamposLista? p_valor)
         {
           if (p_valor is null) return null;
           return new OtrosCamposLista(
@@ -113,7 +113,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
         /// Alias of AModeloDeRespuesta so that either name works. Both behave the same, including
         /// on null.
         /// </summary>
-        public static OtrosCamposLista? DeModeloDeCasoDeUso(result.Filtro.OtrosCamposLista? p_valor) => AModeloDeRespuesta(p_valor);
+        public static OtrosCamposLista? DeModeloDeCasoDeUso(ModeloDeCasoDeUso.Filtro.OtrosCamposLista? p_valor) => AModeloDeRespuesta(p_valor);
       }
 
       /// <summary>
@@ -182,7 +182,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
         /// The parameter is not declared nullable, but a null is still handled and comes back as
         /// null.
         /// </summary>
-        public static Valor? AModeloDeRespuesta(result.Filtro.Valor p_valor)
+        public static Valor? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.Valor p_valor)
         {
           if (p_valor is null) return null;
           return new Valor(p_valor.Cod, p_valor.Descrip);
@@ -191,7 +191,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
         /// <summary>
         /// Same alias as in OtrosCamposLista; null in gives null out.
         /// </summary>
-        public static Valor? DeModeloDeCasoDeUso(result.Filtro.Valor p_valor) => AModeloDeRespuesta(p_valor);
+        public static Valor? DeModeloDeCasoDeUso(ModeloDeCasoDeUso.Filtro.Valor p_valor) => AModeloDeRespuesta(p_valor);
       }
 
 
@@ -249,38 +249,38 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
         /// Every format of the business enum needs an arm here. A member added there without a
         /// matching arm throws at run time instead of failing to compile.
         /// </summary>
-        public static FiltrosOfertaFormato AModeloDeRespuesta(result.Filtro.FiltrosOfertaFormato p_valor)
+        public static FiltrosOfertaFormato AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato p_valor)
         {
           return p_valor switch
           {
-            result.Filtro.FiltrosOfertaFormato.Desde_hasta => FiltrosOfertaFormato.Desde_hasta,
-            result.Filtro.FiltrosOfertaFormato.Lista => FiltrosOfertaFormato.Lista,
-            result.Filtro.FiltrosOfertaFormato.Lista_paginada => FiltrosOfertaFormato.Lista_paginada,
-            result.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica => FiltrosOfertaFormato.Lista_seleccion_unica,
-            result.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_seleccion_unica_paginada,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta => FiltrosOfertaFormato.Lista_compacta,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta_paginada => FiltrosOfertaFormato.Lista_compacta_paginada,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica => FiltrosOfertaFormato.Lista_compacta_seleccion_unica,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada,
-            result.Filtro.FiltrosOfertaFormato.Libre => FiltrosOfertaFormato.Libre,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Desde_hasta => FiltrosOfertaFormato.Desde_hasta,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista => FiltrosOfertaFormato.Lista,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_paginada => FiltrosOfertaFormato.Lista_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica => FiltrosOfertaFormato.Lista_seleccion_unica,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_seleccion_unica_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta => FiltrosOfertaFormato.Lista_compacta,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta_paginada => FiltrosOfertaFormato.Lista_compacta_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica => FiltrosOfertaFormato.Lista_compacta_seleccion_unica,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Libre => FiltrosOfertaFormato.Libre,
             _ => throw new ParametrosIncorrectosException(),
           };
         }
-        public static FiltrosOfertaFormato? AModeloDeRespuesta(result.Filtro.FiltrosOfertaFormato? p_valor)
+        public static FiltrosOfertaFormato? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato? p_valor)
         {
           if (p_valor is null) return null;
           return p_valor.Value switch
           {
-            result.Filtro.FiltrosOfertaFormato.Desde_hasta => FiltrosOfertaFormato.Desde_hasta,
-            result.Filtro.FiltrosOfertaFormato.Lista => FiltrosOfertaFormato.Lista,
-            result.Filtro.FiltrosOfertaFormato.Lista_paginada => FiltrosOfertaFormato.Lista_paginada,
-            result.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica => FiltrosOfertaFormato.Lista_seleccion_unica,
-            result.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_seleccion_unica_paginada,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta => FiltrosOfertaFormato.Lista_compacta,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta_paginada => FiltrosOfertaFormato.Lista_compacta_paginada,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica => FiltrosOfertaFormato.Lista_compacta_seleccion_unica,
-            result.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada,
-            result.Filtro.FiltrosOfertaFormato.Libre => FiltrosOfertaFormato.Libre,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Desde_hasta => FiltrosOfertaFormato.Desde_hasta,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista => FiltrosOfertaFormato.Lista,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_paginada => FiltrosOfertaFormato.Lista_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica => FiltrosOfertaFormato.Lista_seleccion_unica,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_seleccion_unica_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta => FiltrosOfertaFormato.Lista_compacta,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta_paginada => FiltrosOfertaFormato.Lista_compacta_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica => FiltrosOfertaFormato.Lista_compacta_seleccion_unica,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada => FiltrosOfertaFormato.Lista_compacta_seleccion_unica_paginada,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaFormato.Libre => FiltrosOfertaFormato.Libre,
             _ => throw new ParametrosIncorrectosException(),
           };
         }
@@ -291,29 +291,29 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
         /// The kind enum for filters is a separate type from the one for extra fields. They share
         /// names and values, but each needs its own mapping.
         /// </summary>
-        public static FiltrosOfertaTipo AModeloDeRespuesta(result.Filtro.FiltrosOfertaTipo p_valor)
+        public static FiltrosOfertaTipo AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo p_valor)
         {
           return p_valor switch
           {
-            result.Filtro.FiltrosOfertaTipo.Texto => FiltrosOfertaTipo.Texto,
-            result.Filtro.FiltrosOfertaTipo.Numero => FiltrosOfertaTipo.Numero,
-            result.Filtro.FiltrosOfertaTipo.Importe => FiltrosOfertaTipo.Importe,
-            result.Filtro.FiltrosOfertaTipo.Porcentaje => FiltrosOfertaTipo.Porcentaje,
-            result.Filtro.FiltrosOfertaTipo.Fecha => FiltrosOfertaTipo.Fecha,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Texto => FiltrosOfertaTipo.Texto,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Numero => FiltrosOfertaTipo.Numero,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Importe => FiltrosOfertaTipo.Importe,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Porcentaje => FiltrosOfertaTipo.Porcentaje,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Fecha => FiltrosOfertaTipo.Fecha,
             _ => throw new ParametrosIncorrectosException(),
           };
         }
 
-        public static FiltrosOfertaTipo? AModeloDeRespuesta(result.Filtro.FiltrosOfertaTipo? p_valor)
+        public static FiltrosOfertaTipo? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo? p_valor)
         {
           if (p_valor is null) return null;
           return p_valor.Value switch
           {
-            result.Filtro.FiltrosOfertaTipo.Texto => FiltrosOfertaTipo.Texto,
-            result.Filtro.FiltrosOfertaTipo.Numero => FiltrosOfertaTipo.Numero,
-            result.Filtro.FiltrosOfertaTipo.Importe => FiltrosOfertaTipo.Importe,
-            result.Filtro.FiltrosOfertaTipo.Porcentaje => FiltrosOfertaTipo.Porcentaje,
-            result.Filtro.FiltrosOfertaTipo.Fecha => FiltrosOfertaTipo.Fecha,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Texto => FiltrosOfertaTipo.Texto,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Numero => FiltrosOfertaTipo.Numero,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Importe => FiltrosOfertaTipo.Importe,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Porcentaje => FiltrosOfertaTipo.Porcentaje,
+            ModeloDeCasoDeUso.Filtro.FiltrosOfertaTipo.Fecha => FiltrosOfertaTipo.Fecha,
             _ => throw new ParametrosIncorrectosException(),
           };
         }
@@ -323,7 +323,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
       /// Kind and format are mapped here, and those calls throw. Digit counts, padding field and
       /// ValorMaximo are copied as they are, with no range check.
       /// </summary>
-      public static Filtro? AModeloDeRespuesta(result.Filtro? p_valor)
+      public static Filtro? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro? p_valor)
       {
         if (p_valor is null) return null;
         return new Filtro(
@@ -349,7 +349,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
       /// <summary>
       /// Alias. Keep it pointing at AModeloDeRespuesta so the two names cannot drift apart.
       /// </summary>
-      public static Filtro? DeModeloDeCasoDeUso(result.Filtro? p_valor) => AModeloDeRespuesta(p_valor);
+      public static Filtro? DeModeloDeCasoDeUso(ModeloDeCasoDeUso.Filtro? p_valor) => AModeloDeRespuesta(p_valor);
 
     }
 
@@ -359,7 +359,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
     /// whose kind or format has no match throws ParametrosIncorrectosException, so one bad filter
     /// fails the whole grouping rather than being dropped.
     /// </summary>
-    public static FiltrosOfertaDameListaOkAgrupacionFiltro? AModeloDeRespuesta(result? p_valor)
+    public static FiltrosOfertaDameListaOkAgrupacionFiltro? AModeloDeRespuesta(ModeloDeCasoDeUso? p_valor)
     {
       if (p_valor is null) return null;
       return new FiltrosOfertaDameListaOkAgrupacionFiltro(
@@ -373,7 +373,7 @@ namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros
     /// <summary>
     /// Alias of the grouping conversion above. Same null and exception behaviour.
     /// </summary>
-    public static FiltrosOfertaDameListaOkAgrupacionFiltro? DeModeloDeCasoDeUso(result? p_valor) => AModeloDeRespuesta(p_valor);
+    public static FiltrosOfertaDameListaOkAgrupacionFiltro? DeModeloDeCasoDeUso(ModeloDeCasoDeUso? p_valor) => AModeloDeRespuesta(p_valor);
 
     public FiltrosOfertaDameListaOkAgrupacionFiltro(
       string p_agrupacion,

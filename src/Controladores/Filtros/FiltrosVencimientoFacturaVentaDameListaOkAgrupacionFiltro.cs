@@ -1,5 +1,5 @@
 using System.Linq;
-using Ct = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosVencimientoFacturaVentaDameLista.AgrupacionFiltro;
+using ModeloDeCasoDeUso = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Filtros.IFiltrosVencimientoFacturaVentaDameLista.AgrupacionFiltro;
 
 namespace Dalrazo.Api.Modulo.B2B.Controladores.Filtros;
 
@@ -25,7 +25,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
 	/// than throwing, so callers mapping a list keep a null entry in place. A null Filtros stays
 	/// null instead of becoming an empty array; the two serialize differently.
 	/// </summary>
-	public static FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro AModeloDeRespuesta(Ct? p_valor)
+	public static FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro AModeloDeRespuesta(ModeloDeCasoDeUso? p_valor)
 	{
 		if (p_valor != null)
 		{
@@ -46,7 +46,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
 	/// use-case model; any change to the mapping belongs in AModeloDeRespuesta so both stay
 	/// identical.
 	/// </summary>
-	public static FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro DeModeloDeCasoDeUso(Ct? p_valor)
+	public static FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro DeModeloDeCasoDeUso(ModeloDeCasoDeUso? p_valor)
 	{
 		return AModeloDeRespuesta(p_valor);
 	}
@@ -89,7 +89,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
         /// mappers, which throw ParametrosIncorrectosException for any value outside the listed
         /// members. That exception aborts the whole group, not just this filter.
         /// </summary>
-        public static Filtro AModeloDeRespuesta(Ct.Filtro? p_valor)
+        public static Filtro AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro? p_valor)
         {
             if (p_valor != null)
             {
@@ -116,7 +116,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             return null;
         }
 
-        public static Filtro DeModeloDeCasoDeUso(Ct.Filtro? p_valor)
+        public static Filtro DeModeloDeCasoDeUso(ModeloDeCasoDeUso.Filtro? p_valor)
         {
             return AModeloDeRespuesta(p_valor);
         }
@@ -148,7 +148,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             /// The parameter is not marked nullable but is still checked; a null entry in the
             /// source list yields null here.
             /// </summary>
-            public static OtrosCamposLista AModeloDeRespuesta(Ct.Filtro.OtrosCamposLista p_valor)
+            public static OtrosCamposLista AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.OtrosCamposLista p_valor)
             {
                 if (p_valor != null)
                 {
@@ -164,7 +164,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
                 return null;
             }
 
-            public static OtrosCamposLista DeModeloDeCasoDeUso(Ct.Filtro.OtrosCamposLista p_valor)
+            public static OtrosCamposLista DeModeloDeCasoDeUso(ModeloDeCasoDeUso.Filtro.OtrosCamposLista p_valor)
             {
                 return AModeloDeRespuesta(p_valor);
             }
@@ -196,15 +196,15 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             /// </summary>
             public static class FiltrosVencimientoTipoOtrosExtensiones
             {
-                public static FiltrosVencimientoTipoOtros AModeloDeRespuesta(Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros p_valor)
+                public static FiltrosVencimientoTipoOtros AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros p_valor)
                 {
                     switch (p_valor)
                     {
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Texto: return FiltrosVencimientoTipoOtros.Texto;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Numero: return FiltrosVencimientoTipoOtros.Numero;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Importe: return FiltrosVencimientoTipoOtros.Importe;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Porcentaje: return FiltrosVencimientoTipoOtros.Porcentaje;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Fecha: return FiltrosVencimientoTipoOtros.Fecha;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Texto: return FiltrosVencimientoTipoOtros.Texto;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Numero: return FiltrosVencimientoTipoOtros.Numero;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Importe: return FiltrosVencimientoTipoOtros.Importe;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Porcentaje: return FiltrosVencimientoTipoOtros.Porcentaje;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Fecha: return FiltrosVencimientoTipoOtros.Fecha;
                         // Reached for a numeric value that names no member, such as a cast
                         // integer, or for a member added to the use-case enum but not here. Both
                         // are reported as incorrect parameters instead of being passed through
@@ -220,7 +220,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
                 /// Nullable overload: null maps to null, and any non-null value follows the same
                 /// rules as the non-nullable overload above.
                 /// </summary>
-                public static FiltrosVencimientoTipoOtros? AModeloDeRespuesta(Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros? p_valor)
+                public static FiltrosVencimientoTipoOtros? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros? p_valor)
                 {
                     if (p_valor == null)
                     {
@@ -229,11 +229,11 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
 
                     switch (p_valor.Value)
                     {
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Texto: return FiltrosVencimientoTipoOtros.Texto;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Numero: return FiltrosVencimientoTipoOtros.Numero;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Importe: return FiltrosVencimientoTipoOtros.Importe;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Porcentaje: return FiltrosVencimientoTipoOtros.Porcentaje;
-                        case Ct.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Fecha: return FiltrosVencimientoTipoOtros.Fecha;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Texto: return FiltrosVencimientoTipoOtros.Texto;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Numero: return FiltrosVencimientoTipoOtros.Numero;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Importe: return FiltrosVencimientoTipoOtros.Importe;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Porcentaje: return FiltrosVencimientoTipoOtros.Porcentaje;
+                        case ModeloDeCasoDeUso.Filtro.OtrosCamposLista.FiltrosVencimientoTipoOtros.Fecha: return FiltrosVencimientoTipoOtros.Fecha;
                         default:
                             {
                                 throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException();
@@ -269,15 +269,15 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
         /// </summary>
         public static class FiltrosVencimientoTipoExtensiones
         {
-            public static FiltrosVencimientoTipo AModeloDeRespuesta(Ct.Filtro.FiltrosVencimientoTipo p_valor)
+            public static FiltrosVencimientoTipo AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo p_valor)
             {
                 switch (p_valor)
                 {
-                    case Ct.Filtro.FiltrosVencimientoTipo.Texto: return FiltrosVencimientoTipo.Texto;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Numero: return FiltrosVencimientoTipo.Numero;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Importe: return FiltrosVencimientoTipo.Importe;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Porcentaje: return FiltrosVencimientoTipo.Porcentaje;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Fecha: return FiltrosVencimientoTipo.Fecha;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Texto: return FiltrosVencimientoTipo.Texto;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Numero: return FiltrosVencimientoTipo.Numero;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Importe: return FiltrosVencimientoTipo.Importe;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Porcentaje: return FiltrosVencimientoTipo.Porcentaje;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Fecha: return FiltrosVencimientoTipo.Fecha;
                     default:
                         {
                             throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException();
@@ -289,7 +289,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             /// Nullable overload: null maps to null; any other value follows the same rules as the
             /// overload above.
             /// </summary>
-            public static FiltrosVencimientoTipo? AModeloDeRespuesta(Ct.Filtro.FiltrosVencimientoTipo? p_valor)
+            public static FiltrosVencimientoTipo? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo? p_valor)
             {
                 if (p_valor == null)
                 {
@@ -298,11 +298,11 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
 
                 switch (p_valor.Value)
                 {
-                    case Ct.Filtro.FiltrosVencimientoTipo.Texto: return FiltrosVencimientoTipo.Texto;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Numero: return FiltrosVencimientoTipo.Numero;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Importe: return FiltrosVencimientoTipo.Importe;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Porcentaje: return FiltrosVencimientoTipo.Porcentaje;
-                    case Ct.Filtro.FiltrosVencimientoTipo.Fecha: return FiltrosVencimientoTipo.Fecha;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Texto: return FiltrosVencimientoTipo.Texto;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Numero: return FiltrosVencimientoTipo.Numero;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Importe: return FiltrosVencimientoTipo.Importe;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Porcentaje: return FiltrosVencimientoTipo.Porcentaje;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoTipo.Fecha: return FiltrosVencimientoTipo.Fecha;
                     default:
                         {
                             throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException();
@@ -347,20 +347,20 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
         /// </summary>
         public static class FiltrosVencimientoFormatoExtensiones
         {
-            public static FiltrosVencimientoFormato AModeloDeRespuesta(Ct.Filtro.FiltrosVencimientoFormato p_valor)
+            public static FiltrosVencimientoFormato AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato p_valor)
             {
                 switch (p_valor)
                 {
-                    case Ct.Filtro.FiltrosVencimientoFormato.Desde_hasta: return FiltrosVencimientoFormato.Desde_hasta;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista: return FiltrosVencimientoFormato.Lista;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_paginada: return FiltrosVencimientoFormato.Lista_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica: return FiltrosVencimientoFormato.Lista_seleccion_unica;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_seleccion_unica_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta: return FiltrosVencimientoFormato.Lista_compacta;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta_paginada: return FiltrosVencimientoFormato.Lista_compacta_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Libre: return FiltrosVencimientoFormato.Libre;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Desde_hasta: return FiltrosVencimientoFormato.Desde_hasta;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista: return FiltrosVencimientoFormato.Lista;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_paginada: return FiltrosVencimientoFormato.Lista_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica: return FiltrosVencimientoFormato.Lista_seleccion_unica;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_seleccion_unica_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta: return FiltrosVencimientoFormato.Lista_compacta;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta_paginada: return FiltrosVencimientoFormato.Lista_compacta_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Libre: return FiltrosVencimientoFormato.Libre;
                     default:
                         {
                             throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException();
@@ -372,7 +372,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             /// Nullable overload: null maps to null; any other value follows the same rules as the
             /// overload above.
             /// </summary>
-            public static FiltrosVencimientoFormato? AModeloDeRespuesta(Ct.Filtro.FiltrosVencimientoFormato? p_valor)
+            public static FiltrosVencimientoFormato? AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato? p_valor)
             {
                 if (p_valor == null)
                 {
@@ -381,16 +381,16 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
 
                 switch (p_valor.Value)
                 {
-                    case Ct.Filtro.FiltrosVencimientoFormato.Desde_hasta: return FiltrosVencimientoFormato.Desde_hasta;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista: return FiltrosVencimientoFormato.Lista;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_paginada: return FiltrosVencimientoFormato.Lista_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica: return FiltrosVencimientoFormato.Lista_seleccion_unica;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_seleccion_unica_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta: return FiltrosVencimientoFormato.Lista_compacta;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta_paginada: return FiltrosVencimientoFormato.Lista_compacta_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada;
-                    case Ct.Filtro.FiltrosVencimientoFormato.Libre: return FiltrosVencimientoFormato.Libre;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Desde_hasta: return FiltrosVencimientoFormato.Desde_hasta;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista: return FiltrosVencimientoFormato.Lista;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_paginada: return FiltrosVencimientoFormato.Lista_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica: return FiltrosVencimientoFormato.Lista_seleccion_unica;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_seleccion_unica_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta: return FiltrosVencimientoFormato.Lista_compacta;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta_paginada: return FiltrosVencimientoFormato.Lista_compacta_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada: return FiltrosVencimientoFormato.Lista_compacta_seleccion_unica_paginada;
+                    case ModeloDeCasoDeUso.Filtro.FiltrosVencimientoFormato.Libre: return FiltrosVencimientoFormato.Libre;
                     default:
                         {
                             throw new Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException();
@@ -419,7 +419,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             /// A null value gives null, so a list with null entries keeps them as nulls in the
             /// response.
             /// </summary>
-            public static Valor AModeloDeRespuesta(Ct.Filtro.Valor? p_valor)
+            public static Valor AModeloDeRespuesta(ModeloDeCasoDeUso.Filtro.Valor? p_valor)
             {
                 if (p_valor != null)
                 {
@@ -432,7 +432,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
                 return null;
             }
 
-            public static Valor DeModeloDeCasoDeUso(Ct.Filtro.Valor? p_valor)
+            public static Valor DeModeloDeCasoDeUso(ModeloDeCasoDeUso.Filtro.Valor? p_valor)
             {
                 return AModeloDeRespuesta(p_valor);
             }
