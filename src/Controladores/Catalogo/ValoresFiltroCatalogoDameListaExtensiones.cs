@@ -12,7 +12,7 @@ public static class ValoresFiltroCatalogoDameListaExtensiones
     /// does not know.
     /// </summary>
     public static IValoresFiltroCatalogoDameLista.ValorDeFiltro[] Ejecuta(
-        this IValoresFiltroCatalogoDameLista p_casoDeuso,
+        this IValoresFiltroCatalogoDameLista p_casoDeUso,
         string p_empgrupo_cod,
         string p_emp_cod,
         string p_lista_gaclasif_cod,
@@ -23,6 +23,6 @@ public static class ValoresFiltroCatalogoDameListaExtensiones
         int? p_elementos,
         Dalrazo.Filtros.Condicion p_filtrosClasifProd)
     {
-        return p_casoDeuso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_lista_gaclasif_cod, p_campo.AModeloDeCasoDeUso(), p_filtros, p_orden, p_pagina, p_elementos, p_filtrosClasifProd);
+        return p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_lista_gaclasif_cod, p_campo.AModeloDeCasoDeUso(), p_filtros, p_orden, p_pagina, p_elementos, p_filtrosClasifProd);
     }
 }
