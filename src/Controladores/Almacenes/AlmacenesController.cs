@@ -36,7 +36,7 @@ public class AlmacenesController : ControllerBase
 		if (!ModelState.IsValid)
 			return BadRequest(ModelState);
 
-		var iActionResult = 
+		return 
 			AlmacenesDameListaOld(
 				p_empgrupo_cod: p_empgrupo_cod,
 				p_filtros: Condicion.Crea(p_filtros),
@@ -44,8 +44,6 @@ public class AlmacenesController : ControllerBase
 				p_pagina: p_pagina,
 				p_elementos: p_elementos,
 				p_casoDeUso: p_casoDeUso);
-
-		return iActionResult;
 	}
 
 	private IActionResult AlmacenesDameListaOld(
