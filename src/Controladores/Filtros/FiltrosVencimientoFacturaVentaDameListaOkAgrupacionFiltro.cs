@@ -29,14 +29,13 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
 	{
 		if (p_valor != null)
 		{
-			var presultado = new FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro(
+			return new FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro(
 					p_valor.Agrupacion,
 					p_valor.Filtros?.Select(p_valor_Filtros_sub =>
 					{
 						return Filtro.AModeloDeRespuesta(p_valor_Filtros_sub);
 					}).ToArray()
 				);
-			return presultado;
 		}
 		return null;
 	}
@@ -93,7 +92,7 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
         {
             if (p_valor != null)
             {
-                var presultado = new Filtro(
+                return new Filtro(
                         p_valor.Campo,
                         p_valor.OtrosCampos?.Select(p_valor_OtrosCampos_sub =>
                         {
@@ -111,7 +110,6 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
                             return Valor.AModeloDeRespuesta(p_valor_Valores_sub);
                         }).ToArray()
                     );
-                return presultado;
             }
             return null;
         }
@@ -152,14 +150,13 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             {
                 if (p_valor != null)
                 {
-                    var presultado = new OtrosCamposLista(
+                    return new OtrosCamposLista(
                             p_valor.Campo,
                             p_valor.Descripcion,
                             FiltrosVencimientoTipoOtrosExtensiones.AModeloDeRespuesta(p_valor.Tipo),
                             p_valor.N_digitos,
                             p_valor.N_decimales
                         );
-                    return presultado;
                 }
                 return null;
             }
@@ -423,11 +420,10 @@ public class FiltrosVencimientoFacturaVentaDameListaOkAgrupacionFiltro
             {
                 if (p_valor != null)
                 {
-                    var presultado = new Valor(
+                    return new Valor(
                             p_valor.Cod,
                             p_valor.Descrip
                         );
-                    return presultado;
                 }
                 return null;
             }
