@@ -154,7 +154,7 @@ public class FiltrosAlbaranDameLista : IFiltrosAlbaranDameLista
 
     private Filtro FiltroDeRazonesSociales(string p_empgrupo_cod, string p_emp_cod)
     {
-        Filtro.Valor[] p_valores = repositorioDeRsociales
+        Filtro.Valor[] v_valores = repositorioDeRsociales
                                 .DameLista
                                 (
                                     p_empgrupo_cod,
@@ -171,7 +171,7 @@ public class FiltrosAlbaranDameLista : IFiltrosAlbaranDameLista
                                             )
                                         ).ToArray();
 
-        Filtro.FiltrosAlbaranFormato v_tipoListaFiltroPrincipal = DeterminaFormatoListaBusquedaRapida(p_valores.Length, ElementosBusquedaRapida);
+        Filtro.FiltrosAlbaranFormato v_tipoListaFiltroPrincipal = DeterminaFormatoListaBusquedaRapida(v_valores.Length, ElementosBusquedaRapida);
 
         Filtro.FiltrosAlbaranTipo v_tipoFiltroOtros = Filtro.FiltrosAlbaranTipo.Normal;
 
@@ -195,7 +195,7 @@ public class FiltrosAlbaranDameLista : IFiltrosAlbaranDameLista
             v_tipoFiltroOtros,
             N_digitos: 20,
             FrmListaValores: v_tipoListaFiltroPrincipal,
-            Valores: p_valores.Take(ElementosBusquedaRapida).ToArray()
+            Valores: v_valores.Take(ElementosBusquedaRapida).ToArray()
         );
     }
 

@@ -113,7 +113,7 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
     IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro FiltrosDisponibilidad()
     {
         var v_tipo = IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.FiltrosConsumosTipo.Text;
-        var v_resultado = new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.OtrosCamposLista[]
+        var v_otros = new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.OtrosCamposLista[]
         {
             new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.OtrosCamposLista(
                 null,
@@ -130,7 +130,7 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
             new("L", DisponibilidadLimitada),
             new("N", DisponibilidadNoDisponible),
         };
-        return new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro("disponibilidad", v_resultado, Disponibilidad, v_tipo,
+        return new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro("disponibilidad", v_otros, Disponibilidad, v_tipo,
                                                                            null, null, null, v_formato, null,
                                                                            v_valores);
     }

@@ -113,10 +113,10 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 
         private Filtro FiltroDeSituacion()
         {
-            var v_otrosIndicadores = new[] { new OtrosCamposLista(null, SituacionDescrip, FiltrosFacturasTipoOtros.Descripcion, 20, 0) };
+            var v_otrosCampos = new[] { new OtrosCamposLista(null, SituacionDescrip, FiltrosFacturasTipoOtros.Descripcion, 20, 0) };
             // "S" selects archived invoices and "N" selects open ones, both shown as checkboxes.
-            var v_valosres = new[] { new Filtro.Valor("S", SituacionHistorica), new Filtro.Valor("N", SituacionViva) };
-            return new Filtro("hist_sn", v_otrosIndicadores, Situacion, FiltrosFacturaTipo.Lista, 1, null, null, FiltrosFacturaFormato.Checkbox, null, v_valosres);
+            var v_valores = new[] { new Filtro.Valor("S", SituacionHistorica), new Filtro.Valor("N", SituacionViva) };
+            return new Filtro("hist_sn", v_otrosCampos, Situacion, FiltrosFacturaTipo.Lista, 1, null, null, FiltrosFacturaFormato.Checkbox, null, v_valores);
         }
 
         private Filtro[] FiltroClasificaciones(string p_empgrupo_cod, string p_emp_cod)
@@ -136,7 +136,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
         private static Filtro CreaFiltro(IRepositorioDeFiltrosFacturaCompra.Filtro[] p_filtros, IEnumerable<IRepositorioDeFiltrosFacturaCompra.Filtro> p_valores)
         {
             var v_tipo = FiltrosFacturaTipo.Numero;
-            var v_nodigitos = FiltrosFacturaTipo.Lista;
+            var v_tipoLista = FiltrosFacturaTipo.Lista;
             var v_formato = FiltrosFacturaFormato.Select;
 
             // The field, description, digits and decimals come from the group's first row. Rows of
@@ -177,7 +177,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
                 v_campo,
                 v_otrosCampos,
                 v_primerFiltro.Descripcion,
-                v_esNumerico ? v_tipo : v_nodigitos,
+                v_esNumerico ? v_tipo : v_tipoLista,
                 v_primerFiltro.N_digitos,
                 v_primerFiltro.N_decim,
                 v_nombrePadre,

@@ -357,7 +357,7 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
         // parent field in rows outside its own group.
         return p_filtros
             .GroupBy(p => p.Ggclatip_cod)
-            .Select(p_ggclatip_cod => { return CreaFiltro(p_filtros, p_ggclatip_cod)!; })
+            .Select(p_valores => { return CreaFiltro(p_filtros, p_valores)!; })
             .ToArray();
     }
 
@@ -375,7 +375,7 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
         // Looks for the classification whose Ggclatip_cod equals this group's Ggclatip_pad and
         // takes its Campo as the parent field. When there is no such parent, FirstOrDefault yields
         // null and the filter is built with no parent field.
-        var v_otrosCampos = p_filtros.Where(p_filtro => p_filtro.Ggclatip_cod == v_primerFiltro.Ggclatip_pad)
+        var v_padre = p_filtros.Where(p_filtro => p_filtro.Ggclatip_cod == v_primerFiltro.Ggclatip_pad)
             .Select(
                 p_filtro =>
                     p_filtro
@@ -405,7 +405,7 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
             v_formatoBase = IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.FiltrosOfertaFormato.Normal;
         }
 
-        var v_otrosCampos2 = new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.OtrosCamposLista[]
+        var v_otrosCampos = new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.OtrosCamposLista[]
         {
             new(
                 null,
@@ -415,10 +415,10 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
                 0)
         };
 
-        return new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro(v_primerFiltro.Campo, v_otrosCampos2,
+        return new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro(v_primerFiltro.Campo, v_otrosCampos,
             v_primerFiltro.Descripcion,
             v_primerFiltro.Num_sn == "S" ? v_Lista : v_ListaNormal, v_primerFiltro.N_digitos, v_primerFiltro.N_decim,
-            v_otrosCampos, v_formatoBase, null,
+            v_padre, v_formatoBase, null,
             p_valores.Select(
                     p => new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.Valor(p.Ggclasif_cod, p.Descrip))
                 .Take(5).ToArray());
