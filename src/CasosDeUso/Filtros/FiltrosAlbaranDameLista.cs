@@ -342,7 +342,7 @@ public class FiltrosAlbaranDameLista : IFiltrosAlbaranDameLista
                                     Condicion.Crea(),
                                     Ordenacion.Crea("descrip:asc"),
                                     1,
-                                    5 + 1
+                                    Elementos + 1
                                 ).Select(p =>
                                             new Filtro.Valor
                                             (
@@ -393,7 +393,7 @@ public class FiltrosAlbaranDameLista : IFiltrosAlbaranDameLista
                                     Condicion.Crea(),
                                     Ordenacion.Crea("nombre:asc"),
                                     1,
-                                    6
+                                    Elementos + 1
                                 ).Select(p =>
                                             new Filtro.Valor
                                             (

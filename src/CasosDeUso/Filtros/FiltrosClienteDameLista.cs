@@ -99,7 +99,7 @@ public class FiltrosClienteDameLista: IFiltrosClienteDameLista
         // Page 1 with size 41 asks for one row more than ElementosBusquedaRapida (40). The extra
         // row only tells the format choice that more towns exist: 41 rows give
         // TextBoxYComboBusquedaRapida, but only 40 are sent.
-        var listaCompletaValores = repositorioDePoblaciones.DameLista(null, null, Condicion.Crea(), Ordenacion.Crea("poblac_nom:asc"), 1, 41)
+        var listaCompletaValores = repositorioDePoblaciones.DameLista(null, null, Condicion.Crea(), Ordenacion.Crea("poblac_nom:asc"), 1, ElementosBusquedaRapida + 1)
             .Select(p => new IFiltrosClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Poblac_cod, p.Nombre)
         ).ToArray();
         
@@ -119,7 +119,7 @@ public class FiltrosClienteDameLista: IFiltrosClienteDameLista
     {
         // Same 41-row read as for towns: one row beyond the 40 shown, used only to choose the
         // format.
-        var listaCompletaValores = repositorioDeProvincias.DameLista(null, Condicion.Crea(), Ordenacion.Crea("provi_nombre:asc"), 1, 41)
+        var listaCompletaValores = repositorioDeProvincias.DameLista(null, Condicion.Crea(), Ordenacion.Crea("provi_nombre:asc"), 1, ElementosBusquedaRapida + 1)
             .Select(p => new IFiltrosClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Provi_cod, p.Provi_nombre)
         ).ToArray();
         
@@ -139,7 +139,7 @@ public class FiltrosClienteDameLista: IFiltrosClienteDameLista
     {
         // The read is scoped to the requesting user's code, profile and Xxx_cod, so each user's
         // choices can differ. It asks for 41 rows for the same more-than-40 check.
-        var listaCompletaValores = repositorioDeClientes.DameLista(p_empgrupo_cod, p_emp_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod, Condicion.Crea(), Ordenacion.Crea("ggclipr_nom:asc"), 1, 41)
+        var listaCompletaValores = repositorioDeClientes.DameLista(p_empgrupo_cod, p_emp_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod, Condicion.Crea(), Ordenacion.Crea("ggclipr_nom:asc"), 1, ElementosBusquedaRapida + 1)
             .Elementos.Select(p => new IFiltrosClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Ggclipr_cod.ToString(), p.Ggclipr_nom)
         ).ToArray();
         
@@ -159,7 +159,7 @@ public class FiltrosClienteDameLista: IFiltrosClienteDameLista
     private IFiltrosClienteDameLista.AgrupacionFiltro.Filtro FiltroDeRazonesSociales(string p_empgrupo_cod, string p_emp_cod)
     {
         // Same 41-row read to detect more than 40 company names.
-        var listaCompletaValores = repositorioDeRsociales.DameLista(p_empgrupo_cod, p_emp_cod, Condicion.Crea(), Ordenacion.Crea("rsocial_nom:asc"), 1, 41)
+        var listaCompletaValores = repositorioDeRsociales.DameLista(p_empgrupo_cod, p_emp_cod, Condicion.Crea(), Ordenacion.Crea("rsocial_nom:asc"), 1, ElementosBusquedaRapida + 1)
             .Select(p => new IFiltrosClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Rsocial_cod, p.Rsocial_nom)
         ).ToArray();
         

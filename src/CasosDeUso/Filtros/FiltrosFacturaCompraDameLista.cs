@@ -149,7 +149,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
             // null, is treated as a list.
             var v_esNumerico = v_primerFiltro.Num_sn == "S";
             // With 6 or more values a Select is used, and with 1 to 5 a list box.
-            var v_tieneMasDe5Elementos = p_valores.Count() > 5;
+            var v_tieneMasDe5Elementos = p_valores.Count() > Elementos;
 
             if (p_valores.Any())
             {

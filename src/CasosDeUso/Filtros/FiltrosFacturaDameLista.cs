@@ -389,7 +389,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros {
             // Agents use the smaller limit of 5 and request 6 rows, one beyond it. Up to 5 rows
             // show as exclusive options, and a sixth row turns on quick search.
             var v_valoresTotales =
-                repositorioDeAgentes.DameListaAgente(p_empgrupo_cod, usuario.Usrnom_cod, Condicion.Crea(null), Ordenacion.Crea("nombre:asc"), 1, 6)
+                repositorioDeAgentes.DameListaAgente(p_empgrupo_cod, usuario.Usrnom_cod, Condicion.Crea(null), Ordenacion.Crea("nombre:asc"), 1, Elementos + 1)
                 .Select(p =>
                     new IFiltrosFacturaDameLista.AgrupacionFiltro.Filtro.Valor(
                         p.Cod.ToString(),

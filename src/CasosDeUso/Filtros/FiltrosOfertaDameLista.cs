@@ -283,8 +283,7 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
                 }).ToArray();
 
         // Estados is capped at 5 rather than 40, so it asks for 6 rows and shows the informative
-        // format only when a sixth one exists. The final Take(5) has to stay in step with
-        // Elementos.
+        // format only when a sixth one exists. The final Take uses the same Elementos.
         var v_formatoBase = v_valores.Length >
                             FiltrosOfertaDameLista.Elementos
             ? IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.FiltrosOfertaFormato
@@ -304,23 +303,22 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
         return new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro("ggestado_cod",
             v_otrosCampos,
             Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Filtros.FiltrosOfertaDameLista.Estado, v_tipo, 4, null, null,
-            v_formatoBase, null, v_valores.Take(5).ToArray());
+            v_formatoBase, null, v_valores.Take(FiltrosOfertaDameLista.Elementos).ToArray());
     }
 
     private IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro FiltroDeAgentes(string p_empgrupo_cod)
     {
-        // Agents are capped at 5 using literals rather than Elementos. It asks for 6 rows so a
-        // sixth one switches to the informative bullet dropdown, and only 5 are returned. These
-        // numbers must change together.
+        // Agents are capped at Elementos (5). It asks for 6 rows so a sixth one switches to the
+        // informative bullet dropdown, and only 5 are returned.
         var v_valores = repositorioDeAgentes
-            .DameListaAgente(p_empgrupo_cod, usuario.Usrnom_cod, Condicion.Crea(), Ordenacion.Crea("nombre:asc"), 1, 6)
+            .DameListaAgente(p_empgrupo_cod, usuario.Usrnom_cod, Condicion.Crea(), Ordenacion.Crea("nombre:asc"), 1, FiltrosOfertaDameLista.Elementos + 1)
             .Select(p =>
             {
                 return new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.Valor(p.Cod.ToString(),
                     p.Nombre);
             }).ToArray();
 
-        var v_formatoBase = v_valores.Length > 5
+        var v_formatoBase = v_valores.Length > FiltrosOfertaDameLista.Elementos
             ? IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.FiltrosOfertaFormato
                 .BullDropDownMensajeInformativo
             : IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.FiltrosOfertaFormato.BullDropDownSimple;
@@ -338,7 +336,7 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
         return new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro("gvagente_cod",
             v_otrosCampos,
             Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Filtros.FiltrosOfertaDameLista.Agente, v_tipo, 8, 0, null,
-            v_formatoBase, null, v_valores.Take(5).ToArray());
+            v_formatoBase, null, v_valores.Take(FiltrosOfertaDameLista.Elementos).ToArray());
     }
 
     private IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro[] FiltroClasificaciones(string p_empgrupo_cod,
@@ -383,7 +381,7 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
         // The classification rows come from a single call with no page limit, so the count here is
         // the full number of values in the group. It is compared against the same cap of 5 that
         // the final Take uses.
-        var v_esListaConMasDe5 = p_valores.Count() > 5;
+        var v_esListaConMasDe5 = p_valores.Count() > FiltrosOfertaDameLista.Elementos;
 
         // GroupBy never yields an empty group, so this branch always holds here. The Normal format
         // applies only if CreaFiltro is called in some other way.
@@ -421,6 +419,6 @@ public class FiltrosOfertaDameLista : IFiltrosOfertaDameLista
             v_padre, v_formatoBase, null,
             p_valores.Select(
                     p => new IFiltrosOfertaDameLista.AgrupacionFiltro.Filtro.Valor(p.Ggclasif_cod, p.Descrip))
-                .Take(5).ToArray());
+                .Take(FiltrosOfertaDameLista.Elementos).ToArray());
     }
 }

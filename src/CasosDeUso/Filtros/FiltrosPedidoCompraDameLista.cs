@@ -109,20 +109,20 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 
         private AgrupacionFiltro.Filtro FiltroDeEstados(string p_empgrupo_cod, string p_emp_cod)
         {
-            // Same one-extra probe as the order types, with fixed numbers: up to 6 states are read
+            // Same one-extra probe as the order types, against Elementos: up to 6 states are read
             // and at most 5 are shown. Six rows means a dropdown.
             var v_valores = repositorio.DameEstados(p_empgrupo_cod, p_emp_cod, Condicion.Crea(), Ordenacion.Crea("descrip:asc"), 1, 
-                6).Select(p => new AgrupacionFiltro.Filtro.Valor(p.Cod, p.Descrip)).ToArray();
-            // This limit must match the Take(5) below and the page size of 6 above. If the three
-            // are changed separately, the format no longer matches the values sent.
-            var v_formatoRapida = v_valores.Length <= 5 ? AgrupacionFiltro.Filtro.FiltrosPedidoFormato.BusquedaRapida_Lista : AgrupacionFiltro.Filtro.FiltrosPedidoFormato.BusquedaRapida_Combo;
+                Elementos + 1).Select(p => new AgrupacionFiltro.Filtro.Valor(p.Cod, p.Descrip)).ToArray();
+            // This limit, the Take below and the page size above all use Elementos, so the format
+            // matches the values sent.
+            var v_formatoRapida = v_valores.Length <= Elementos ? AgrupacionFiltro.Filtro.FiltrosPedidoFormato.BusquedaRapida_Lista : AgrupacionFiltro.Filtro.FiltrosPedidoFormato.BusquedaRapida_Combo;
 
             return new AgrupacionFiltro.Filtro("ggestado_cod", new[]
                 {
                     new AgrupacionFiltro.Filtro.OtrosCamposLista("descrip", Recursos.CasosDeUso.Filtros.FiltrosPedidoCompraDameLista.EstadoDescrip, AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosPedidoTipoOtros.Texto, ElementosBusquedaRapida)
                 },
                 Recursos.CasosDeUso.Filtros.FiltrosPedidoCompraDameLista.Estado, AgrupacionFiltro.Filtro.FiltrosPedidoTipo.Texto, 4, default, default, 
-                v_formatoRapida, valores: v_valores.Take(5).ToArray());
+                v_formatoRapida, valores: v_valores.Take(Elementos).ToArray());
         }
 
         private AgrupacionFiltro.Filtro[] FiltroClasificaciones(string p_empgrupo_cod, string p_emp_cod) => MapeaFiltros(repositorio.DameListaClatip(p_empgrupo_cod, p_emp_cod).ToArray());
@@ -145,7 +145,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
             var v_dependencia = p_filtros.Where(p_filtro => p_filtro.Ggclatip_cod == v_primerFiltro.Ggclatip_pad).Select(p_filtro => p_filtro.Campo).FirstOrDefault();
             // More than 5 values gives the line format with deferred loading. Otherwise all values
             // fit in a list. Either way, at most 5 values are sent.
-            bool v_hayQueProgramarCarga = p_valores.Count() > 5;
+            bool v_hayQueProgramarCarga = p_valores.Count() > Elementos;
             AgrupacionFiltro.Filtro.FiltrosPedidoFormato formato = AgrupacionFiltro.Filtro.FiltrosPedidoFormato.Baja_Linea;
 
             if (p_valores.Any())
@@ -168,7 +168,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
                 v_primerFiltro.Campo,
                 new[] { new AgrupacionFiltro.Filtro.OtrosCamposLista(default, Recursos.CasosDeUso.Filtros.FiltrosPedidoCompraDameLista.ClasifDescrip, AgrupacionFiltro.Filtro.OtrosCamposLista.FiltrosPedidoTipoOtros.Texto, ElementosBusquedaRapida) },
                 v_primerFiltro.Descripcion, v_primerFiltro.Num_sn == "S" ? AgrupacionFiltro.Filtro.FiltrosPedidoTipo.Numero : AgrupacionFiltro.Filtro.FiltrosPedidoTipo.Texto,
-                v_primerFiltro.N_digitos, v_primerFiltro.N_decim, v_dependencia, formato, valores: p_valores.Select(p => new AgrupacionFiltro.Filtro.Valor(p.Ggclasif_cod, p.Descrip)).Take(5).ToArray());
+                v_primerFiltro.N_digitos, v_primerFiltro.N_decim, v_dependencia, formato, valores: p_valores.Select(p => new AgrupacionFiltro.Filtro.Valor(p.Ggclasif_cod, p.Descrip)).Take(Elementos).ToArray());
         }
     }
 }

@@ -97,7 +97,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 		{
 			// Asks for 41 rows so the format can tell "exactly 40" from "more than 40"; only the
 			// first ElementosBusquedaRapida values are returned.
-			Valor[] v_valoresNuevos = repositorioDeClientes.DameLista(p_empgrupo_cod, p_emp_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod, Condicion.Crea(null), Ordenacion.Crea("ggclipr_nom:asc"), 1, 40 + 1).Elementos.Select(p => new Valor(p.Ggclipr_cod.ToString(), p.Ggclipr_nom)).ToArray();
+			Valor[] v_valoresNuevos = repositorioDeClientes.DameLista(p_empgrupo_cod, p_emp_cod, usuario.Usrnom_cod, usuario.Perfil, usuario.Xxx_cod, Condicion.Crea(null), Ordenacion.Crea("ggclipr_nom:asc"), 1, ElementosBusquedaRapida + 1).Elementos.Select(p => new Valor(p.Ggclipr_cod.ToString(), p.Ggclipr_nom)).ToArray();
 			FiltrosPedidoFormato v_formato = DeterminaFormatoListaBusquedaRapida(v_valoresNuevos.Length, ElementosBusquedaRapida);
 			return new Filtro(
 				v_campo: "ggclipr_cod",
@@ -120,7 +120,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 		{
 			// Devemos devolver un item para poder diferenciar el campo vacio con seleccionado.
 			// Por eso pedimos 41 elementos.
-			Valor[] v_valoresNuevos = repositorioDeRsociales.DameLista(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("rsocial_nom:asc"), 1, 40 + 1).Select(p => new Valor(p.Rsocial_cod, p.Rsocial_nom)).ToArray();
+			Valor[] v_valoresNuevos = repositorioDeRsociales.DameLista(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("rsocial_nom:asc"), 1, ElementosBusquedaRapida + 1).Select(p => new Valor(p.Rsocial_cod, p.Rsocial_nom)).ToArray();
 			FiltrosPedidoFormato v_formato = DeterminaFormatoListaBusquedaRapida(v_valoresNuevos.Length, ElementosBusquedaRapida);
 			return new Filtro(
 				v_campo: "rsocial_cod",
@@ -143,7 +143,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 		{
 			// Devemos devolver un item para poder diferenciar el campo vacio con seleccionado.
 			// Por eso pedimos 41 elementos.
-			Valor[] v_valoresNuevos = repositorio.DameTipos(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("descrip:asc"), 1, 40 + 1).Select(p => new Valor(p.Cod, p.Descrip)).ToArray();
+			Valor[] v_valoresNuevos = repositorio.DameTipos(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("descrip:asc"), 1, ElementosBusquedaRapida + 1).Select(p => new Valor(p.Cod, p.Descrip)).ToArray();
 			FiltrosPedidoFormato v_formato = DeterminaFormatoListaBusquedaRapida(v_valoresNuevos.Length, ElementosBusquedaRapida);
 			return new Filtro(
 				"ggpedtip_cod",
@@ -167,7 +167,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 			// The key is just the order number. The type code travels through ind_filtro as
 			// "ggpedtip_cod", so the same number under two types is told apart by the type and not
 			// by the key. The label shows "type/number".
-			Valor[] v_valoresNuevos = repositorioDePedidos.DameListaPedidos(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("ggpedtip_cod:asc,n_pedido:asc"), 1, 40 + 1).Elementos.Select(p => new Valor(p.N_pedido.ToString(), $"{p.Ggpedtip_cod}/{p.N_pedido}")).ToArray();
+			Valor[] v_valoresNuevos = repositorioDePedidos.DameListaPedidos(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("ggpedtip_cod:asc,n_pedido:asc"), 1, ElementosBusquedaRapida + 1).Elementos.Select(p => new Valor(p.N_pedido.ToString(), $"{p.Ggpedtip_cod}/{p.N_pedido}")).ToArray();
 			FiltrosPedidoFormato v_formato = DeterminaFormatoListaBusquedaRapida(v_valoresNuevos.Length, ElementosBusquedaRapida);
 			return new Filtro(
 				v_campo: "n_pedido",
@@ -233,7 +233,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 		{
 			// Devemos devolver un item para poder diferenciar el campo vacio con seleccionado.
 			// Por eso pedimos 6 elementos, ya que el maximo que puede haber son 5.
-			Valor[] v_valoresNuevos = repositorio.DameEstados(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("descrip:asc"), 1, 5 + 1).Select(p => new Valor(p.Cod, p.Descrip)).ToArray();
+			Valor[] v_valoresNuevos = repositorio.DameEstados(p_empgrupo_cod, p_emp_cod, Condicion.Crea(null), Ordenacion.Crea("descrip:asc"), 1, Elementos + 1).Select(p => new Valor(p.Cod, p.Descrip)).ToArray();
 			// Same overflow test as the quick-search lists, but against Elementos: 6 fetched
 			// states means more than 5 exist, and only 5 are returned.
 			FiltrosPedidoFormato v_formato = v_valoresNuevos.Length <= Elementos ? FiltrosPedidoFormato.ListaConBotonMostrarTipoIncremental20 : FiltrosPedidoFormato.ListaConBotonMostrarTipoIncremental40;
@@ -257,10 +257,10 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 		Filtro FiltroDeAgentes(string p_empgrupo_cod)
 		{
 			// Fetches 6 agents; up to 5 gives a fixed list, 6 gives a list with a "show more"
-			// button. Take(6) keeps all six fetched, unlike the other filters, which cut to the
-			// display limit.
-			Valor[] v_valoresNuevos = repositorioDeAgentes.DameListaAgente(p_empgrupo_cod, usuario.Usrnom_cod, Condicion.Crea(null), Ordenacion.Crea("nombre:asc"), 1, 5 + 1).Select(p => new Valor(p.Cod.ToString(), p.Nombre)).ToArray();
-			var v_formato = v_valoresNuevos.Length <= 5 ? FiltrosPedidoFormato.ListaDeterminada : FiltrosPedidoFormato.ListaConBotonMostrar;
+			// button. Take(Elementos + 1) keeps all six fetched, unlike the other filters, which
+			// cut to the display limit.
+			Valor[] v_valoresNuevos = repositorioDeAgentes.DameListaAgente(p_empgrupo_cod, usuario.Usrnom_cod, Condicion.Crea(null), Ordenacion.Crea("nombre:asc"), 1, Elementos + 1).Select(p => new Valor(p.Cod.ToString(), p.Nombre)).ToArray();
+			var v_formato = v_valoresNuevos.Length <= Elementos ? FiltrosPedidoFormato.ListaDeterminada : FiltrosPedidoFormato.ListaConBotonMostrar;
 			return new Filtro(
 				"gvagente_cod",
 				v_otrosCampos:
@@ -274,7 +274,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros
 				null,
 				v_formato,
 				null,
-				v_valoresNuevos.Take(6).ToArray()
+				v_valoresNuevos.Take(Elementos + 1).ToArray()
 			);
 		}
 

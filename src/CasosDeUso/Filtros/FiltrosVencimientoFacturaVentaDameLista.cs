@@ -208,10 +208,9 @@ public class FiltrosVencimientoFacturaVentaDameLista : IFiltrosVencimientoFactur
 
     IFiltrosVencimientoFacturaVentaDameLista.AgrupacionFiltro.Filtro FiltroDeEstados(string p_empgrupo_cod, string p_emp_cod)
     {
-        // Fetches 6 rows against a limit of Elementos = 5, so the sixth row acts as the "more
-        // exist" probe. If Elementos changes, this literal must change with it, or the format test
-        // below stops working.
-        var v_elementos = repositorioFiltrosVencimientos.DameEstados(p_empgrupo_cod, p_emp_cod, Condicion.Crea(), Ordenacion.Crea("descrip:asc"), 1, 6)
+        // Fetches Elementos + 1 (6) rows against a limit of Elementos = 5, so the sixth row acts
+        // as the "more exist" probe.
+        var v_elementos = repositorioFiltrosVencimientos.DameEstados(p_empgrupo_cod, p_emp_cod, Condicion.Crea(), Ordenacion.Crea("descrip:asc"), 1, Elementos + 1)
        .Select(p => new IFiltrosVencimientoFacturaVentaDameLista.AgrupacionFiltro.Filtro.Valor(p.Cod, p.Descrip)).ToArray();
 
         var v_camposLista = new IFiltrosVencimientoFacturaVentaDameLista.AgrupacionFiltro.Filtro.OtrosCamposLista[]{
