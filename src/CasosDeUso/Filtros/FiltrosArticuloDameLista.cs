@@ -46,7 +46,7 @@ public class FiltrosArticuloDameLista : IFiltrosArticuloDameLista
         // The quick-search group comes first, followed by one untitled group holding price,
         // discount, availability and then each classification filter in the order returned by the
         // filter store, all built inside one unit of work.
-        var v_resultado = unidadDeTrabajo.Ejecuta<AgrupacionFiltro[]>(() =>
+        return unidadDeTrabajo.Ejecuta<AgrupacionFiltro[]>(() =>
             [FiltroArticulo(p_empgrupo_cod, p_emp_cod),
                 new AgrupacionFiltro(
                     null
@@ -56,40 +56,35 @@ public class FiltrosArticuloDameLista : IFiltrosArticuloDameLista
                         , FiltroDisponibilidad()
                         , .. FiltroClasificaciones(p_empgrupo_cod, p_emp_cod)
                     ])]);
-        return v_resultado;
     }
 
     private Filtro[] FiltroClasificaciones(string p_empgrupo_cod, string p_emp_cod) {
         var v_filtros = repositorioDeFiltros.DameLista(p_empgrupo_cod, p_emp_cod);
-        var v_resultado = MapeaFiltros(v_filtros.ToArray());
-        return v_resultado;
+        return MapeaFiltros(v_filtros.ToArray());
     }
 
     private Filtro FiltroDisponibilidad() {
         var v_disponibilidadOtros = new Filtro.OtrosCamposLista[]
             { new(null, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.DisponibilidadDescrip, Filtro.OtrosCamposLista.FiltrosAlbaranTipoOtros.Codigo, ElementosBusquedaRapida, 0) };
-        var v_resultado = new Filtro("disponibilidad", v_disponibilidadOtros, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Disponibilidad, Filtro.FiltrosArticuloTipo.Desplegable, null, null,
+        return new Filtro("disponibilidad", v_disponibilidadOtros, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Disponibilidad, Filtro.FiltrosArticuloTipo.Desplegable, null, null,
             null, Filtro.FiltrosArticuloFormato.Chips, null, [
                 new Filtro.Valor("D", Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.DisponibilidadDisponible),
                 new Filtro.Valor("L", Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.DisponibilidadLimitada),
                 new Filtro.Valor("N", Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.DisponibilidadNoDisponible)
             ]);
-        return v_resultado;
     }
 
     private Filtro FiltroDescuento() {
-        var v_resultado = new Filtro("descuento", null, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Descuento, Filtro.FiltrosArticuloTipo.DesdeHasta, 10, 0, null,
+        return new Filtro("descuento", null, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Descuento, Filtro.FiltrosArticuloTipo.DesdeHasta, 10, 0, null,
             Filtro.FiltrosArticuloFormato.Tablilla, null, null);
-        return v_resultado;
     }
 
     private Filtro FiltroPrecio(string p_empgrupo_cod, string p_emp_cod) {
         // A missing CATALOGO section, missing Filtros, or missing precioRango all leave the
         // initial price range as null.
         var v_precio = this.repositorioDeSeccionesDeAjustes.DameValores<ValoresCatalogo>(p_empgrupo_cod, p_emp_cod, "CATALOGO")?.Filtros?.PrecioRango;
-        var v_resultado = new Filtro("pr_precio", null, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Precio, Filtro.FiltrosArticuloTipo.Rango, 10, 0, null,
+        return new Filtro("pr_precio", null, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Precio, Filtro.FiltrosArticuloTipo.Rango, 10, 0, null,
             Filtro.FiltrosArticuloFormato.Tablilla, v_precio, null);
-        return v_resultado;
     }
 
     private AgrupacionFiltro FiltroArticulo(string p_empgrupo_cod, string p_emp_cod) {
@@ -103,12 +98,11 @@ public class FiltrosArticuloDameLista : IFiltrosArticuloDameLista
         var v_formatoValora = DeterminaFormatoListaBusquedaRapida(v_valoresArticulo.Length, ElementosBusquedaRapida);
         var v_otros = new Filtro.OtrosCamposLista[]
             { new("gaart_des", Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.ArticuloDescrip, Filtro.OtrosCamposLista.FiltrosAlbaranTipoOtros.Codigo, ElementosBusquedaRapida, 0) };
-        var v_resultado = new AgrupacionFiltro(Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.AgrupacionPrimera,
+        return new AgrupacionFiltro(Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.AgrupacionPrimera,
         [
             new Filtro("gaart_cod", v_otros, Recursos.CasosDeUso.Filtros.FiltrosArticuloDameLista.Articulo, Filtro.FiltrosArticuloTipo.Desplegable, 20, 0, null
                 , v_formatoValora, null, v_valoresArticulo.Take(ElementosBusquedaRapida).ToArray())
         ]);
-        return v_resultado;
     }
 
     /// <summary>
@@ -117,16 +111,13 @@ public class FiltrosArticuloDameLista : IFiltrosArticuloDameLista
     /// SugerenciasCompletas.
     /// </summary>
     private static Filtro.FiltrosArticuloFormato DeterminaFormatoListaBusquedaRapida(int p_elementosDisponibles, int p_elementosAMostrar) {
-        var v_resultado = p_elementosDisponibles <= p_elementosAMostrar ? Filtro.FiltrosArticuloFormato.Sugerencias : Filtro.FiltrosArticuloFormato.SugerenciasCompletas;
-
-        return v_resultado;
+        return p_elementosDisponibles <= p_elementosAMostrar ? Filtro.FiltrosArticuloFormato.Sugerencias : Filtro.FiltrosArticuloFormato.SugerenciasCompletas;
     }
 
     private static Filtro[] MapeaFiltros(IRepositorioDeFiltrosArticulo.Filtro[] p_filtros) {
         var v_filtros = p_filtros
             .GroupBy(p => p.Gaclatip_cod, (p_gaclatip_cod, p_valores) => CreaFiltro(p_filtros, p_valores));
-        var v_resultado = v_filtros.ToArray();
-        return v_resultado;
+        return v_filtros.ToArray();
     }
 
     private static Filtro CreaFiltro(IRepositorioDeFiltrosArticulo.Filtro[] p_filtros, IEnumerable<IRepositorioDeFiltrosArticulo.Filtro> p_valores) {
@@ -156,11 +147,10 @@ public class FiltrosArticuloDameLista : IFiltrosArticuloDameLista
 
         // Num_sn equal to "S" selects the labelled dropdown; any other value, including null,
         // selects a plain dropdown.
-        var v_filtroCabecera = new Filtro(v_primerFiltro.Campo, v_otros, v_primerFiltro.Descripcion, v_primerFiltro.Num_sn == "S" ? tipoPorDefectoPadre : tipoPorDefectoVacio
+        return new Filtro(v_primerFiltro.Campo, v_otros, v_primerFiltro.Descripcion, v_primerFiltro.Num_sn == "S" ? tipoPorDefectoPadre : tipoPorDefectoVacio
             , v_primerFiltro.N_digitos, v_primerFiltro.N_decim, v_padreFiltro, v_formato, null
             , p_valores.Take(Elementos).Select(p => new Filtro.Valor(p.Gaclasif_cod, p.Descrip_art)).ToArray()
         );
-        return v_filtroCabecera;
     }
 
     /// <summary>

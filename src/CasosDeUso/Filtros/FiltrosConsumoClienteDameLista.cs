@@ -48,7 +48,7 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
             // The first group holds only the article quick search under its heading; the second,
             // with no heading, holds the date, availability and classification filters in that
             // order.
-            var v_resultado = Enumerable.ToArray(Enumerable.Concat(Enumerable.ToArray(new IFiltrosConsumoClienteDameLista.AgrupacionFiltro[]
+            return Enumerable.ToArray(Enumerable.Concat(Enumerable.ToArray(new IFiltrosConsumoClienteDameLista.AgrupacionFiltro[]
         {
                 new(AgrupacionPrimera, Enumerable.ToArray([FiltroDeArticulos(p_empgrupo_cod, p_emp_cod)])),
         }), new IFiltrosConsumoClienteDameLista.AgrupacionFiltro[]
@@ -59,7 +59,6 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
                                                         FiltroClasificaciones(p_empgrupo_cod,
                                                                               p_emp_cod)))),
         }));
-            return v_resultado;
         });
     }
 
@@ -105,8 +104,7 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
 
     static IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro FiltroDeFechas()
     {
-        var v_resultado = new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro("fecha", otros: null, descripcion: Fecha, IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.FiltrosConsumosTipo.MultipleDateRangePicker, null, null, null, IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.FiltrosConsumosFormato.Ninguno, null, null);
-        return v_resultado;
+        return new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro("fecha", otros: null, descripcion: Fecha, IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.FiltrosConsumosTipo.MultipleDateRangePicker, null, null, null, IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.FiltrosConsumosFormato.Ninguno, null, null);
     }
 
 
@@ -147,9 +145,8 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
 
     IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro[] MapeaFiltros(IRepositorioDeFiltrosConsumosCliente.Filtro[] p_filtros)
     {
-        var v_resultado = Enumerable.ToArray<IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro>(
+        return Enumerable.ToArray<IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro>(
             Enumerable.GroupBy(p_filtros, p => p.Ggclatip_cod, (p_ggclatip_cod, p_valores) => CreaFiltro(p_filtros, p_valores)));
-        return v_resultado;
     }
 
     static IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro CreaFiltro(IRepositorioDeFiltrosConsumosCliente.Filtro[] p_filtros, IEnumerable<IRepositorioDeFiltrosConsumosCliente.Filtro> p_valores)
@@ -189,13 +186,12 @@ public class FiltrosConsumoClienteDameLista : IFiltrosConsumoClienteDameLista
                 ElementosBusquedaRapida,
                 0)
         };
-        var v_resultado = new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro(
+        return new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro(
             campo: v_primerFiltro.Campo, otros: v_otros,
             descripcion: v_primerFiltro.Descripcion,
             (v_primerFiltro.Num_sn == "S") ? v_tipoSi : v_tipoNo,
             v_primerFiltro.N_digitos, v_primerFiltro.N_decim, v_etiquetaPadre,
             v_formato, null, valores: Enumerable.ToArray(Enumerable.Take(Enumerable.Select(p_valores, p => new IFiltrosConsumoClienteDameLista.AgrupacionFiltro.Filtro.Valor(p.Ggclasif_cod, p.Descrip)), Elementos)));
-        return v_resultado;
     }
     #endregion
 }
