@@ -55,14 +55,14 @@ public class CapitulosOfertaVentaActualiza : ICapitulosOfertaVentaActualiza
                     // The chapter is read back after the patch, so the reply carries the stored
                     // description and amount, not the request values.
                     repositorio.ActualizaCapitulo(p_empgrupo_cod, p_emp_cod, p_ggofetip_cod, p_n_ofe, p_n_revision, p_capitulo, p_peticion);
-                    var artsNueva = repositorio.DameFichaCapitulo(p_empgrupo_cod,
+                    var capituloActualizado = repositorio.DameFichaCapitulo(p_empgrupo_cod,
                                                                   p_emp_cod,
                                                                   p_ggofetip_cod,
                                                                   p_n_ofe,
                                                                   p_n_revision,
                                                                   p_capitulo);
 
-                    return new ICapitulosOfertaVentaActualiza.CapituloDeOferta(artsNueva.Capitulo, artsNueva.Descrip, artsNueva.Importe);
+                    return new ICapitulosOfertaVentaActualiza.CapituloDeOferta(capituloActualizado.Capitulo, capituloActualizado.Descrip, capituloActualizado.Importe);
 
                 // The revision exists but editing is refused, either because it is not the latest
                 // or because its state forbids it.

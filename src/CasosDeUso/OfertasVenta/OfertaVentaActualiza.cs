@@ -76,13 +76,13 @@ public class OfertaVentaActualiza : IOfertaVentaActualiza
                     var importe_total  = oferta.Importe_total;
                     var v_hist_sn  = oferta.Hist_sn;
                     string su_ref_ofe = oferta.Su_ref_ofe;
-                    string contratoClienteCod1 = oferta.ClasifCli1;
-                    string contratoClienteCod2 = oferta.ClasifCli2;
-                    string contratoClienteCod3 = oferta.ClasifCli3;
+                    string clasifCli1 = oferta.ClasifCli1;
+                    string clasifCli2 = oferta.ClasifCli2;
+                    string clasifCli3 = oferta.ClasifCli3;
                     string comentario = oferta.Comentario;
                     string monedas_iso = oferta.Monedas_iso;
 
-                    Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta.OfertaPortPag gvppcod;
+                    Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta.OfertaPortPag portpag;
                     
                     // Only these four freight codes are mapped; any other stored value throws
                     // NotSupportedException, and the exception escapes the unit of work along with
@@ -90,19 +90,19 @@ public class OfertaVentaActualiza : IOfertaVentaActualiza
                     switch (oferta.Portpag)
                     {
                         case "DEBIDOS":
-                            gvppcod = Abstracciones.B2B.CasosDeUso.OfertasVenta.
+                            portpag = Abstracciones.B2B.CasosDeUso.OfertasVenta.
                                 IOfertaVentaActualiza.Oferta.OfertaPortPag.DEBIDOS;
                             break; 
                         case "PAGADOS":
-                            gvppcod = Abstracciones.B2B.CasosDeUso.OfertasVenta.
+                            portpag = Abstracciones.B2B.CasosDeUso.OfertasVenta.
                                 IOfertaVentaActualiza.Oferta.OfertaPortPag.PAGADOS;
                             break; 
                         case "CARGADOS":
-                            gvppcod = Abstracciones.B2B.CasosDeUso.OfertasVenta.
+                            portpag = Abstracciones.B2B.CasosDeUso.OfertasVenta.
                                 IOfertaVentaActualiza.Oferta.OfertaPortPag.CARGADOS;
                             break; 
                         case "SIN-DETERMINAR":
-                            gvppcod = Abstracciones.B2B.CasosDeUso.OfertasVenta.
+                            portpag = Abstracciones.B2B.CasosDeUso.OfertasVenta.
                                 IOfertaVentaActualiza.Oferta.OfertaPortPag.SINDETERMINAR;
                             break;
                         default:
@@ -113,8 +113,8 @@ public class OfertaVentaActualiza : IOfertaVentaActualiza
                     Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta modelo = new Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta(ggofetip_cod,ggofetip_des,n_ofe,n_revision, ggclipr_cod, 
                         ggclipr_nom, Gvagente_cod, gvagente_nom, f_ofe, ggestado_cod, ggestado_des, rsocial_cod, rsocial_nom,
                         v_monedas_cod, v_monedas_des, importe_lineas, importe_dto, importe_total,v_hist_sn, su_ref_ofe, 
-                        contratoClienteCod1, contratoClienteCod2, contratoClienteCod3, null, 
-                        null, null, comentario, monedas_iso, gvppcod);
+                        clasifCli1, clasifCli2, clasifCli3, null, 
+                        null, null, comentario, monedas_iso, portpag);
                     return modelo;
                 case (VerificacionOferta.NoPermitido):
                     throw new NoPermitidoException(string.Format(RecursosOfertasVenta.LineasCapituloOfertaVentaDameLista.NoPermitido, p_n_ofe,

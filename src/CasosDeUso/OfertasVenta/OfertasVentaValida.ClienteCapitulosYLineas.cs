@@ -25,7 +25,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
             // including long or string, throws InvalidCastException.
             int v_ggcliprPeticion = (int)p_operacion.Value;
 
-            (IRepositorioDeClientes.Cliente, (ValidacionOferta.ValidacionOfertaCapitulo, int, IRepositorioDeDocumentos.LineaValida, int)[]) q = unidadDeTrabajo.Ejecuta(() =>
+            (IRepositorioDeClientes.Cliente, (ValidacionOferta.ValidacionOfertaCapitulo, int, IRepositorioDeDocumentos.LineaValida, int)[]) v_clienteYLineas = unidadDeTrabajo.Ejecuta(() =>
             {
 
                 // There are two separate checks. The customer must exist and be valid in general,
@@ -77,7 +77,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
                 }
             });
 
-            var (v_cliente, capituloLineas) = q;
+            var (v_cliente, capituloLineas) = v_clienteYLineas;
 
             // The customer name is always replaced with the stored one, even if it already
             // matches.
@@ -209,10 +209,10 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
                 throw new ParametrosIncorrectosException();
             }
 
-            var v_rutaCodFamArticulo = new RutaJson(p_operacion.Path).Relativa(3);
+            var v_rutaCapitulo = new RutaJson(p_operacion.Path).Relativa(3);
             // The chapter and line numbers are read from the model rather than from path indices,
             // because the repository identifies the stored line by these numbers.
-            int? v_capitulo = (int?)v_rutaCodFamArticulo.Evalua("/capitulo").DameValor(p_modelo);
+            int? v_capitulo = (int?)v_rutaCapitulo.Evalua("/capitulo").DameValor(p_modelo);
             var v_rutaLin = new RutaJson(p_operacion.Path).Relativa(1);
             int? v_n_lin = (int?)v_rutaLin.Evalua("/n_lin").DameValor(p_modelo);
 
@@ -240,7 +240,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
         private IEnumerable<JsonPatchOperacion> ModificaOfertaArticulo(string p_empgrupo_cod, string p_emp_cod, ValidacionOferta p_modelo, JsonPatchOperacion p_operacion)
         {
             var v_rutaArticulo = new RutaJson(p_operacion.Path).Relativa(3);
-            var v_codFamArticulo = (string)v_rutaArticulo.Evalua("/gaart_cod").DameValor(p_modelo);
+            var v_gaart_cod = (string)v_rutaArticulo.Evalua("/gaart_cod").DameValor(p_modelo);
 
             yield break;
         }

@@ -7,7 +7,7 @@ using Dalrazo.Extensores.Maths;
 using Dalrazo.Extensores.Primitivos;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Validaciones;
-using BandejasValidacion = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertasVentaValida.ValidacionOferta;
+using ValidacionOferta = Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertasVentaValida.ValidacionOferta;
 using CreadorValidacion = Dalrazo.Validaciones.CreadorDeParcheador<Dalrazo.Api.Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertasVentaValida.ValidacionOferta>;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta;
@@ -24,7 +24,7 @@ public partial class OfertasVentaValida : IOfertasVentaValida
     /// this class's own checks, the rest go to bun. The last rule, on a whole new line, is joined
     /// with Con instead of Y.
     /// </summary>
-    public IParcheador<BandejasValidacion> ParcheadorDeValidacionOferta
+    public IParcheador<ValidacionOferta> ParcheadorDeValidacionOferta
         (int p_empgrupo_cod,
          int p_emp_cod) =>
         new CreadorValidacion()

@@ -426,19 +426,19 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 		// enumerated.
 		var v_tipoEstadoPeticion = (string)p_operacion.Value!;
 
-		var v_resultadoValidacionTipoDocum = unidadDeTrabajo.Ejecuta(() => repositorioDeOfertasVenta.DameDatosTipoEstado(
+		var v_datosTipoEstado = unidadDeTrabajo.Ejecuta(() => repositorioDeOfertasVenta.DameDatosTipoEstado(
 			p_empgrupo_cod,
 			p_emp_cod,
 			v_tipoEstadoPeticion
 		));
 
-		if (!v_resultadoValidacionTipoDocum.Ok)
+		if (!v_datosTipoEstado.Ok)
 		{
-			throw new ParametrosIncorrectosException(v_resultadoValidacionTipoDocum.Descrip);
+			throw new ParametrosIncorrectosException(v_datosTipoEstado.Descrip);
 		}
 
 		// Sent as an extra operation because ggestado_des rejects direct patches.
-		yield return JsonPatchOperacion.Replace("/ggestado_des", v_resultadoValidacionTipoDocum.Descrip);
+		yield return JsonPatchOperacion.Replace("/ggestado_des", v_datosTipoEstado.Descrip);
 	}
 
 	private IEnumerable<JsonPatchOperacion> ModificaOfertaEstado(
@@ -451,7 +451,7 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 		var v_tipoEstadoPeticion = (string)p_operacion.Value!;
 
 
-		var v_resultadoValidacionTipoDocum = unidadDeTrabajo.Ejecuta(() =>
+		var v_datosTipoEstado = unidadDeTrabajo.Ejecuta(() =>
 		{
 			// The revision check and the state lookup run inside one unit of work. N_ofe and
 			// N_revision must be set, or .Value throws before the repository is called.
@@ -483,11 +483,11 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 		});
 
 		// Reached only on the allowed path; an unknown state code is rejected here.
-		if (!v_resultadoValidacionTipoDocum.Ok)
+		if (!v_datosTipoEstado.Ok)
 		{
-			throw new ParametrosIncorrectosException(v_resultadoValidacionTipoDocum.Descrip);
+			throw new ParametrosIncorrectosException(v_datosTipoEstado.Descrip);
 		}
 
-		yield return JsonPatchOperacion.Replace("/ggestado_des", v_resultadoValidacionTipoDocum.Descrip);
+		yield return JsonPatchOperacion.Replace("/ggestado_des", v_datosTipoEstado.Descrip);
 	}
 }
