@@ -110,12 +110,11 @@ public class OfertaVentaActualiza : IOfertaVentaActualiza
                     }
 
                     // The three null arguments leave those fields of the returned offer empty.
-                    Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta modelo = new Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta(ggofetip_cod,ggofetip_des,n_ofe,n_revision, ggclipr_cod, 
+                    return new Abstracciones.B2B.CasosDeUso.OfertasVenta.IOfertaVentaActualiza.Oferta(ggofetip_cod,ggofetip_des,n_ofe,n_revision, ggclipr_cod, 
                         ggclipr_nom, Gvagente_cod, gvagente_nom, f_ofe, ggestado_cod, ggestado_des, rsocial_cod, rsocial_nom,
                         v_monedas_cod, v_monedas_des, importe_lineas, importe_dto, importe_total,v_hist_sn, su_ref_ofe, 
                         clasifCli1, clasifCli2, clasifCli3, null, 
                         null, null, comentario, monedas_iso, portpag);
-                    return modelo;
                 case (VerificacionOferta.NoPermitido):
                     throw new NoPermitidoException(string.Format(RecursosOfertasVenta.LineasCapituloOfertaVentaDameLista.NoPermitido, p_n_ofe,
                         p_n_revision));

@@ -46,9 +46,7 @@ public class OfertasVentaDameLista : IOfertasVentaDameLista
            // call before the repository reads anything.
            verificaciones.VerificaEmpresa(p_empgrupo_cod, p_emp_cod);
 
-           var datos = repositorio.DameListaOfertas(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos);
-
-           return datos;
+           return repositorio.DameListaOfertas(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos);
        });
 
         // The rows are mapped after the unit of work has returned, and ToArray maps every row

@@ -76,9 +76,7 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 			))]
 		);
 
-		var v_resultado = v_comoGrabar.Aplica(v_oferta);
-
-		return v_resultado;
+		return v_comoGrabar.Aplica(v_oferta);
 	}
 
 	/// <inheritdoc/>
