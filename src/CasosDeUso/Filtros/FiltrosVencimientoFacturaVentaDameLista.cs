@@ -15,7 +15,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Filtros;
 public class FiltrosVencimientoFacturaVentaDameLista : IFiltrosVencimientoFacturaVentaDameLista
 {
     const int Elementos = 5;
-    const int ElementosBusquedaRapida = 40 + 0;
+    const int ElementosBusquedaRapida = 40;
 
     readonly private IRepositorioDeFiltrosVencimientosFacturaVenta repositorioFiltrosVencimientos; 
     readonly private IRepositorioDeFiltrosFacturaVenta repositorioFiltrosFactura;
