@@ -6,7 +6,7 @@ using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;
 using Textos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.PedidosVenta.DescuentosPedidoVentaDameLista;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.PedidosVenta.IDescuentosPedidoVentaDameLista;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta;
@@ -18,10 +18,10 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta;
 public class DescuentosPedidoVentaDameLista : IDescuentosPedidoVentaDameLista
 {
    private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
-  private readonly Sp2.Repositorios.IRepositorioDePedidosVenta repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDePedidosVenta repositorio;
   public DescuentosPedidoVentaDameLista(
     Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDePedidosVenta repositorio)
+    AbstraccionesB2B.Repositorios.IRepositorioDePedidosVenta repositorio)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
     this.repositorio = repositorio;
@@ -57,16 +57,16 @@ public class DescuentosPedidoVentaDameLista : IDescuentosPedidoVentaDameLista
       // The check asks for consult permission, so an order the caller may only see under another
       // permission can still be refused here.
       switch (repositorio.Verificapedido(p_empgrupo_cod, p_emp_cod,
-        p_ggpedtip_cod, p_n_pedido, Sp2.Repositorios.IRepositorioDePedidosVenta.Permite.Consultar))
+        p_ggpedtip_cod, p_n_pedido, AbstraccionesB2B.Repositorios.IRepositorioDePedidosVenta.Permite.Consultar))
       {
-        case Sp2.Repositorios.IRepositorioDePedidosVenta.VerificacionPedido.PedidoNoExiste:
+        case AbstraccionesB2B.Repositorios.IRepositorioDePedidosVenta.VerificacionPedido.PedidoNoExiste:
           // The messages are formatted with the order number only; the order type is not part of
           // the text.
           throw new NoExisteException(String.Format(Textos.NoExiste, p_n_pedido));
-        case Sp2.Repositorios.IRepositorioDePedidosVenta.VerificacionPedido.Ok:
+        case AbstraccionesB2B.Repositorios.IRepositorioDePedidosVenta.VerificacionPedido.Ok:
           // ToArray forces the query to finish before the unit of work ends.
           return repositorio.DameListaDescuentos(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido, p_filtros, p_orden, p_pagina, p_elementos).ToArray();
-        case Sp2.Repositorios.IRepositorioDePedidosVenta.VerificacionPedido.PedidoNoPermitido:
+        case AbstraccionesB2B.Repositorios.IRepositorioDePedidosVenta.VerificacionPedido.PedidoNoPermitido:
           throw new NoPermitidoException(String.Format(Textos.NoPermitido, p_n_pedido));
         default:
           throw new NotSupportedException();

@@ -3,7 +3,7 @@ using Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Poblaciones;
 using Dalrazo.Api.Abstracciones.B2B.Repositorios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.Filtros;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.Poblaciones.IPoblacionesDameLista;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Poblaciones;
@@ -15,11 +15,11 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Poblaciones;
 public class PoblacionesDameLista : IPoblacionesDameLista
 {
   private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
-  private readonly Sp2.Repositorios.IRepositorioDePoblaciones repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDePoblaciones repositorio;
 
   public PoblacionesDameLista(
     Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDePoblaciones p_repositorio)
+    AbstraccionesB2B.Repositorios.IRepositorioDePoblaciones p_repositorio)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
     repositorio = p_repositorio;

@@ -8,7 +8,7 @@ using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;
 using Dalrazo.Utilidades;
 using Textos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Proveedores.DireccionesProveedorDameLista;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 
@@ -19,10 +19,10 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 public class DireccionesProveedorDameLista : IDireccionesProveedorDameLista
 {
   private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
-  private readonly Sp2.Repositorios.IRepositorioDeProveedores repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio;
 
   public DireccionesProveedorDameLista(Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDeProveedores repositorio)
+    AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
     this.repositorio = repositorio;
@@ -56,11 +56,11 @@ public class DireccionesProveedorDameLista : IDireccionesProveedorDameLista
         // null, so the check here does not depend on a company.
         switch(repositorio.VerificaProveedor(p_empgrupo_cod,null, p_ggclipr_cod))
         {
-          case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
+          case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
             throw new NoExisteException(String.Format(Textos.NoExiste, p_ggclipr_cod));
-          case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
+          case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
             return repositorio.DameListaDireccion(p_empgrupo_cod, p_ggclipr_cod, p_filtros, p_orden, p_pagina, p_elementos);
-          case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
+          case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
             throw new NoPermitidoException(String.Format(Textos.NoPermitido, p_ggclipr_cod));
           // Any verification result added to the enum later lands here and fails instead of
           // returning data unchecked.

@@ -6,7 +6,7 @@ using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Utilidades;
 using Textos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Proveedores.IndicadoresProveedorDameValor;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 
@@ -17,10 +17,10 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 public class IndicadoresProveedorDameValor : IIndicadoresProveedorDameValor
 {
   private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
-  private readonly Sp2.Repositorios.IRepositorioDeProveedores repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio;
 
   public IndicadoresProveedorDameValor(Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDeProveedores repositorio)
+    AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
     this.repositorio = repositorio;
@@ -50,13 +50,13 @@ public class IndicadoresProveedorDameValor : IIndicadoresProveedorDameValor
       // to the indicator read.
       switch(repositorio.VerificaProveedor(p_empgrupo_cod, null, p_ggclipr_cod))
       {
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
           throw new NoExisteException(String.Format(Textos.NoExiste, p_ggclipr_cod));
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
           // The Indicador enum is turned into its stored value by ValorEnum before the repository
           // sees it, so renaming an enum member does not change the key sent to the query.
           return repositorio.DameIndicador(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_indicador.ValorEnum());
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
           throw new NoPermitidoException(String.Format(Textos.NoPermitido, p_ggclipr_cod)); ;
         // Any new verification result fails here rather than returning an indicator without a
         // permission decision.

@@ -6,7 +6,7 @@ using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Filtros;
 using Textos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Proveedores.ObservacionesProveedorDameLista;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 
@@ -17,11 +17,11 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 public class ObservacionesProveedorDameLista: IObservacionesProveedorDameLista
 {
   private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
-  private readonly Sp2.Repositorios.IRepositorioDeProveedores repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio;
 
   public ObservacionesProveedorDameLista(
     Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDeProveedores repositorio)
+    AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
     this.repositorio = repositorio;
@@ -55,13 +55,13 @@ public class ObservacionesProveedorDameLista: IObservacionesProveedorDameLista
       // is decided per group and supplier.
       switch(repositorio.VerificaProveedor(p_empgrupo_cod, null, p_ggclipr_cod))
       {
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
           throw new NoExisteException(String.Format(Textos.NoExiste, p_ggclipr_cod));
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
           // Filters, ordering and paging go straight to the repository; null page values are
           // passed on unchanged.
           return repositorio.DameListaObservacion(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, p_filtros, p_orden, p_pagina, p_elementos);
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
           throw new NoPermitidoException(String.Format(Textos.NoPermitido, p_ggclipr_cod));
         default:
           throw new NotSupportedException();

@@ -7,7 +7,7 @@ using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.CasosDeUso.Excepciones;
 using Textos = Dalrazo.Api.Modulo.B2B.Recursos.CasosDeUso.Proveedores.ProveedoresDameFicha;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 
@@ -17,13 +17,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 [CasoDeUso(typeof(IProveedoresDameFicha), ServiceLifetime.Scoped)]
 public class ProveedoresDameFicha : IProveedoresDameFicha
 {
-  private readonly Sp2.Repositorios.IRepositorioDeProveedores repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio;
   private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
   private readonly UsuarioDePeticion usuario;
 
   public ProveedoresDameFicha(
     Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDeProveedores repositorio,
+    AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio,
     UsuarioDePeticion usuario)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
@@ -50,13 +50,13 @@ public class ProveedoresDameFicha : IProveedoresDameFicha
       // can differ per company for the same supplier.
       switch(repositorio.VerificaProveedor(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod))
       {
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoExiste:
           throw new NoExisteException(String.Format(Textos.NoExiste, p_ggclipr_cod));
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.Ok:
           // The caller's profile and code are passed so the repository can shape the record for
           // that user.
           return repositorio.DameFichaProveedor(p_empgrupo_cod, p_emp_cod, p_ggclipr_cod, usuario.Perfil,usuario.Xxx_cod);
-        case Sp2.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
+        case AbstraccionesB2B.Repositorios.IRepositorioDeProveedores.VerificacionProveedor.ProveedorNoPermitido:
            throw new NoPermitidoException(String.Format(Textos.NoPermitido, p_ggclipr_cod));
         default:
           throw new NotSupportedException();

@@ -7,7 +7,7 @@ using Dalrazo.Api.Abstracciones.B2B.Servicios;
 using Dalrazo.Bd.Servicios;
 using Dalrazo.CasosDeUso.Atributos;
 using Dalrazo.Filtros;
-using Sp2 = Dalrazo.Api.Abstracciones.B2B;
+using AbstraccionesB2B = Dalrazo.Api.Abstracciones.B2B;
 
 namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 
@@ -17,14 +17,14 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores;
 [CasoDeUso(typeof(IProveedoresDameLista), ServiceLifetime.Scoped)]
 public class ProveedoresDameLista : IProveedoresDameLista
 {
-  private readonly Sp2.Repositorios.IRepositorioDeProveedores repositorio;
+  private readonly AbstraccionesB2B.Repositorios.IRepositorioDeProveedores repositorio;
   private readonly Dalrazo.Bd.Servicios.IUnidadDeTrabajo unidadDeTrabajo;
   private readonly UsuarioDePeticion usuario;
   private readonly IVerificaciones verificaciones;
 
   public ProveedoresDameLista(
     Dalrazo.Bd.Servicios.IUnidadDeTrabajo p_unidadDeTrabajo,
-    Sp2.Repositorios.IRepositorioDeProveedores p_repositorio,
+    AbstraccionesB2B.Repositorios.IRepositorioDeProveedores p_repositorio,
     UsuarioDePeticion p_usuario, IVerificaciones p_verificaciones)
   {
     unidadDeTrabajo = p_unidadDeTrabajo;
