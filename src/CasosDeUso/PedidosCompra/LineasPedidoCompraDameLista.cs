@@ -39,13 +39,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
             {
                 // Access to the order is verified read-only first; the lines are only read when
                 // the result is Correcto.
-                IRepositorioDePedidosCompra.VerificacionPedido pedidoOk = repositorio
+                IRepositorioDePedidosCompra.VerificacionPedido verificacionPedido = repositorio
                 .Verificapedido(p_empgrupo_cod,
                 p_emp_cod,
                 p_ggpedtip_cod,
                 p_n_pedido,
                 IRepositorioDePedidosCompra.Permite.SoloLectura);
-                switch (pedidoOk)
+                switch (verificacionPedido)
                 {
                     // A missing order and a forbidden one raise different exception types, letting
                     // callers tell not found from not allowed.
