@@ -74,7 +74,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
             string ggmenvio_Des = pedido.Ggmenvio_des;
             // The stored freight-payment code must match one of these four exact strings,
             // including the hyphen in "SIN-DETERMINAR"; anything else throws.
-            IPedidosCompraDameFicha.Pedido.PedidoPortPag portpag1 = (pedido.Portpag) switch
+            IPedidosCompraDameFicha.Pedido.PedidoPortPag portpag = (pedido.Portpag) switch
             {
                 "PAGADOS" => IPedidosCompraDameFicha.Pedido.PedidoPortPag.Pagados,
                 "DEBIDOS" => IPedidosCompraDameFicha.Pedido.PedidoPortPag.Debidos,
@@ -120,7 +120,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                 Rsocial_nom: rsocial_Nom,
                 Ggmenvio_cod: ggmenvio_Cod,
                 Ggmenvio_des: ggmenvio_Des,
-                Portpag: portpag1,
+                Portpag: portpag,
                 Atte: atte,
                 Monedas_cod: monedas_Cod,
                 Monedas_des: monedas_Des,

@@ -70,7 +70,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                 string ggmenvio_Cod = p.Ggmenvio_cod;
                 string ggmenvio_Des = p.Ggmenvio_des;
                 // An unknown freight-payment code in any row throws and discards the whole page.
-                IPedidosCompraDameLista.Pedido.PedidoPortPag portpag1 = (p.Portpag) switch
+                IPedidosCompraDameLista.Pedido.PedidoPortPag portpag = (p.Portpag) switch
                 {
                     "DEBIDOS" => IPedidosCompraDameLista.Pedido.PedidoPortPag.Debidos,
                     "PAGADOS" => IPedidosCompraDameLista.Pedido.PedidoPortPag.Pagados,
@@ -116,7 +116,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosCompra
                     Rsocial_nom: rsocial_Nom,
                     Ggmenvio_cod: ggmenvio_Cod,
                     Ggmenvio_des: ggmenvio_Des,
-                    Portpag: portpag1,
+                    Portpag: portpag,
                     Atte: atte,
                     Monedas_cod: monedas_Cod,
                     Monedas_des: monedas_Des,
