@@ -49,8 +49,8 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Proveedores
                     case VerificacionProveedor.Ok:
                         // The contact is only checked once the supplier has passed. An unknown
                         // supplier is always reported as such, never as a missing contact.
-                        VerificacionProveedor v2 = repositorio.VerificaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre);
-                        switch (v2)
+                        VerificacionProveedor verificacionContacto = repositorio.VerificaContacto(p_empgrupo_cod, p_ggclipr_cod, p_contactip_cod, p_nombre);
+                        switch (verificacionContacto)
                         {
                             case VerificacionProveedor.Ok:
                                 break;
