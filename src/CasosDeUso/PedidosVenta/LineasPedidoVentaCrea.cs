@@ -87,13 +87,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
         /// Checks the item against the order's customer and order date, not the current date. The
         /// returned warehouse code is used only in the lot error message.
         /// </summary>
-        private void VerificarArticulo(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod, int p_n_pedido, string p_gaart_cod, decimal p_c_unid1)
+        private void VerificarArticulo(string p_empgrupo_cod, string p_emp_cod, string p_ggpedtip_cod, int p_n_pedido, string p_gaart_cod, decimal p_c_uni1)
         {
             // The order is read again here to get its customer and date. This relies on
             // VerificarPedido having already confirmed that the order exists.
             var pedido = repositorio.DameFichaPedido(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido);
             (IRepositorioDeArticulos.VerificacionArticuloDocum verif, string gcalm_cod) = repositorioArticulos.VerificaArticuloDocumCli(p_empgrupo_cod, p_emp_cod
-                , pedido.Ggclipr_cod, p_gaart_cod, p_c_unid1, pedido.F_ped);
+                , pedido.Ggclipr_cod, p_gaart_cod, p_c_uni1, pedido.F_ped);
             switch (verif)
             {
                 case IRepositorioDeArticulos.VerificacionArticuloDocum.NoPermitido: throw new NoPermitidoException(string.Format(ArticuloNoPermitido, p_gaart_cod));
