@@ -346,11 +346,11 @@ public partial class PedidosVentaValida : IPedidosVentaValida
         IPedidosVentaValida.ValidacionPedido p_modelo,
         JsonPatchOperacion p_operacion)
     {
-        var v_pedidoPeticion = (string)p_operacion.Value!;
+        var v_ggpedtip_codPeticion = (string)p_operacion.Value!;
 
         // The lookup is always for document class "PED".
         var v_datosTipoDoc = unidadDeTrabajo.Ejecuta(() => repositorioDePedidosVenta
-            .DameDatosTipoDocum(p_empgrupo_cod, p_emp_cod, "PED", v_pedidoPeticion));
+            .DameDatosTipoDocum(p_empgrupo_cod, p_emp_cod, "PED", v_ggpedtip_codPeticion));
 
         if(!v_datosTipoDoc.Ok)
         {
@@ -371,9 +371,9 @@ public partial class PedidosVentaValida : IPedidosVentaValida
         IPedidosVentaValida.ValidacionPedido p_modelo,
         JsonPatchOperacion p_operacion)
     {
-        var v_pedidoPeticion = (string)p_operacion.Value!;
+        var v_ggpedtip_codPeticion = (string)p_operacion.Value!;
 
-        if (p_modelo.Ggpedtip_cod != v_pedidoPeticion)
+        if (p_modelo.Ggpedtip_cod != v_ggpedtip_codPeticion)
         {
             throw new ParametrosIncorrectosException(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.TipoPedido);
         }
@@ -389,9 +389,9 @@ public partial class PedidosVentaValida : IPedidosVentaValida
     {
         // The value must be boxed as int, or the cast throws InvalidCastException. A changed
         // number is rejected like the order type.
-        var v_pedidoPeticion = (int)p_operacion.Value!;
+        var v_n_pedidoPeticion = (int)p_operacion.Value!;
 
-        if (p_modelo.N_pedido != v_pedidoPeticion)
+        if (p_modelo.N_pedido != v_n_pedidoPeticion)
         {
             throw new ParametrosIncorrectosException(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.NPedido);
         }
