@@ -380,9 +380,9 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.PedidosVenta
       int v_n_linPeticion = (int)p_operacion.Value!;
       // Relativa(1) goes up from the field to the line, whose key is the index into Lineas, e.g.
       // "/lineas/2/n_lin" gives 2.
-      int v_linea = (int)new RutaJson(p_operacion.Path).Relativa(1).EvaluaClave();
+      int v_indice = (int)new RutaJson(p_operacion.Path).Relativa(1).EvaluaClave();
 
-      if (p_modelo.Lineas![v_linea].N_lin != v_n_linPeticion)
+      if (p_modelo.Lineas![v_indice].N_lin != v_n_linPeticion)
       {
 
         throw new ParametrosIncorrectosException(Textos.Linea);
