@@ -233,14 +233,14 @@ public partial class PedidosVentaValida : IPedidosVentaValida
     /// </summary>
     private static T VuelcaObjetoDinamicoANuevoObjeto<T>(dynamic p_dinamico)
     {
-        var v_tipoArticuloPeticion = typeof(T);
-        var v_camposArticuloPeticion = v_tipoArticuloPeticion.GetProperties();
+        var v_tipo = typeof(T);
+        var v_campos = v_tipo.GetProperties();
 
-        var v_planificador = Activator.CreateInstance(v_tipoArticuloPeticion)!;
+        var v_objeto = Activator.CreateInstance(v_tipo)!;
 
         foreach (var (p, v) in (IDictionary<string, object>)p_dinamico)
         {
-            var v_campo = v_tipoArticuloPeticion.GetProperty(
+            var v_campo = v_tipo.GetProperty(
                 p,
                 System.Reflection.BindingFlags.Public
                 | System.Reflection.BindingFlags.Instance
@@ -259,11 +259,11 @@ public partial class PedidosVentaValida : IPedidosVentaValida
                 }
 
                 // Se busca case insensitive (lambdas y CamelCase sí funciona, no asume que entra PascalCase siempre)
-                v_campo.SetValue(v_planificador, v_valor);
+                v_campo.SetValue(v_objeto, v_valor);
             }
         }
 
-        return (T)v_planificador;
+        return (T)v_objeto;
     }
 
     private IEnumerable<JsonPatchOperacion> CreaPedidoCreacionLineaNueva(
