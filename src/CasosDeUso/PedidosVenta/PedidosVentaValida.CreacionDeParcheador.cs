@@ -157,26 +157,26 @@ public partial class PedidosVentaValida(
         // The key of the added path is the index of the new line. It is used both to pick the line
         // in the model and as the line number for the repository, so an index beyond the model's
         // lines throws.
-        int v_cantLineaPeticion = (int) v_ruta.EvaluaClave();
+        int v_indiceLineaPeticion = (int) v_ruta.EvaluaClave();
         // Only the first validated row is used; an empty result throws.
         IRepositorioDePedidosVenta.LineaDeValidacion v_linea 
-            = unidadDeTrabajo.Ejecuta(()=>unidadDeTrabajo.RepLinDoc.LineasValidadas(p_empgrupo_cod, p_emp_cod, p_modelo.Gaempd_cod, p_modelo.Datcabd_num, v_cantLineaPeticion))[0];
+            = unidadDeTrabajo.Ejecuta(()=>unidadDeTrabajo.RepLinDoc.LineasValidadas(p_empgrupo_cod, p_emp_cod, p_modelo.Gaempd_cod, p_modelo.Datcabd_num, v_indiceLineaPeticion))[0];
 
         // Each field is only patched when the stored value differs from the model, so an unchanged
         // line gives an empty patch.
-        if (p_modelo.Lineas[v_cantLineaPeticion].Descrip != v_linea.Descrip)
+        if (p_modelo.Lineas[v_indiceLineaPeticion].Descrip != v_linea.Descrip)
             yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/descrip")).ToString(), v_linea.Descrip);
 
-        if (p_modelo.Lineas[v_cantLineaPeticion].F_entrprev != v_linea.F_entrprev)
+        if (p_modelo.Lineas[v_indiceLineaPeticion].F_entrprev != v_linea.F_entrprev)
             yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/f_entrprev")).ToString(), v_linea.F_entrprev);
 
-        if (p_modelo.Lineas[v_cantLineaPeticion].Gaalmnom_des != v_linea.Gaalmnom_des)
+        if (p_modelo.Lineas[v_indiceLineaPeticion].Gaalmnom_des != v_linea.Gaalmnom_des)
             yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/gaalmnom_des")).ToString(), v_linea.Gaalmnom_des);
 
-        if (p_modelo.Lineas[v_cantLineaPeticion].Gaalmnom_cod != v_linea.Gaalmnom_cod)
+        if (p_modelo.Lineas[v_indiceLineaPeticion].Gaalmnom_cod != v_linea.Gaalmnom_cod)
             yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/gaalmnom_cod")).ToString(), v_linea.Gaalmnom_cod);
 
-        if (p_modelo.Lineas[v_cantLineaPeticion].Pr_precio != v_linea.Pr_precio)
+        if (p_modelo.Lineas[v_indiceLineaPeticion].Pr_precio != v_linea.Pr_precio)
             yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/pr_precio")).ToString(), v_linea.Pr_precio);
     }
 
@@ -193,24 +193,24 @@ public partial class PedidosVentaValida(
             // before the line key is read, so the line fields below are resolved against that
             // relative path.
             v_ruta = new RutaJson(p_operacion.Path).Relativa(1);
-            int v_cantLineaPeticion = (int) v_ruta.EvaluaClave();
-            IRepositorioDeDocumentos.LineaValida v_linea = unidadDeTrabajo.Ejecuta(()=>unidadDeTrabajo.RepLinDoc.LineasValidadas(p_empgrupo_cod, p_emp_cod, p_modelo.Gaempd_cod, p_modelo.Datcabd_num, v_cantLineaPeticion)[0]);
+            int v_indiceLineaPeticion = (int) v_ruta.EvaluaClave();
+            IRepositorioDeDocumentos.LineaValida v_linea = unidadDeTrabajo.Ejecuta(()=>unidadDeTrabajo.RepLinDoc.LineasValidadas(p_empgrupo_cod, p_emp_cod, p_modelo.Gaempd_cod, p_modelo.Datcabd_num, v_indiceLineaPeticion)[0]);
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].Descrip != v_linea.Descrip)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Descrip != v_linea.Descrip)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/descrip")).ToString(), v_linea.Descrip);
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].F_entrprev != v_linea.F_entrprev)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].F_entrprev != v_linea.F_entrprev)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/f_entrprev")).ToString(), v_linea.F_entrprev);
 
             // The warehouse description is sent only together with a changed warehouse code. A
             // description that differs on its own is left as it is here.
-            if (p_modelo.Lineas[v_cantLineaPeticion].Gaalmnom_cod != v_linea.Gaalmnom_cod)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Gaalmnom_cod != v_linea.Gaalmnom_cod)
             {
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/gaalmnom_cod")).ToString(), v_linea.Gaalmnom_cod);
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/gaalmnom_des")).ToString(), v_linea.Gaalmnom_des);
             }
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].Pr_precio != v_linea.Pr_precio)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Pr_precio != v_linea.Pr_precio)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/pr_precio")).ToString(), v_linea.Pr_precio);
     }
 
@@ -225,19 +225,19 @@ public partial class PedidosVentaValida(
                decimal v_c_uni1Peticion = (decimal) p_operacion.Value;
             
             v_ruta = new RutaJson(p_operacion.Path);
-            int v_cantLineaPeticion = (int) v_ruta.EvaluaClave();
+            int v_indiceLineaPeticion = (int) v_ruta.EvaluaClave();
 
             // The line description is aligned with the header description whenever they differ.
-            if (p_modelo.Lineas[v_cantLineaPeticion].Descrip != p_modelo.Descrip)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Descrip != p_modelo.Descrip)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/descrip")).ToString(),
                                                      p_modelo.Descrip);
 
             // The second-unit quantity is only rescaled when it is set. It is divided by the
             // factor taken from the line's decimal count; with a factor of 100, a stored 250
             // becomes 2.5. Both values are read from the model, not from the requested quantity.
-            if (p_modelo.Lineas[v_cantLineaPeticion].C_uni2 != default)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].C_uni2 != default)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/c_uni2")).ToString(),
-                                                     p_modelo.Lineas[v_cantLineaPeticion].C_uni2 / (p_modelo.Lineas[v_cantLineaPeticion].Can_dec_fac).Factor());
+                                                     p_modelo.Lineas[v_indiceLineaPeticion].C_uni2 / (p_modelo.Lineas[v_indiceLineaPeticion].Can_dec_fac).Factor());
     }
 
     /// <summary>
@@ -456,25 +456,25 @@ public partial class PedidosVentaValida(
         string v_gaartPeticion = (string) p_operacion.Value;
 
             v_ruta = new RutaJson(p_operacion.Path);
-            int v_cantLineaPeticion = (int) v_ruta.EvaluaClave();
+            int v_indiceLineaPeticion = (int) v_ruta.EvaluaClave();
             
             // The validated line at the key's index is fetched. An empty list or a key outside the
             // model's lines throws.
-            IRepositorioDeDocumentos.LineaValida v_linea = unidadDeTrabajo.Ejecuta(()=>unidadDeTrabajo.RepLinDoc.LineasValidadas(p_empgrupo_cod, p_emp_cod, p_modelo.Gaempd_cod, p_modelo.Datcabd_num, v_cantLineaPeticion))[0];
+            IRepositorioDeDocumentos.LineaValida v_linea = unidadDeTrabajo.Ejecuta(()=>unidadDeTrabajo.RepLinDoc.LineasValidadas(p_empgrupo_cod, p_emp_cod, p_modelo.Gaempd_cod, p_modelo.Datcabd_num, v_indiceLineaPeticion))[0];
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].Descrip != v_linea.Descrip)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Descrip != v_linea.Descrip)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/descrip")).ToString(), v_linea.Descrip);
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].F_entrprev != v_linea.F_entrprev)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].F_entrprev != v_linea.F_entrprev)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/f_entrprev")).ToString(), v_linea.F_entrprev);
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].Gaalmnom_des != v_linea.Gaalmnom_des)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Gaalmnom_des != v_linea.Gaalmnom_des)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/gaalmnom_des")).ToString(), v_linea.Gaalmnom_des);
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].Gaalmnom_cod != v_linea.Gaalmnom_cod)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Gaalmnom_cod != v_linea.Gaalmnom_cod)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/gaalmnom_cod")).ToString(), v_linea.Gaalmnom_cod);
 
-            if (p_modelo.Lineas[v_cantLineaPeticion].Pr_precio != v_linea.Pr_precio)
+            if (p_modelo.Lineas[v_indiceLineaPeticion].Pr_precio != v_linea.Pr_precio)
                 yield return JsonPatchOperacion.Replace((v_ruta.Evalua("/pr_precio")).ToString(), v_linea.Pr_precio);
     }
 
