@@ -228,19 +228,19 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.SeccionesAjuste
                     );
                 }
 
-                var ofertasInv = p_documentos.Documentos.TipoPedido.Select(
+                var pedidosInv = p_documentos.Documentos.TipoPedido.Select(
                     p_documento => unidadDeTrabajo.Ejecuta(() => DameTipoPedido(p_empgrupo_cod, p_documento))
                 ).
                 Select(
-                    p_pedido => new { Oferta = p_pedido, Existe = p_documentos.Estados.EstadoOfer.Contains(p_pedido.Ggestado_cod) }
+                    p_pedido => new { Pedido = p_pedido, Existe = p_documentos.Estados.EstadoOfer.Contains(p_pedido.Ggestado_cod) }
                 ).
                 Where(p => !p.Existe);
 
-                if (ofertasInv.Any())
+                if (pedidosInv.Any())
                 {
                     throw new ParametrosIncorrectosException(
                         TextosSeccionesAjuste.PedidosEstadoNoValido +
-                        ofertasInv.Select(p => p.Oferta.Cod + "-" + p.Oferta.Ggestado_cod).
+                        pedidosInv.Select(p => p.Pedido.Cod + "-" + p.Pedido.Ggestado_cod).
                             Aggregate((a, b) => a + "\n" + b)
                     );
                 }
