@@ -63,22 +63,22 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.SeccionesAjuste
         private string ValoresDefecto(string p_seccion)
         {
             Assembly Ensamblado = typeof(SeccionesAjusteDame).Assembly;
-            var nombreEsquemaRecurso = Ensamblado.GetManifestResourceNames().Where(p_nombreDeRecurso =>
+            var nombreDocumentoRecurso = Ensamblado.GetManifestResourceNames().Where(p_nombreDeRecurso =>
                 p_nombreDeRecurso.EndsWith("Documentospredeterminados." + p_seccion + ".json", StringComparison.OrdinalIgnoreCase)
             ).FirstOrDefault();
 
-            if (nombreEsquemaRecurso != null)
+            if (nombreDocumentoRecurso != null)
             {
-                using (var stream = Ensamblado.GetManifestResourceStream(nombreEsquemaRecurso))
+                using (var stream = Ensamblado.GetManifestResourceStream(nombreDocumentoRecurso))
                 {
                     if (stream != null)
                     {
                         using var reader = new StreamReader(stream, Encoding.UTF8);
-                        string contenidoEsquema = reader.ReadToEnd();
+                        string contenidoDocumento = reader.ReadToEnd();
 
-                        if (contenidoEsquema != null)
+                        if (contenidoDocumento != null)
                         {
-                            return contenidoEsquema;
+                            return contenidoDocumento;
                         }
 
                         // Unreachable in practice: ReadToEnd never returns null, so an empty file
