@@ -15,19 +15,19 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposClasificacionArticulo {
     public class TiposClasificacionArticuloDameListaOld : ITiposClasificacionArticuloDameListaOld {
 
         private readonly IUnidadDeTrabajo unidadDeTrabajo;
-        private readonly IRepositorioDeTiposClasificacionArticulo casoUsoDelegado;
+        private readonly IRepositorioDeTiposClasificacionArticulo repositorio;
 
         public TiposClasificacionArticuloDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo,
-            IRepositorioDeTiposClasificacionArticulo casoUsoDelegado) {
+            IRepositorioDeTiposClasificacionArticulo repositorio) {
             this.unidadDeTrabajo = p_unidadDeTrabajo;
-            this.casoUsoDelegado = casoUsoDelegado;
+            this.repositorio = repositorio;
         }
 
         public ITiposClasificacionArticuloDameListaOld.TipoClasificacionArticulo[] Ejecuta(Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
             // The repository call runs under the unit of work with the caller's filter, order and
             // paging passed through untouched.
             var tiposClasificacionArticulo = this.unidadDeTrabajo.Ejecuta(() => 
-                            this.casoUsoDelegado.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
+                            this.repositorio.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
             // Same shape as the customer classification mapping, except the last field is
             // Gaclatip_pad. Keep the constructor argument order: code, description, Codlibre_sn,
             // Num_sn, N_digitos, N_decim, Gaclatip_pad.

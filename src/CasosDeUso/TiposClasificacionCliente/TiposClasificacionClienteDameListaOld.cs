@@ -15,19 +15,19 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposClasificacionCliente {
     public class TiposClasificacionClienteDameListaOld : ITiposClasificacionClienteDameListaOld {
 
         private readonly IUnidadDeTrabajo unidadDeTrabajo;
-        private readonly IRepositorioDeTiposClasificacionCliente casoUsoDelegado;
+        private readonly IRepositorioDeTiposClasificacionCliente repositorio;
 
         public TiposClasificacionClienteDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo,
-            IRepositorioDeTiposClasificacionCliente casoUsoDelegado) {
+            IRepositorioDeTiposClasificacionCliente repositorio) {
             this.unidadDeTrabajo = p_unidadDeTrabajo;
-            this.casoUsoDelegado = casoUsoDelegado;
+            this.repositorio = repositorio;
         }
 
         public ITiposClasificacionClienteDameListaOld.TipoClasificacionCliente[] Ejecuta(Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
             // Paging arguments are nullable. A null page or page size is passed as null, and the
             // repository decides what that means.
             var tiposClasificacionCliente = this.unidadDeTrabajo.Ejecuta(() => 
-                                this.casoUsoDelegado.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
+                                this.repositorio.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
             // The record takes every column shown, in this order: code, description, the
             // Codlibre_sn and Num_sn flags, digit count, decimal count and Ggclatip_pad. The
             // argument order must match the record's constructor.

@@ -15,12 +15,12 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposEstadoCliente {
     public class TiposEstadoClienteDameListaOld : ITiposEstadoClienteDameListaOld {
 
         private readonly IUnidadDeTrabajo unidadDeTrabajo;
-        private readonly IRepositorioDeTiposEstadoCliente casoDeUsoDelegado;
+        private readonly IRepositorioDeTiposEstadoCliente repositorio;
 
         public TiposEstadoClienteDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo,
-            IRepositorioDeTiposEstadoCliente casoDeUsoDelegado) {
+            IRepositorioDeTiposEstadoCliente repositorio) {
             this.unidadDeTrabajo = p_unidadDeTrabajo;
-            this.casoDeUsoDelegado = casoDeUsoDelegado;
+            this.repositorio = repositorio;
         }
 
         public ITiposEstadoClienteDameListaOld.TipoEstadoCliente[] Ejecuta(Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
@@ -28,7 +28,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposEstadoCliente {
             // go through unchanged, and null paging values are left to the repository to
             // interpret.
             var tiposEstadoCliente = this.unidadDeTrabajo.Ejecuta(() => 
-                            this.casoDeUsoDelegado.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
+                            this.repositorio.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
             // NOTA: Estoy creando un array con los elementos en lugar de usar IQueryable para evitar que se abra una query by referencia
             return tiposEstadoCliente.Select(p => new ITiposEstadoClienteDameListaOld.TipoEstadoCliente(p.Cod, p.Descrip)).ToArray();
         }

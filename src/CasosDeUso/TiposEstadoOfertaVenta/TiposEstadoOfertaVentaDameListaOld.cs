@@ -17,13 +17,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposEstadoOfertaVenta;
 public class TiposEstadoOfertaVentaDameListaOld : ITiposEstadoOfertaVentaDameListaOld
 {
     readonly IUnidadDeTrabajo unidadDeTrabajo;
-    readonly IRepositorioDeEstadosOfertasVenta casoUsoDelegado;
+    readonly IRepositorioDeEstadosOfertasVenta repositorio;
 
     public TiposEstadoOfertaVentaDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo, 
         IRepositorioDeEstadosOfertasVenta repositorio)
     {
         unidadDeTrabajo = p_unidadDeTrabajo;
-        this.casoUsoDelegado = repositorio;
+        this.repositorio = repositorio;
     }
 
     public TipoEstadoOfertaVenta[] Ejecuta(Condicion p_filtros, 
@@ -33,7 +33,7 @@ public class TiposEstadoOfertaVentaDameListaOld : ITiposEstadoOfertaVentaDameLis
     {
         // The repository query runs inside the unit of work, which owns the database context for
         // this call.
-        var resultado =  unidadDeTrabajo.Ejecuta(()=>casoUsoDelegado.DameLista(p_filtros, p_orden,p_pagina, p_elementos));
+        var resultado =  unidadDeTrabajo.Ejecuta(()=>repositorio.DameLista(p_filtros, p_orden,p_pagina, p_elementos));
         // Rows are mapped to code and description only, and ToArray materializes the list for the
         // caller.
         return resultado.Select(p=>new TipoEstadoOfertaVenta(p.Cod,p.Descrip)).ToArray();

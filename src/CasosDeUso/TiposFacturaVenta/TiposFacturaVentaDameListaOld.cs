@@ -17,13 +17,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposFacturaVenta;
 public class TiposFacturaVentaDameListaOld : ITiposFacturaVentaDameListaOld
 {
     readonly IUnidadDeTrabajo unidadDeTrabajo;
-    readonly IRepositorioDeTiposFacturaVenta casoDeUsoDelegado;
+    readonly IRepositorioDeTiposFacturaVenta repositorio;
 
     public TiposFacturaVentaDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo, 
-        IRepositorioDeTiposFacturaVenta casoDeUsoDelegado)
+        IRepositorioDeTiposFacturaVenta repositorio)
     {
         unidadDeTrabajo = p_unidadDeTrabajo;
-        this.casoDeUsoDelegado = casoDeUsoDelegado;
+        this.repositorio = repositorio;
     }
 
     public TipoFacturaVenta[] Ejecuta(string p_empgrupo_cod,
@@ -35,7 +35,7 @@ public class TiposFacturaVentaDameListaOld : ITiposFacturaVentaDameListaOld
         // ToArray sits inside the lambda so the query is enumerated while the unit of work is
         // still active; deferring it would read after the work ends.
         var resultado  = unidadDeTrabajo.Ejecuta(()=> 
-            casoDeUsoDelegado.DameLista(p_empgrupo_cod, p_filtros, p_orden, p_pagina,p_elementos).ToArray());
+            repositorio.DameLista(p_empgrupo_cod, p_filtros, p_orden, p_pagina,p_elementos).ToArray());
         // The already materialized rows are reduced to code and description for the dropdown.
         return resultado.Select(p=>new TipoFacturaVenta(p.Cod, p.Descrip)).ToArray();
     }

@@ -18,13 +18,13 @@ using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionArticulo.I
 public class TiposObservacionArticuloDameListaOld : ITiposObservacionArticuloDameListaOld
 {
     private readonly IUnidadDeTrabajo unidadDeTrabajo;
-    private readonly IRepositorioDeTipoObservacionesArticulo casoUsoDelegado;
+    private readonly IRepositorioDeTipoObservacionesArticulo repositorio;
 
     public TiposObservacionArticuloDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo, 
-        IRepositorioDeTipoObservacionesArticulo casoUsoDelegado)
+        IRepositorioDeTipoObservacionesArticulo repositorio)
     {
         unidadDeTrabajo = p_unidadDeTrabajo;
-        this.casoUsoDelegado = casoUsoDelegado;
+        this.repositorio = repositorio;
     }
 
     public TiposObservacionArticulo[] Ejecuta(Condicion p_filtros, 
@@ -34,7 +34,7 @@ public class TiposObservacionArticuloDameListaOld : ITiposObservacionArticuloDam
     {
        // The repository query runs inside the unit of work, which owns the database context for
        // this call.
-       var resultado =  unidadDeTrabajo.Ejecuta(()=> casoUsoDelegado.DameLista(p_filtros,p_orden, p_pagina, p_elementos));
+       var resultado =  unidadDeTrabajo.Ejecuta(()=> repositorio.DameLista(p_filtros,p_orden, p_pagina, p_elementos));
        // Rows are mapped to code and description only, and ToArray materializes the list for the
        // caller.
        return resultado.Select(p=>new TiposObservacionArticulo(p.Cod,p.Descrip)).ToArray();

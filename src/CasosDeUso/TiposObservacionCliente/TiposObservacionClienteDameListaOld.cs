@@ -18,13 +18,13 @@ using static Dalrazo.Api.Abstracciones.B2B.CasosDeUso.TiposObservacionCliente.IT
 public class TiposObservacionClienteDameListaOld : ITiposObservacionClienteDameListaOld
 {
     private readonly IUnidadDeTrabajo unidadDeTrabajo;
-    private readonly IRepositorioDeTipoObservacionesCliente casoDeUsoDelegado;
+    private readonly IRepositorioDeTipoObservacionesCliente repositorio;
 
     public TiposObservacionClienteDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo, 
-        IRepositorioDeTipoObservacionesCliente casoDeUsoDelegado)
+        IRepositorioDeTipoObservacionesCliente repositorio)
     {
         unidadDeTrabajo = p_unidadDeTrabajo;
-        this.casoDeUsoDelegado = casoDeUsoDelegado;
+        this.repositorio = repositorio;
     }
 
     public TiposObservacionCliente[] Ejecuta(Condicion p_filtros,
@@ -34,7 +34,7 @@ public class TiposObservacionClienteDameListaOld : ITiposObservacionClienteDameL
     {
         // The repository query runs inside the unit of work, which owns the database context for
         // this call.
-        var resultado = unidadDeTrabajo.Ejecuta(()=> casoDeUsoDelegado.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
+        var resultado = unidadDeTrabajo.Ejecuta(()=> repositorio.DameLista(p_filtros, p_orden, p_pagina, p_elementos));
         // Rows are mapped to code and description only, and ToArray materializes the list for the
         // caller.
         return resultado.Select(p=>new TiposObservacionCliente(p.Cod, p.Descrip)).ToArray();

@@ -16,13 +16,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposObservacionOferta;
 public class TiposObservacionOfertaDameListaOld : ITiposObservacionOfertaDameListaOld
 {
     private readonly IUnidadDeTrabajo unidadDeTrabajo;
-    private readonly  IRepositorioDeTipoObservacionesOferta casoDeUsoDelegado;
+    private readonly  IRepositorioDeTipoObservacionesOferta repositorio;
 
     public TiposObservacionOfertaDameListaOld(IUnidadDeTrabajo p_unidadDeTrabajo, 
-        IRepositorioDeTipoObservacionesOferta casoDeUsoDelegado)
+        IRepositorioDeTipoObservacionesOferta repositorio)
     {
         unidadDeTrabajo = p_unidadDeTrabajo;
-        this.casoDeUsoDelegado = casoDeUsoDelegado;
+        this.repositorio = repositorio;
     }
 
     public TipoObservacionOferta[] Ejecuta(Dalrazo.Filtros.Condicion p_filtros, 
@@ -32,7 +32,7 @@ public class TiposObservacionOfertaDameListaOld : ITiposObservacionOfertaDameLis
     {
         // The repository query runs inside the unit of work, which owns the database context for
         // this call.
-        var resultado = unidadDeTrabajo.Ejecuta(()=> casoDeUsoDelegado.DameLista(p_filtros,p_orden, p_pagina,p_elementos));
+        var resultado = unidadDeTrabajo.Ejecuta(()=> repositorio.DameLista(p_filtros,p_orden, p_pagina,p_elementos));
         // Rows are mapped to code and description only, and ToArray materializes the list for the
         // caller.
         return resultado.Select(p=>new TipoObservacionOferta(p.Cod, p.Descrip)).ToArray();

@@ -16,14 +16,14 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.TiposObservacionPedido;
 public class TiposObservacionPedidoDameListaOld : ITiposObservacionPedidoDameListaOld
 {
     readonly IUnidadDeTrabajo unidadDeTrabajo;
-    readonly IRepositorioDeTipoObservacionesPedido casoDeUsoDelegado;
+    readonly IRepositorioDeTipoObservacionesPedido repositorio;
 
     public TiposObservacionPedidoDameListaOld(
         IUnidadDeTrabajo p_unidadDeTrabajo,
-        IRepositorioDeTipoObservacionesPedido casoDeUsoDelegado)
+        IRepositorioDeTipoObservacionesPedido repositorio)
     {
         unidadDeTrabajo = p_unidadDeTrabajo;
-        this.casoDeUsoDelegado = casoDeUsoDelegado;
+        this.repositorio = repositorio;
     }
 
     public TipoObservacionPedido[] Ejecuta(Dalrazo.Filtros.Condicion p_filtros,
@@ -33,7 +33,7 @@ public class TiposObservacionPedidoDameListaOld : ITiposObservacionPedidoDameLis
     {
        // The repository query runs inside the unit of work, which owns the database context for
        // this call.
-       var resultado = unidadDeTrabajo.Ejecuta(()=> casoDeUsoDelegado.DameLista(p_filtros, p_orden,p_pagina,p_elementos));
+       var resultado = unidadDeTrabajo.Ejecuta(()=> repositorio.DameLista(p_filtros, p_orden,p_pagina,p_elementos));
        // Rows are mapped to code and description only, and ToArray materializes the list for the
        // caller.
        return resultado.Select(p => new TipoObservacionPedido(p.Cod, p.Descrip)).ToArray();

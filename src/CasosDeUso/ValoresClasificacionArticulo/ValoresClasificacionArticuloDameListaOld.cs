@@ -14,14 +14,14 @@ using Dalrazo.Filtros;
 public class ValoresClasificacionArticuloDameListaOld : IValoresClasificacionArticuloDameListaOld
 {
 	private readonly IUnidadDeTrabajo unidadDeTrabajo;
-	private readonly IRepositorioDeValoresClasificacionArticulo casoUsoDelegado;
+	private readonly IRepositorioDeValoresClasificacionArticulo repositorio;
 
 	public ValoresClasificacionArticuloDameListaOld(
 		IUnidadDeTrabajo p_unidadDeTrabajo,
-		IRepositorioDeValoresClasificacionArticulo casoUsoDelegado)
+		IRepositorioDeValoresClasificacionArticulo repositorio)
 	{
 		unidadDeTrabajo = p_unidadDeTrabajo;
-		this.casoUsoDelegado = casoUsoDelegado;
+		this.repositorio = repositorio;
 	}
 
 	public IValoresClasificacionArticuloDameListaOld.ValorClasificacionArticulo[] Ejecuta(
@@ -35,7 +35,7 @@ public class ValoresClasificacionArticuloDameListaOld : IValoresClasificacionArt
 		// filters, order and paging pass through unchanged.
 		var q = unidadDeTrabajo.Ejecuta(
 			() =>
-			casoUsoDelegado.DameLista(
+			repositorio.DameLista(
 				p_gaclatip_cod,
 				p_filtros,
 				p_orden,

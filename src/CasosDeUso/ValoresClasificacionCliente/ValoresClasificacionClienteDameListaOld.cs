@@ -14,14 +14,14 @@ using Dalrazo.Filtros;
 public class ValoresClasificacionClienteDameListaOld : IValoresClasificacionClienteDameListaOld
 {
 	private readonly IUnidadDeTrabajo unidadDeTrabajo;
-	private readonly IRepositorioDeValoresClasificacionCliente casoUsoDelegado;
+	private readonly IRepositorioDeValoresClasificacionCliente repositorio;
 
 	public ValoresClasificacionClienteDameListaOld(
 		IUnidadDeTrabajo p_unidadDeTrabajo,
-		IRepositorioDeValoresClasificacionCliente casoUsoDelegado)
+		IRepositorioDeValoresClasificacionCliente repositorio)
 	{
 		unidadDeTrabajo = p_unidadDeTrabajo;
-		this.casoUsoDelegado = casoUsoDelegado;
+		this.repositorio = repositorio;
 	}
 
 	public IValoresClasificacionClienteDameListaOld.ValorClasificacionCliente[] Ejecuta(
@@ -35,7 +35,7 @@ public class ValoresClasificacionClienteDameListaOld : IValoresClasificacionClie
 		// applied by the repository, not here.
 		var q = unidadDeTrabajo.Ejecuta(
 			() =>
-			casoUsoDelegado.DameLista(
+			repositorio.DameLista(
 				p_ggclatip_cod,
 				p_filtros,
 				p_orden,
