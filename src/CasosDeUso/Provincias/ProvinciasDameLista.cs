@@ -35,25 +35,17 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Provincias
                     int? p_pagina,
                     int? p_elementos)
         {
-            IProvinciasDameLista.Provincia[] result;
-
-            result = unidadDeTrabajo.Ejecuta(() =>
+            return unidadDeTrabajo.Ejecuta(() =>
                {
                    // The group code is passed as null, so the repository is asked for provinces
                    // without narrowing to a group.
                    string id_empgrupo_cod = null;
 
-                   IRepositorioDeProvincias.Provincia[] result;
-
-                   result = repositorio.DameLista(id_empgrupo_cod, p_condicion, p_orden, p_pagina, p_elementos).ToArray();
-
-                   return result;
+                   return repositorio.DameLista(id_empgrupo_cod, p_condicion, p_orden, p_pagina, p_elementos).ToArray();
                }).Select(p => new IProvinciasDameLista.Provincia(p.Paises_cod,
                                                                  p.Paises_nombre,
                                                                  p.Provi_cod,
                                                                  p.Provi_nombre)).ToArray();
-
-            return result;
         }
     }
 }
