@@ -37,11 +37,11 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Provincias
         {
             return unidadDeTrabajo.Ejecuta(() =>
                {
-                   // The group code is passed as null, so the repository is asked for provinces
-                   // without narrowing to a group.
-                   string id_empgrupo_cod = null;
+                   // The country code is passed as null, so the repository is asked for provinces
+                   // without narrowing to a country.
+                   string id_paises_cod = null;
 
-                   return repositorio.DameLista(id_empgrupo_cod, p_condicion, p_orden, p_pagina, p_elementos).ToArray();
+                   return repositorio.DameLista(id_paises_cod, p_condicion, p_orden, p_pagina, p_elementos).ToArray();
                }).Select(p => new IProvinciasDameLista.Provincia(p.Paises_cod,
                                                                  p.Paises_nombre,
                                                                  p.Provi_cod,
