@@ -233,14 +233,14 @@ public partial class PedidosVentaValida : IPedidosVentaValida
     /// </summary>
     private static T VuelcaObjetoDinamicoANuevoObjeto<T>(dynamic p_dinamico)
     {
-        var v_tipoArticuloPeticion = typeof(T);
-        var v_camposArticuloPeticion = v_tipoArticuloPeticion.GetProperties();
+        var v_tipo = typeof(T);
+        var v_campos = v_tipo.GetProperties();
 
-        var v_planificador = Activator.CreateInstance(v_tipoArticuloPeticion)!;
+        var v_objeto = Activator.CreateInstance(v_tipo)!;
 
         foreach (var (p, v) in (IDictionary<string, object>)p_dinamico)
         {
-            var v_campo = v_tipoArticuloPeticion.GetProperty(
+            var v_campo = v_tipo.GetProperty(
                 p,
                 System.Reflection.BindingFlags.Public
                 | System.Reflection.BindingFlags.Instance
@@ -259,11 +259,11 @@ public partial class PedidosVentaValida : IPedidosVentaValida
                 }
 
                 // Se busca case insensitive (lambdas y CamelCase sí funciona, no asume que entra PascalCase siempre)
-                v_campo.SetValue(v_planificador, v_valor);
+                v_campo.SetValue(v_objeto, v_valor);
             }
         }
 
-        return (T)v_planificador;
+        return (T)v_objeto;
     }
 
     private IEnumerable<JsonPatchOperacion> CreaPedidoCreacionLineaNueva(
@@ -346,11 +346,11 @@ public partial class PedidosVentaValida : IPedidosVentaValida
         IPedidosVentaValida.ValidacionPedido p_modelo,
         JsonPatchOperacion p_operacion)
     {
-        var v_pedidoPeticion = (string)p_operacion.Value!;
+        var v_ggpedtip_codPeticion = (string)p_operacion.Value!;
 
         // The lookup is always for document class "PED".
         var v_datosTipoDoc = unidadDeTrabajo.Ejecuta(() => repositorioDePedidosVenta
-            .DameDatosTipoDocum(p_empgrupo_cod, p_emp_cod, "PED", v_pedidoPeticion));
+            .DameDatosTipoDocum(p_empgrupo_cod, p_emp_cod, "PED", v_ggpedtip_codPeticion));
 
         if(!v_datosTipoDoc.Ok)
         {
@@ -371,9 +371,9 @@ public partial class PedidosVentaValida : IPedidosVentaValida
         IPedidosVentaValida.ValidacionPedido p_modelo,
         JsonPatchOperacion p_operacion)
     {
-        var v_pedidoPeticion = (string)p_operacion.Value!;
+        var v_ggpedtip_codPeticion = (string)p_operacion.Value!;
 
-        if (p_modelo.Ggpedtip_cod != v_pedidoPeticion)
+        if (p_modelo.Ggpedtip_cod != v_ggpedtip_codPeticion)
         {
             throw new ParametrosIncorrectosException(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.TipoPedido);
         }
@@ -389,9 +389,9 @@ public partial class PedidosVentaValida : IPedidosVentaValida
     {
         // The value must be boxed as int, or the cast throws InvalidCastException. A changed
         // number is rejected like the order type.
-        var v_pedidoPeticion = (int)p_operacion.Value!;
+        var v_n_pedidoPeticion = (int)p_operacion.Value!;
 
-        if (p_modelo.N_pedido != v_pedidoPeticion)
+        if (p_modelo.N_pedido != v_n_pedidoPeticion)
         {
             throw new ParametrosIncorrectosException(Recursos.CasosDeUso.PedidosVenta.PedidosVentaValida.NPedido);
         }
