@@ -15,18 +15,18 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Ajustes {
     public class AjustesDameListaTiposEstadoOfertaVentaOld : IAjustesDameListaTiposEstadoOfertaVentaOld {
 
         private readonly IUnidadDeTrabajo unidadDeTrabajo;
-        private readonly IRepositorioDeAjustes casoUsoDelegado;
+        private readonly IRepositorioDeAjustes repositorio;
 
         public AjustesDameListaTiposEstadoOfertaVentaOld(IUnidadDeTrabajo p_unidadDeTrabajo,
-            IRepositorioDeAjustes casoUsoDelegado) {
+            IRepositorioDeAjustes repositorio) {
             this.unidadDeTrabajo = p_unidadDeTrabajo;
-            this.casoUsoDelegado = casoUsoDelegado;
+            this.repositorio = repositorio;
         }
 
         public IAjustesDameListaTiposEstadoOfertaVentaOld.TipoEstadoOfertaVenta[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
             // Both the group code and the company code are passed in that order ahead of the
             // filter. Swapping the two strings still compiles, because both are string parameters.
-            var ajustes = this.unidadDeTrabajo.Ejecuta(() => this.casoUsoDelegado.DameListaTiposEstadosOfertaVenta(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos));
+            var ajustes = this.unidadDeTrabajo.Ejecuta(() => this.repositorio.DameListaTiposEstadosOfertaVenta(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos));
             // NOTA: Estoy creando un array con los elementos en lugar de usar IQueryable para evitar que se abra una query by referencia
             return ajustes.Select(p => new IAjustesDameListaTiposEstadoOfertaVentaOld.TipoEstadoOfertaVenta(p.Cod, p.Descrip)).ToArray();
         }

@@ -15,19 +15,19 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.Ajustes {
     public class AjustesDameListaTiposEstadoPedidoVentaOld : IAjustesDameListaTiposEstadoPedidoVentaOld {
 
         private readonly IUnidadDeTrabajo unidadDeTrabajo;
-        private readonly IRepositorioDeAjustes casoUsoDelegado;
+        private readonly IRepositorioDeAjustes repositorio;
 
         public AjustesDameListaTiposEstadoPedidoVentaOld(IUnidadDeTrabajo p_unidadDeTrabajo,
-            IRepositorioDeAjustes casoUsoDelegado) {
+            IRepositorioDeAjustes repositorio) {
             this.unidadDeTrabajo = p_unidadDeTrabajo;
-            this.casoUsoDelegado = casoUsoDelegado;
+            this.repositorio = repositorio;
         }
 
         public IAjustesDameListaTiposEstadoPedidoVentaOld.TipoEstadoPedidoVenta[] Ejecuta(string p_empgrupo_cod, string p_emp_cod, Condicion p_filtros, Ordenacion p_orden, int? p_pagina, int? p_elementos) {
             // The group code comes before the company code, followed by filter, order, page and
             // page size. All are passed straight to DameListaTiposEstadosPedidoVenta under the
             // unit of work.
-            var ajustes = this.unidadDeTrabajo.Ejecuta(() => this.casoUsoDelegado.DameListaTiposEstadosPedidoVenta(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos));
+            var ajustes = this.unidadDeTrabajo.Ejecuta(() => this.repositorio.DameListaTiposEstadosPedidoVenta(p_empgrupo_cod, p_emp_cod, p_filtros, p_orden, p_pagina, p_elementos));
             // NOTA: Estoy creando un array con los elementos en lugar de usar IQueryable para evitar que se abra una query by referencia
             return ajustes.Select(p => new IAjustesDameListaTiposEstadoPedidoVentaOld.TipoEstadoPedidoVenta(p.Cod, p.Descrip)).ToArray();
         }
