@@ -257,7 +257,7 @@ public class PedidosVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
     [Theory]
     [InlineData(null)]
     [InlineData(1)]
-    public async Task UnaFechaNuevaQuitaLaLineaSinArticuloYReprecioLaSiguiente(int? p_n_pedido)
+    public async Task UnaFechaNuevaQuitaLaLineaSinArticuloYRepreciaLaSiguiente(int? p_n_pedido)
     {
         var pedido = await p_servidor.Como(Servidor.Agente).PostAsJsonAsync($"{Ruta}/validaciones", new
         {
