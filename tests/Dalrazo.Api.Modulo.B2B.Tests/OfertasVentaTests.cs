@@ -302,6 +302,13 @@ public class OfertasVentaTests(Servidor p_servidor) : IClassFixture<Servidor>
         Assert.Equal("Oferta de venta", oferta.GetProperty("ggofetip_des").GetString());
         Assert.Equal("Ferretería Norte", oferta.GetProperty("ggclipr_nom").GetString());
         Assert.Equal(0.20m, oferta.GetProperty("capitulos")[0].GetProperty("lineas")[0].GetProperty("pr_precio").GetDecimal());
+
+        // A chapter sent without lines, and an offer sent without chapters, validate as empty.
+        var tipo = new[] { new { op = "add", path = "/ggofetip_cod", value = "OV" } };
+        var sinLineas = await Agente.PostAsJsonAsync($"{Ofertas}/validaciones", new { oferta = new { ggclipr_cod = 100, f_ofe = "2026-12-13", capitulos = new[] { new { capitulo = 1, descrip = "A" } } }, operaciones = tipo }).Json();
+        Assert.Equal(0, sinLineas.GetProperty("capitulos")[0].GetProperty("lineas").GetArrayLength());
+        var sinCapitulos = await Agente.PostAsJsonAsync($"{Ofertas}/validaciones", new { oferta = new { ggclipr_cod = 100, f_ofe = "2026-12-13" }, operaciones = tipo }).Json();
+        Assert.Equal(0, sinCapitulos.GetProperty("capitulos").GetArrayLength());
     }
 }
 

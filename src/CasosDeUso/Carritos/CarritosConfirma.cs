@@ -88,7 +88,7 @@ public class CarritosConfirma( IUnidadDeTrabajo p_unidadDeTrabajo
         return new(v_pedido.Ggpedtip_cod, v_pedido.Ggpedtip_des, v_pedido.N_pedido, v_pedido.Ggclipr_cod, v_pedido.Ggclipr_nom, v_pedido.Gvagente_cod, v_pedido.Gvagente_nom
             , v_pedido.F_ped, v_pedido.Ggestado_cod, v_pedido.Ggestado_des, v_pedido.Rsocial_cod, v_pedido.Rsocial_nom, v_pedido.Monedas_cod, v_pedido.Monedas_des, v_pedido.Ggmenvio_cod, v_pedido.Ggmenvio_des
             , v_pedido.Portpag switch { "DEBIDOS" => ICarritosConfirma.Pedido.PedidoPortPag.DEBIDOS, "PAGADOS" => ICarritosConfirma.Pedido.PedidoPortPag.PAGADOS,
-                                        "CARGADOS" => ICarritosConfirma.Pedido.PedidoPortPag.CARGADOS, "SIN-DETERMINAR" => ICarritosConfirma.Pedido.PedidoPortPag.HISTORICO,
+                                        "CARGADOS" => ICarritosConfirma.Pedido.PedidoPortPag.CARGADOS, "SIN-DETERMINAR" => ICarritosConfirma.Pedido.PedidoPortPag.Sin_determinar,
                                         _ => throw new NotSupportedException()
                                       }
             , v_pedido.Atte, v_pedido.Importe_lineas, v_pedido.Importe_dto, v_pedido.Importe_impu, v_pedido.Importe_total, v_pedido.Hist_sn, v_pedido.Su_ref_ped,

@@ -20,11 +20,11 @@ public class ValoresFiltroOfertaDameLista : IValoresFiltroOfertaDameLista
 {
     /// <summary>
     /// Page size for the status and series lists and for sales agents, and also for
-    /// TipoRectificativa here. A page holds at most 5 values.
+    /// EstadoOfertDocRectificada here. A page holds at most 5 values.
     /// </summary>
     private const int Elementos = 5;
     /// <summary>
-    /// Page size for the quick-search lists: customers, billing entities, EstadoOfertDocRectificada
+    /// Page size for the quick-search lists: customers, billing entities, TipoRectificativa
     /// and corrected quotes. A page holds at most 40 values.
     /// </summary>
     private const int ElementosBusquedaRapida = 40;
@@ -56,8 +56,8 @@ public class ValoresFiltroOfertaDameLista : IValoresFiltroOfertaDameLista
     /// <summary>
     /// Runs the whole lookup inside the unit of work, so exceptions are thrown from within it.
     /// Statuses and series keep the parent code. Every other list sends null as the parent.
-    /// TipoRectificativa reads from DameEstados, while EstadoOfertDocRectificada reads from
-    /// DameTipos. Both lists are sorted by description. For a corrected quote, the value is the
+    /// TipoRectificativa reads from DameTipos, while EstadoOfertDocRectificada reads from
+    /// DameEstados. Both lists are sorted by description. For a corrected quote, the value is the
     /// quote number alone and the label joins type and number, so type "B" with number 7 shows as
     /// "B/7". Values from different types can share the same number. Sales agents are filtered by
     /// group and user, not by company. A Campo value with no case throws
@@ -80,9 +80,9 @@ public class ValoresFiltroOfertaDameLista : IValoresFiltroOfertaDameLista
                             ? throw new NoPermitidoException()
                             : repositorioDeRsociales.DameLista( p_empgrupo_cod, p_emp_cod, p_filtros, Ordenacion.Crea( "rsocial_nom:asc" ), p_pagina, ElementosBusquedaRapida )
                                 .Select( p => new IValoresFiltroOfertaDameLista.Valor( p.Rsocial_cod, p.Rsocial_nom, null ) ).ToArray(),
-                    IValoresFiltroOfertaDameLista.Campo.TipoRectificativa =>
-                        repositorio.DameEstados( p_empgrupo_cod, p_emp_cod, p_filtros, Ordenacion.Crea( "descrip:asc" ), p_pagina, Elementos ).Select( p => new IValoresFiltroOfertaDameLista.Valor( p.Cod, p.Descrip, null ) ).ToArray(),
                     IValoresFiltroOfertaDameLista.Campo.EstadoOfertDocRectificada =>
+                        repositorio.DameEstados( p_empgrupo_cod, p_emp_cod, p_filtros, Ordenacion.Crea( "descrip:asc" ), p_pagina, Elementos ).Select( p => new IValoresFiltroOfertaDameLista.Valor( p.Cod, p.Descrip, null ) ).ToArray(),
+                    IValoresFiltroOfertaDameLista.Campo.TipoRectificativa =>
                         repositorio.DameTipos( p_empgrupo_cod, p_emp_cod, p_filtros, Ordenacion.Crea( "descrip:asc" ), p_pagina, ElementosBusquedaRapida ).Select( p => new IValoresFiltroOfertaDameLista.Valor( p.Cod, p.Descrip, null ) ).ToArray(),
                     IValoresFiltroOfertaDameLista.Campo.DocRectificada =>
                         repositorioDeOfertas.DameListaOfertas( p_empgrupo_cod, p_emp_cod, p_filtros, Ordenacion.Crea( "ggofetip_cod:asc,n_ofe:asc" ), p_pagina, ElementosBusquedaRapida ).Elementos

@@ -35,15 +35,15 @@ public class OfertaVentaPlantilla : IOfertaVentaPlantilla
     public byte[] EjecutaStream(IOfertaVentaPlantilla.Tipo p_tipo)
     {
         String ruta;
-        // The "PorLineaDeOferta" kind reads the "RutaFicheroCompleto" path, and every other kind
-        // reads "RutaFicheroLineas"; the pairing is exactly as written.
+        // The "PorLineaDeOferta" kind reads the "RutaFicheroLineas" path, and every other kind
+        // reads "RutaFicheroCompleto".
         if (p_tipo == IOfertaVentaPlantilla.Tipo.PorLineaDeOferta)
         {
-            ruta = opciones.Ofertas.RutaFicheroCompleto;
+            ruta = opciones.Ofertas.RutaFicheroLineas;
         }
         else
         {
-            ruta = opciones.Ofertas.RutaFicheroLineas;
+            ruta = opciones.Ofertas.RutaFicheroCompleto;
         }
         
         

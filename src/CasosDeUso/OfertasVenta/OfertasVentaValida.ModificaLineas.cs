@@ -41,13 +41,15 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
 			int v_capitulo = (int)new RutaJson(p_operacion.Path).Relativa(3).EvaluaClave();
 			RutaJsonRelativa v_ruta = new RutaJson(p_operacion.Path).Relativa(1);
 			int v_linea = (int)v_ruta.EvaluaClave();
-			// A line without an Id is looked up with 0, cast to short.
+			// The line is looked up with the requested article and the line's quantity.
 			LineaValida v_lineaValida = unidadDeTrabajo.Ejecuta(()
-				=> repositorioDeDocumentos.RecuperaOfertaLineaValida(
+				=> repositorioDeOfertasVenta.DameDatosLinea(
 					p_empgrupo_cod,
 					p_emp_cod,
-					p_modelo.Ggtip_cod.Value,
-					(short)(p_modelo.Capitulos[v_capitulo].Lineas[v_linea].Id ?? 0)
+					p_modelo.Ggclipr_cod,
+					p_modelo.F_ofe,
+					v_gaartPeticion,
+					p_modelo.Capitulos[v_capitulo].Lineas[v_linea].C_uni1
 				)
 			);
 			// Each field only yields a patch when it differs, so an unchanged line yields nothing.
@@ -96,11 +98,13 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
 						=> (
 							v_capitulo: p_capitulo,
 							v_capituloPosicion: p_capituloIndice,
-							v_linea: repositorioDeDocumentos.RecuperaOfertaLineaValida(
+							v_linea: repositorioDeOfertasVenta.DameDatosLinea(
 										p_empgrupo_cod,
 										p_emp_cod,
-										p_modelo.Ggtip_cod.Value,
-										(short)(p_linea.Id ?? 0)
+										p_modelo.Ggclipr_cod,
+										v_f_ofePeticion,
+										p_linea.Gaart_cod,
+										p_linea.C_uni1
 							),
 							v_lineaPosicion: p_lineaIndice
 							)

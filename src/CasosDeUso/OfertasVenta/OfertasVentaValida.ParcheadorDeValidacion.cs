@@ -37,7 +37,7 @@ public partial class OfertasVentaValida : IOfertasVentaValida
             .Y(p => p.Donde(_ => _.Add("/f_ofe"))
                      .Lanza((p_modelo, p_operacion) => bun.CreaOfertaFechaDeOferta(p_empgrupo_cod, p_emp_cod, p_modelo, p_operacion)))
             .Y(p => p.Donde(_ => _.Replace("/ggestado_cod"))
-                     .Lanza((p_modelo, p_operacion) => bun.ModificaOfertaCliente(p_empgrupo_cod, p_emp_cod, p_modelo, p_operacion)))
+                     .Lanza((p_modelo, p_operacion) => bun.ModificaOfertaEstado(p_empgrupo_cod, p_emp_cod, p_modelo, p_operacion)))
             .Y(p => p.Donde(_ => _.Replace("/capitulos/?/capitulo"))
                      .Lanza((p_modelo, p_operacion) => ModificaOfertaCapitulo(p_empgrupo_cod, p_emp_cod, p_modelo, p_operacion)))
             .Y(p => p.Donde(_ => _.Replace("/capitulos/?/lineas/?/n_lin"))

@@ -60,10 +60,10 @@ public partial class OfertasVentaValida : IOfertasVentaValida
 			null, // NO puede devolvernos el NUEVO descripcion del codigo Estado
 			p_oferta.Su_ref_ofe,
 			p_oferta.Comentario,
-			[.. p_oferta.Capitulos.Select(capitulo => new IOfertasVentaValida.Oferta.OfertaCapitulo(
+			[.. (p_oferta.Capitulos ?? []).Select(capitulo => new IOfertasVentaValida.Oferta.OfertaCapitulo(
 				capitulo.Capitulo,
 				capitulo.Descrip,
-				[.. capitulo.Lineas.Select(linea => new IOfertasVentaValida.Oferta.OfertaCapitulo.OfertaCapituloLinea(
+				[.. (capitulo.Lineas ?? []).Select(linea => new IOfertasVentaValida.Oferta.OfertaCapitulo.OfertaCapituloLinea(
 					linea.N_lin,
 					linea.Gaart_cod,
 					linea.Descrip,

@@ -32,10 +32,10 @@ public class PedidosVentaBorra : IPedidosVentaBorra
             {
                 case IRepositorioDePedidosVenta.VerificacionPedido.NoExiste:
                     throw new NoExisteException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaBorra.NoExiste, p_n_pedido));
-                case IRepositorioDePedidosVenta.VerificacionPedido.EsValido:
+                case IRepositorioDePedidosVenta.VerificacionPedido.Ok:
                     repositorio.BorraPedido(p_empgrupo_cod, p_emp_cod, p_ggpedtip_cod, p_n_pedido);
             break;
-                case IRepositorioDePedidosVenta.VerificacionPedido.NoEstaPermitido:
+                case IRepositorioDePedidosVenta.VerificacionPedido.NoPermitido:
                     throw new NoPermitidoException(string.Format(Recursos.CasosDeUso.PedidosVenta.PedidosVentaBorra.NoPermitido, p_n_pedido));
                 // Any verification result not handled above is rejected, so a new result value
                 // fails loudly until it is given its own case.

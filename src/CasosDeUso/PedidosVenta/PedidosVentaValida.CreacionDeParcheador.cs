@@ -141,10 +141,6 @@ public partial class PedidosVentaValida(
         };
     }
 
-    /// <summary>
-    /// The value of an added line is cast to string, so adding a whole line object fails here,
-    /// before any lookup.
-    /// </summary>
     private IEnumerable<JsonPatchOperacion> CreaPedidoCreacionLineaNueva(string p_empgrupo_cod
                                                                        , string p_emp_cod
                                                                        , IValidaPedidos.ValidacionPedido p_modelo
@@ -152,7 +148,7 @@ public partial class PedidosVentaValida(
                                                                        )
     {
         RutaJson v_ruta;
-        string v_gaartPeticion = (string) p_operacion.Value;
+        string v_gaartPeticion = p_operacion.Value as string;
         v_ruta = new RutaJson(p_operacion.Path);
         // The key of the added path is the index of the new line. It is used both to pick the line
         // in the model and as the line number for the repository, so an index beyond the model's

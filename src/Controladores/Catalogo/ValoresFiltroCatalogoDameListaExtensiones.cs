@@ -23,6 +23,6 @@ public static class ValoresFiltroCatalogoDameListaExtensiones
         int? p_elementos,
         Dalrazo.Filtros.Condicion p_filtrosClasifProd)
     {
-        return p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_lista_gaclasif_cod, p_campo.AModeloDeCasoDeUso(), p_filtros, p_orden, p_pagina, p_elementos, p_filtrosClasifProd);
+        return p_casoDeUso.Ejecuta(p_empgrupo_cod, p_emp_cod, p_lista_gaclasif_cod, ValoresFiltroCatalogoDameListacampoParametroExtensiones.AModeloDeCasoDeUso(p_campo), p_filtros, p_orden, p_pagina, p_elementos, p_filtrosClasifProd);
     }
 }

@@ -12,12 +12,12 @@ public interface ICarritosConfirma
         Pedido.PedidoPortPag Portpag, string Atte, decimal Importe_lineas, decimal Importe_dto, decimal Importe_impu, decimal Importe_total, string Hist_sn, string Su_ref_ped,
         string ClasifCli1, string ClasifCli2, string ClasifCli3, string Comentario, decimal Importe_rec, string Monedas_iso)
     {
-        /// <summary>Shipping costs; the use case reads the upper-case spellings (an undetermined
-        /// one as HISTORICO), the controller the others.</summary>
+        /// <summary>Shipping costs; the use case reads the upper-case spellings (and Sin_determinar),
+        /// the controller the others.</summary>
         public enum PedidoPortPag
         {
             Pagados, Debidos, Cargados, Sin_determinar,
-            PAGADOS = Pagados, DEBIDOS = Debidos, CARGADOS = Cargados, HISTORICO = Sin_determinar,
+            PAGADOS = Pagados, DEBIDOS = Debidos, CARGADOS = Cargados,
         }
     }
 }

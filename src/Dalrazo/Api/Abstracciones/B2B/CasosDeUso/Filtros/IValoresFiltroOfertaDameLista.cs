@@ -42,10 +42,10 @@ public interface IValoresFiltroOfertaDameLista
         Cliente = Ggclipr_cod,
         [EnumMember(Value = "rsocial_cod")]
         RecibirDe = Rsocial_cod,
-        [EnumMember(Value = "ggestado_cod")]
-        TipoRectificativa = Ggestado_cod,
         [EnumMember(Value = "ggofetip_cod")]
-        EstadoOfertDocRectificada = Ggofetip_cod,
+        TipoRectificativa = Ggofetip_cod,
+        [EnumMember(Value = "ggestado_cod")]
+        EstadoOfertDocRectificada = Ggestado_cod,
         [EnumMember(Value = "n_ofe")]
         DocRectificada = N_ofe,
         [EnumMember(Value = "gvagente_cod")]
