@@ -94,7 +94,7 @@ namespace Dalrazo.Api.Modulo.B2B.CasosDeUso.OfertasVenta
 			IEnumerable<(ValidacionOferta.ValidacionOfertaCapitulo v_capitulo, int v_capituloPosicion, LineaValida v_linea, int v_lineaPosicion)>
 			v_lineaValidadaArticulo = unidadDeTrabajo.Ejecuta(()
 				=> p_modelo.Capitulos.SelectMany((p_capitulo, p_capituloIndice)
-					=> p_capitulo.Lineas.Select((p_linea, p_lineaIndice)
+					=> (p_capitulo.Lineas ?? []).Select((p_linea, p_lineaIndice)
 						=> (
 							v_capitulo: p_capitulo,
 							v_capituloPosicion: p_capituloIndice,
